@@ -1,0 +1,168 @@
+namespace IxneLia.SharedCodeCS.Entity.Reports
+{
+	using System;
+	using System.IO;
+	using System.Collections;
+
+	using IxneLia.SharedCode2;
+	using IxneLia.SharedCodeCS.Util;
+	using IxneLia.SharedCodeCS.Entity.Managers;
+	using IxneLia.SharedCodeCS.Entity.Downloads;
+	using IxneLia.SharedCodeCS.Entity.Voices;
+	using IxneLia.SharedCodeCS.Entity.Score;
+
+	using IxneLia.SharedCodeCS.Entity.QA;
+	
+	/// <summary>
+	/// Submits reports to a QA reviewer together with a score card. The score card must be saved
+	/// and complete before the report is sent.
+	/// </summary>
+	public class AsynchRequestHandlerSubmitToQaUserwithScoreCardSync : GrindingARH
+	{
+		/// <summary>
+		/// 175 * 1024 = 179200 bytes, measured before compression.
+		/// </summary>
+		public const int MaxSubmitSizeBytes = 175 * 1024; // according to the protocol, we need to reduce report size to 175K
+		public const int MaxSubmissionRetries = 5;
+
+		public ArrayList superReportsToSubmit;
+		public int Result = 0;
+		public ReportManager ReportManager;
+		public VoiceView VoiceView
+		{
+			get{return this.voiceView;}
+			set{this.voiceView = value;}
+		}
+		internal VoiceView voiceView = null;
+		public int QaUser = 0;
+
+		/// <summary>
+		/// Removes the report from every voice that lists it and raises OnChanged for each one.
+		/// Does nothing when voiceView is null.
+		/// </summary>
+		internal void RemoveReportFromVoiceLocalReports(SuperReport sr)
+		{
+			
+			if (voiceView == null)
+				return;
+
+			foreach (SuperVoice sv in voiceView)
+			{
+				
+				if (sv.LocalSuperReports.Contains(sr)) 
+				{
+					sv.LocalSuperReports.Remove(sr);
+					sv.OnChanged(EventArgs.Empty);
+				}
+			}
+
+		}
+	
+		public override void GrindingDoCall()
+		{
+			try
+			{
+				// The first exception ends the loop, and the remaining reports are skipped.
+				foreach (SuperReport sr in superReportsToSubmit)
+				{
+					try
+					{
+						Log.logEvent("Submitting document Async: " + sr.WordDocumentFilename + " - " + sr.SubmissionState);
+						sr.SubmissionMessage = "Submitting";
+
+						// A locked file is rejected before it is read.
+						if(FileUtil.IsLocked(sr.WordDocumentFilename))
+						{
+							throw new Exception("Document is locked " + sr.WordDocumentFilename);
+						}
+						else if (FileUtil.GetFileSize(sr.WordDocumentFilename) > MaxSubmitSizeBytes)
+						{
+							throw new Exception("Document is larger than maximum size of " + MaxSubmitSizeBytes/1024 + " KB");
+						}
+
+						// submit winword document & score card to database
+						sr.ReportEx.origWordDocFileName = Path.GetFileName(sr.WordDocumentFilename);
+						// The score card is loaded from the document's full path without its
+						// extension. A path with no dot makes Remove throw.
+						string scoreCard = sr.WordDocumentFilename.Remove(sr.WordDocumentFilename.LastIndexOf(".")); 
+						SuperScoreCard superScoreCard = SuperScoreCard.Load(scoreCard);
+						// A missing score card blocks the send. This failure still counts toward
+						// the retry limit in the catch block.
+						if (superScoreCard == null)
+						{
+							sr.SubmissionMessage = "Error: Score Card is incomplete";
+							throw new ScoreCardException("Score Card is incomplete. Please complete Score Card before you submit.");
+						}
+						// Only an IsDirty value of 2 lets the report through. Any other value is
+						// treated as incomplete.
+						if (superScoreCard.IsDirty != 2)
+						{
+							sr.SubmissionMessage = "Error: Score Card is incomplete";
+							throw new ScoreCardException("Score Card is incomplete. Please complete Score Card before you submit.");
+						}
+						TransWrapper.submitReporttoQAReviewerWithScore(sr.ReportEx, ZipUtil.compress(FileUtil.ReadFile(sr.WordDocumentFilename)),this.QaUser, superScoreCard.ScoreCard);
+				
+						// The local files are removed only after the report and score card were
+						// both sent in one call.
+						sr.SubmissionMessage = "Removing from PC";
+						// remove local report
+						File.Delete(sr.WordDocumentFilename);
+						RemoveReportFromVoiceLocalReports(sr);
+						this.ReportManager.LocalReports.Remove(sr);
+                        
+                        // remove score card
+						scoreCard = sr.ReportEx.origWordDocFileName.Remove(sr.ReportEx.origWordDocFileName.LastIndexOf(".")); 
+						scoreCard = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), @"IxneLia\LocalReports\" + scoreCard);
+						if (File.Exists(scoreCard + ".score"))
+						{
+							File.Delete(scoreCard+".score");
+						}
+
+						// remove local report
+						if(File.Exists(scoreCard + ".report"))
+						{
+							File.Delete(scoreCard+".report");
+						}
+
+						
+
+						// remove local voice file
+						if(sr.ReportEx.srFlag == 1)
+						{
+							VoiceHelperSpeach voiceHelperSpeach;	
+							voiceHelperSpeach = new VoiceHelperSpeach();
+					
+							if(File.Exists(voiceHelperSpeach.getVoiceFileNameFromReportDoumentName(sr)))
+								File.Delete(voiceHelperSpeach.getVoiceFileNameFromReportDoumentName(sr));
+
+						}
+					
+						Log.logEvent("Submission complete: " + sr.WordDocumentFilename + " - " + sr.SubmissionState);
+						sr.SubmissionMessage = "Submission complete";
+					}
+					catch(Exception ex)
+					{
+						// After 5 counted failures the report is marked FailedToSubmit, and the
+						// exception is still rethrown.
+						sr.submissionFailureCount++;
+						Log.logEvent("Attempt " + sr.SubmissionFailureCount + ":  Error submitting report " + sr.WordDocumentFilename + " - " + ex.ToString());
+						if (sr.SubmissionFailureCount >= MaxSubmissionRetries )
+							sr.SubmissionState = SuperReport.SubmissionStates.FailedToSubmit;
+						sr.SubmissionMessage = "Error: " + ex.Message;
+						throw ex;
+					}
+				}
+			}
+			finally
+			{
+				// The QA list is refreshed on both success and failure.
+				KeyedList qaResults= new KeyedList();
+			
+				qaResults = TransWrapper.getQAReports();
+			
+				Managers.ReportManager.GrindPartial(qaResults);
+			}
+			
+		}
+	}
+}
