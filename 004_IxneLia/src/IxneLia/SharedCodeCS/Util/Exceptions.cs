@@ -1,6 +1,5 @@
 using System;
 using IxneLia.SharedCodeCS.Entity;
-using IxneLia.SharedCodeCS.MediaDataSet;
 
 namespace IxneLia.SharedCodeCS.Util
 {
