@@ -20,9 +20,12 @@ namespace IxneLia.SharedCode2
 		private static string filename = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "IxneLia.ini");
 		private static object fileLock = new object();
 
+		/// <summary>
+		/// Names the settings file; a Windows path's backslashes become this system's separator.
+		/// </summary>
 		public static void setFilename(string path)
 		{
-			filename = path;
+			filename = path.Replace('\\', Path.DirectorySeparatorChar);
 		}
 
 		public static bool YesNoOptionToBoolean(YesNoOption option)

@@ -18,9 +18,12 @@ namespace IxneLia.SharedCode2
 		private string path;
 		private int maxSize = 1024;
 
+		/// <summary>
+		/// A Windows path's backslashes become this system's separator.
+		/// </summary>
 		public LogFile(string path)
 		{
-			this.path = path;
+			this.path = path.Replace('\\', Path.DirectorySeparatorChar);
 		}
 
 		/// <summary>
