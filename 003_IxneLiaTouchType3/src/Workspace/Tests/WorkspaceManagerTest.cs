@@ -7,6 +7,7 @@ using NUnit.Framework;
 using Syncfusion.Windows.Forms;
 using IxneLia.SharedCode;
 using IxneLia.SharedCodeCS.Util;
+using IxneLiaTest = IxneLia.SharedCode2.IxneLiaTest;
 using IxneLia.TouchType3.UI.Forms;
 
 #endregion Using Directives

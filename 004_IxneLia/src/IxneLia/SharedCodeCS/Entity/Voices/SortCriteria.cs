@@ -1,4 +1,4 @@
-namespace IxneLia.SharedCodeCS.Util
+namespace IxneLia.SharedCodeCS.Entity.Voices
 {
 	/// <summary>
 	/// The fields and directions lists are sorted by.
