@@ -4,6 +4,7 @@ using IxneLia.SharedCode2;
 using IxneLia.SharedCodeCS.Util;
 using IxneLia.WordController2;
 using IxneLia.SharedCodeCS.WebService;
+using IxneLia;
 using System.Collections.Generic;
 
 namespace SharedCodeCS.Entity.Orders

@@ -1,4 +1,4 @@
-namespace com.test.types.TranscriptionEndpoint{
+namespace IxneLia{
 
 	/// <summary>
 	/// SOAP account record; password travels as a plain string field in this type.

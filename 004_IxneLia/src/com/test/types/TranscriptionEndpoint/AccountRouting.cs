@@ -1,4 +1,4 @@
-namespace com.test.types.TranscriptionEndpoint{
+namespace IxneLia{
 
 	/// <summary>
 	/// Links an account to a trans account and its fax routing; faxNumber matters only when

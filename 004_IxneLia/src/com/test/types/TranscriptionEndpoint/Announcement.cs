@@ -1,4 +1,4 @@
-namespace com.test.types.TranscriptionEndpoint{
+namespace IxneLia{
 
 	/// <summary>
 	/// SOAP announcement; textSvSe holds a second-language text next to text.

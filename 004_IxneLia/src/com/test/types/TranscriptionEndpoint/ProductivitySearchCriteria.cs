@@ -1,4 +1,4 @@
-namespace com.test.types.TranscriptionEndpoint{
+namespace IxneLia{
 
 	/// <summary>
 	/// SOAP criteria for a productivity query; dates and characters per line are sent as strings,

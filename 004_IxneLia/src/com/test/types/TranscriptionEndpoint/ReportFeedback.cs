@@ -1,4 +1,4 @@
-namespace com.test.types.TranscriptionEndpoint{
+namespace IxneLia{
 
 	/// <summary>
 	/// SOAP-serialized data type; the type name and namespace in this attribute must match the

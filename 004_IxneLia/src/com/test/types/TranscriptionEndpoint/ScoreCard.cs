@@ -1,4 +1,4 @@
-namespace com.test.types.TranscriptionEndpoint{
+namespace IxneLia{
 
 	/// <summary>
 	/// SOAP scorecard with its detail lines; scoreCardDetail and voiceNote may arrive null when

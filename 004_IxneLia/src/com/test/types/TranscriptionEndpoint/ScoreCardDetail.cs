@@ -1,4 +1,4 @@
-namespace com.test.types.TranscriptionEndpoint{
+namespace IxneLia{
 
 	/// <summary>
 	/// One error line of a scorecard; EPV and totalEPV are floats as the service sends them.

@@ -1,0 +1,16 @@
+namespace IxneLia{
+
+	/// <summary>
+	/// SOAP QA reviewer record.
+	/// </summary>
+	[System.Xml.Serialization.SoapType("QAReviewer", "http://com.test/types/TranscriptionEndpoint")]
+	public class QAReviewer{
+		public string firstName;
+		public string id;
+		public string lastName;
+		public string middleName;
+		public QAReviewer(){
+		}
+	}
+
+}
