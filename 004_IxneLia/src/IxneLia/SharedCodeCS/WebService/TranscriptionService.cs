@@ -4,19 +4,19 @@ using System.Web.Services.Protocols;
 namespace IxneLia.SharedCodeCS.WebService
 {
 	/// <summary>
-	/// SOAP client proxy of the transcription service (rpc/encoded, namespace http://tempuri.org/,
+	/// SOAP client proxy of the transcription service (rpc/encoded, namespace http://com.test/TranscriptionEndpoint,
 	/// the SOAPAction of each operation is the namespace followed by the method name). Url is set
 	/// to one node of the cluster by TransWrapper; the cookie container carries the session.
 	/// </summary>
-	[WebServiceBinding(Name = "TranscriptionServiceSoap", Namespace = "http://tempuri.org/")]
+	[WebServiceBinding(Name = "TranscriptionServiceSoap", Namespace = "http://com.test/TranscriptionEndpoint")]
 	public class TranscriptionService : SoapHttpClientProtocol
 	{
 		[SoapRpcMethod]
 		public string getServerFQDN()
 		{ return (string)Invoke("getServerFQDN", new object[] {})[0]; }
 		[SoapRpcMethod]
-		public Account Authenticate(string username, string password, string newPassword)
-		{ return (Account)Invoke("Authenticate", new object[] {username, password, newPassword})[0]; }
+		public int Authenticate(string username, string password, string newPassword)
+		{ return (int)Invoke("Authenticate", new object[] {username, password, newPassword})[0]; }
 		[SoapRpcMethod]
 		public void wait(int milliseconds)
 		{ Invoke("wait", new object[] {milliseconds}); }
