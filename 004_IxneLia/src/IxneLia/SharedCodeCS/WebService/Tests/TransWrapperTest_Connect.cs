@@ -1,6 +1,5 @@
 using System;
 using IxneLia.SharedCodeCS.Entity;
-using IxneLia.SharedCodeCS.Entity.Dictations;
 using IxneLia.SharedCodeCS.Util;
 using IxneLia.SharedCode2;
 using NUnit.Framework;
@@ -106,8 +105,8 @@ namespace IxneLia.SharedCodeCS.WebService.Tests
         }
         private bool IsOnNode1(string url)
         {
-            // Node 1 is recognised only by ":81" appearing in the URL.
-            return url.IndexOf(":81") != -1;
+            // Node 1 is recognised only by ":8082" appearing in the URL.
+            return url.IndexOf(":8082") != -1;
         }
 
         [SetUp]
