@@ -316,7 +316,34 @@ using System.Runtime.CompilerServices;
             // Enter presses Update on this form.
             AcceptButton = this.cmdUpdate;
             CenterToScreen();
+            listApplications();
 
+        }
+
+        /// <summary>
+        /// Fills the list with the applications that the update server offers, each with its
+        /// installed state in the Status column.
+        /// </summary>
+        private void listApplications()
+        {
+            try
+            {
+                foreach (string appTitle in Util.getAvailableApplications())
+                {
+                    App app = new App();
+                    app.AppName = appTitle;
+                    app.AppVersion = SharedCode.UpdateAgentUtil.getInstallationVersion(appTitle);
+                    ListViewItem item = new ListViewItem(app.AppName);
+                    item.Tag = app;
+                    item.SubItems.Add(app.AppVersion.Length > 0 ? "Version " + app.AppVersion + " installed" : "Not installed");
+                    this.listviewInstalledApps.Items.Add(item);
+                }
+                this.lblStatus.Text = "";
+            }
+            catch (Exception ex)
+            {
+                this.lblStatus.Text = "The update server could not be reached. (" + ex.Message + ")";
+            }
         }
 
         private void cmdCancel_Click(object sender, System.EventArgs e)
@@ -325,8 +352,34 @@ using System.Runtime.CompilerServices;
             Close();
         }
 		
+		/// <summary>
+		/// Patches each checked application through the same Util path as FormSingleApp, showing
+		/// the progress in lblStatus and each one's result in its Status column.
+		/// </summary>
 		private void cmdUpdate_Click(object sender, System.EventArgs e)
 		{
+			this.cmdUpdate.Enabled = false;
+			Cursor = Cursors.WaitCursor;
+			foreach (ListViewItem item in this.listviewInstalledApps.CheckedItems)
+			{
+				App app = (App)item.Tag;
+				System.Windows.Forms.Label statusLabel = this.lblStatus;
+				try
+				{
+					ModuleMain.patchesApplied = false;
+					Util.patchApplication(app.AppName, ref statusLabel);
+					app.UpdateSuccesful = true;
+					app.AppVersion = SharedCode.UpdateAgentUtil.getInstallationVersion(app.AppName);
+					item.SubItems[1].Text = (ModuleMain.patchesApplied ? "Updated to version " : "Up-to-date, version ") + app.AppVersion;
+				}
+				catch (Exception ex)
+				{
+					item.SubItems[1].Text = ex.Message;
+				}
+			}
+			this.lblStatus.Text = "Done.";
+			Cursor = Cursors.Default;
+			this.cmdUpdate.Enabled = true;
 		}
 		#endregion
         #endregion

@@ -16,7 +16,7 @@ namespace IxneLia.UpdateAgent
         public static bool serverContacted = false;
         public static bool appUpdatedSuccessfully = false;
         public static bool patchesApplied = false;
-		[STAThread()] public static void main() 
+		[STAThread()] public static void Main() 
 		{
             LogFileWrapper.logEvent("************************");
             LogFileWrapper.logEvent("Starting Update Agent...");

@@ -79,7 +79,7 @@ namespace IxneLia.UpdateAgent
 	        return SharedCode.UpdateAgentUtil.getFile(filename, UpdateClient.JezebelClusterURL);
         }
 
-        private static Collection getAvailableApplications()
+        internal static Collection getAvailableApplications()
         {
             return SharedCode.UpdateAgentUtil.getCollection(new MemoryStream(SharedCode.UpdateAgentUtil.getFile("applications.txt", UpdateClient.JezebelClusterURL)));
         }
@@ -159,10 +159,11 @@ namespace IxneLia.UpdateAgent
 
         private static bool isInsideFolder(string folder, string candidate)
         {
-            string basePath = Path.GetFullPath(folder + "\\");
-            if (!basePath.EndsWith("\\"))
-                basePath += "\\";
-            string fullPath = Path.GetFullPath(candidate);
+            // The paths are built with Windows backslashes; they are compared with the local separator.
+            string basePath = Path.GetFullPath((folder + "\\").Replace('\\', Path.DirectorySeparatorChar));
+            if (!basePath.EndsWith(Path.DirectorySeparatorChar.ToString()))
+                basePath += Path.DirectorySeparatorChar;
+            string fullPath = Path.GetFullPath(candidate.Replace('\\', Path.DirectorySeparatorChar));
             return fullPath.StartsWith(basePath, StringComparison.OrdinalIgnoreCase);
         }
 

@@ -1,0 +1,3 @@
+COPY readme.txt
+COPY lib\SampleLib.dll
+REGISTER lib\SampleLib.dll
