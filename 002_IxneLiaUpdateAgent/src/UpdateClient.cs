@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
 using IxneLia.SharedCode;
@@ -30,7 +31,7 @@ namespace IxneLia.UpdateAgent
 		public static void registerApp()
 		{
 			UpdateAgentUtil.registerInstallationDirectory(Application.ProductName, Application.StartupPath);
-			UpdateAgentUtil.registerVersion(Application.ProductName, Application.ProductVersion);
+			UpdateAgentUtil.registerVersion(Application.ProductName, FileVersionInfo.GetVersionInfo(Application.ExecutablePath).FileVersion);
 		}
 	}
 }
