@@ -30,7 +30,7 @@ namespace IxneLia.SharedCodeUI.Reports
     {
         // Fields
         protected GridControl grid;
-        private DataRow dataRowTemplate1;
+        private Xceed.Grid.DataRow dataRowTemplate1;
         private GroupByRow groupByRowTop;
         private ColumnManagerRow columnManagerRow1;
         private ContextMenu cmReport;

@@ -1,17 +1,11 @@
 using IxneLia.SharedCodeCS.Entity;
-using IxneLia.SharedCodeCS.Entity.Proto;
-using IxneLia.SharedCodeCS.Delegate;
-using IxneLia.SharedCodeCS.EDC;
 using IxneLia.SharedCodeCS.Util;
 using IxneLia.TouchType3.UI.Forms;
-using IxneLia.TouchType3.UI.Forms.SearchResult;
-using IxneLia.TouchType3.Util;
 
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Resources;
 
-using EDCs = IxneLia.SharedCodeCS.EDC.Proto;
 
 namespace IxneLia.TouchType3.UI.Components
 {

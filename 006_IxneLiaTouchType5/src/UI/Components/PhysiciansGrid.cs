@@ -1,14 +1,10 @@
 using System.ComponentModel;
 using System.Windows.Forms;
 
-// Grid Stuff
-using Xceed.Grid;
-
 #region using workforce mobility stuff
 using IxneLia.SharedCodeCS;
 using IxneLia.SharedCodeUI;
 
-using IxneLia.WordController;
 #endregion
 
 namespace IxneLia.TouchType5.UI.Components

@@ -341,7 +341,7 @@ namespace IxneLia.TouchType5.UI.Forms
         {
             // The license key must be assigned before InitializeComponent, because the designer
             // code constructs Xceed SmartUI controls that check the license as they are created.
-            Licenser.LicenseKey = "YOUR-XCEED-LICENSE-KEY";
+            Xceed.Editors.Licenser.LicenseKey = "YOUR-XCEED-LICENSE-KEY";
 
             InitializeComponent();
 

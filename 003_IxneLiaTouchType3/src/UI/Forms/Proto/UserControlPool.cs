@@ -3,20 +3,10 @@ using System.Drawing;
 using System.Data;
 
 using IxneLia.SharedCodeCS.Entity;
-using IxneLia.SharedCodeCS.Entity.Proto;
 using IxneLia.SharedCodeCS.Util;
-using IxneLia.SharedCodeCS.Delegate;
-using IxneLia.SharedCodeCS.UI;
-using IxneLia.TouchType3.UI.Forms.Schedule;
-using IxneLia.TouchType3.UI.Forms.SearchResult;
 
-using Xceed.Grid;
-using Xceed.UI;
-using Xceed.SmartUI;
 using System.Windows.Forms;
 
-using IxneLia.TouchType3.Util;
-using IxneLia.TouchType3.UI.Controls;
 
 namespace IxneLia.TouchType3.UI.Forms.Proto
 {

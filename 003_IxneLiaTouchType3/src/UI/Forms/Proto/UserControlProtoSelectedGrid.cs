@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Data;
 using System.Windows.Forms;
 
-using Xceed.Editors;
 using Xceed.Grid;
 
 #endregion

@@ -2,8 +2,6 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Xceed.Grid;
-using Xceed.Grid.Collections;
 
 namespace IxneLia.TouchType3.UI.Forms.Proto
 {

@@ -1,5 +1,4 @@
 using System;
-using Xceed.Grid;
 using System.ComponentModel;
 using System.Windows.Forms;
 

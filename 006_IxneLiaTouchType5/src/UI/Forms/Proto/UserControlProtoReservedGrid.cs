@@ -4,10 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data;
 
-using Xceed.Grid;
-using Xceed.Grid.Editors;
-using Xceed.SmartUI;
-using Xceed.SmartUI.Controls;
 
 namespace IxneLia.TouchType5.UI.Forms.Proto {
 	/// <summary>

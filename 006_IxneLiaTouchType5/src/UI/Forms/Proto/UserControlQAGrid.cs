@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Xceed.Grid;
 
 namespace IxneLia.TouchType5.UI.Forms.Proto {
 	/// <summary>

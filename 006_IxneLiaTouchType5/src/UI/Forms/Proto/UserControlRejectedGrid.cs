@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using Xceed.Grid;
 
 namespace IxneLia.TouchType5.UI.Forms.Proto
 {
