@@ -231,11 +231,15 @@ namespace Xceed.SmartUI
 		internal static void SyncNodes(TreeNodeCollection nodes, SmartItemCollection items)
 		{
 			ArrayList wanted = new ArrayList();
+			Hashtable isWanted = new Hashtable();
 			foreach (SmartItem item in items)
 				if (item.visible)
+				{
 					wanted.Add(item.TreeNode);
+					isWanted[item.TreeNode] = item;
+				}
 			for (int i = nodes.Count - 1; i >= 0; i--)
-				if (!wanted.Contains(nodes[i]))
+				if (!isWanted.ContainsKey(nodes[i]))
 					nodes[i].Remove();
 			for (int i = 0; i < wanted.Count; i++)
 			{

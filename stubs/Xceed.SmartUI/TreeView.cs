@@ -114,6 +114,14 @@ namespace Xceed.SmartUI.Controls.TreeView
 			get { return treeNode != null && treeNode.TreeView != null && treeNode.IsVisible; }
 		}
 
+		/// <summary>A click in code selects the node, as a click with the mouse does, then raises Click.</summary>
+		protected override void OnClick()
+		{
+			if (treeNode != null && treeNode.TreeView != null)
+				treeNode.TreeView.SelectedNode = treeNode;
+			base.OnClick();
+		}
+
 		public void EnsureVisible()
 		{
 			if (treeNode != null && treeNode.TreeView != null)

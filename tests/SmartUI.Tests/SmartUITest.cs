@@ -90,8 +90,11 @@ namespace Xceed.SmartUI.Tests
 
 			object clicked = null;
 			dynamic.Click += delegate(object sender, SmartItemClickEventArgs e) { clicked = sender; };
+			// WorkspaceManager clicks a node to open it: the click selects it, which starts FormMain's navigation.
+			nodeTranscription.Expanded = true;
 			dynamic.DoClick();
 			Assert.AreSame(dynamic, clicked);
+			Assert.AreSame(dynamic, tree.SelectedItem);
 		}
 
 		[Test]
