@@ -44,7 +44,7 @@ namespace Xceed.SmartUI.Controls.ExplorerTaskPane
 		{
 			base.OnNodeMouseClick(e);
 			if (e.Button == MouseButtons.Left)
-				((SmartItem)e.Node.Tag).DoClick();
+				((SmartItem)e.Node.Tag).OnClick();
 		}
 	}
 

@@ -132,12 +132,13 @@ namespace Xceed.SmartUI
 			}
 		}
 
-		public void DoClick()
+		public virtual void DoClick()
 		{
 			OnClick();
 		}
 
-		protected virtual void OnClick()
+		/// <summary>Raises Click; the controls call it when the user clicks the item.</summary>
+		internal void OnClick()
 		{
 			if (Click != null)
 				Click(this, new SmartItemClickEventArgs());

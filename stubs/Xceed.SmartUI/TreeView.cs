@@ -13,6 +13,7 @@ namespace Xceed.SmartUI.Controls.TreeView
 	public class SmartTreeView : System.Windows.Forms.TreeView, ISupportInitialize
 	{
 		private SmartItemCollection items;
+		private TreeNode lastSelected;
 
 		public event EventHandler SelectedItemChanged;
 		public event SmartItemMouseEventHandler ItemMouseDown;
@@ -58,9 +59,13 @@ namespace Xceed.SmartUI.Controls.TreeView
 			SmartItem.SyncNodes(Nodes, items);
 		}
 
+		/// <summary>Raised only when another node is selected: Mono also reports the node a mouse-up leaves selected.</summary>
 		protected override void OnAfterSelect(TreeViewEventArgs e)
 		{
 			base.OnAfterSelect(e);
+			if (SelectedNode == lastSelected)
+				return;
+			lastSelected = SelectedNode;
 			if (SelectedItemChanged != null)
 				SelectedItemChanged(this, EventArgs.Empty);
 		}
@@ -89,7 +94,7 @@ namespace Xceed.SmartUI.Controls.TreeView
 		{
 			base.OnNodeMouseClick(e);
 			if (e.Button == MouseButtons.Left)
-				((SmartItem)e.Node.Tag).DoClick();
+				((SmartItem)e.Node.Tag).OnClick();
 		}
 	}
 
@@ -115,11 +120,11 @@ namespace Xceed.SmartUI.Controls.TreeView
 		}
 
 		/// <summary>A click in code selects the node, as a click with the mouse does, then raises Click.</summary>
-		protected override void OnClick()
+		public override void DoClick()
 		{
 			if (treeNode != null && treeNode.TreeView != null)
 				treeNode.TreeView.SelectedNode = treeNode;
-			base.OnClick();
+			base.DoClick();
 		}
 
 		public void EnsureVisible()
