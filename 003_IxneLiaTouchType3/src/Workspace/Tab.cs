@@ -1,6 +1,5 @@
 using System;
 using System.Xml.Serialization;
-using IxneLia.TouchType3.Util;
  
 namespace IxneLia.TouchType3.Workspace
 {

@@ -1,15 +1,5 @@
 using System;
-using System.Windows.Forms;
 using System.Collections;
-using System.Drawing.Printing;
-
-using Syncfusion.Windows.Forms;
-using Syncfusion.Windows.Forms.Tools;
-using Syncfusion.Runtime.Serialization;
-using Syncfusion.Drawing;
-using Syncfusion.Collections;
-
-using IxneLia.TouchType5.UI.Components;
 
 namespace IxneLia.TouchType5.Workspace
 {
