@@ -1,7 +1,7 @@
 // Stand-in for Syncfusion's tabbed MDI (Syncfusion.Windows.Forms.Tools: TabbedMDIManager, TabHost,
 // TabbedMDITabControlEventHandler/Args), written from its callers in 003/006 FormMain, WorkspaceManager
 // and TouchType5PersistenceManager, over plain Windows Forms. Each tab group is a TabHost: a strip of
-// tabs (MDITabPanel) docked at the top of the MDI parent, one tab per MDI child it hosts. The children
+// tabs (MDITabPanel) at the top of the MDI parent, one tab per MDI child it hosts, in group order. The children
 // stay MDI children; the groups share the MDI client area in rows (Horizontal) or in columns.
 using System;
 using System.Collections;
@@ -62,6 +62,12 @@ namespace Syncfusion.Windows.Forms.Tools
 			return null;
 		}
 
+		protected override void OnSelectedIndexChanged(EventArgs e)
+		{
+			base.OnSelectedIndexChanged(e);
+			Invalidate();
+		}
+
 		protected override void OnDrawItem(DrawItemEventArgs e)
 		{
 			Font font = e.Index == SelectedIndex ? ActiveTabFont : Font;
@@ -81,7 +87,7 @@ namespace Syncfusion.Windows.Forms.Tools
 		public TabHost()
 		{
 			Dock = DockStyle.Top;
-			Height = 24;
+			Height = 28;
 			tabPanel.Dock = DockStyle.Fill;
 			Controls.Add(tabPanel);
 		}
@@ -100,6 +106,7 @@ namespace Syncfusion.Windows.Forms.Tools
 	public class TabbedMDIManager : Component
 	{
 		private Form mdiParent = null;
+		private Panel strips = null;
 		private ArrayList hosts = new ArrayList();
 		private TabHost activeHost = null;
 		private bool horizontal = true;
@@ -144,6 +151,9 @@ namespace Syncfusion.Windows.Forms.Tools
 		public void AttachToMdiContainer(Form parent)
 		{
 			mdiParent = parent;
+			strips = new Panel();
+			strips.Dock = DockStyle.Top;
+			parent.Controls.Add(strips);
 			activeHost = AddHost();
 			foreach (Form child in parent.MdiChildren)
 				AddTab(activeHost, child);
@@ -160,8 +170,7 @@ namespace Syncfusion.Windows.Forms.Tools
 		{
 			parent.MdiChildActivate -= new EventHandler(Parent_MdiChildActivate);
 			parent.Resize -= new EventHandler(Parent_Resize);
-			foreach (TabHost host in hosts)
-				parent.Controls.Remove(host);
+			parent.Controls.Remove(strips);
 			hosts.Clear();
 			activeHost = null;
 			mdiParent = null;
@@ -212,7 +221,10 @@ namespace Syncfusion.Windows.Forms.Tools
 					new MenuItem("New Vertical Tab Group", new EventHandler(MenuVertical_Click))});
 			}
 			hosts.Add(host);
-			mdiParent.Controls.Add(host);
+			strips.Controls.Add(host);
+			// Docked last, so the strips stand in group order.
+			host.BringToFront();
+			strips.Height = host.Height * hosts.Count;
 			if (TabControlAdded != null)
 				TabControlAdded(this, new TabbedMDITabControlEventArgs(host.MDITabPanel));
 			return host;
@@ -332,7 +344,8 @@ namespace Syncfusion.Windows.Forms.Tools
 			if (host.MDITabPanel.TabPages.Count == 0 && hosts.Count > 1)
 			{
 				hosts.Remove(host);
-				mdiParent.Controls.Remove(host);
+				strips.Controls.Remove(host);
+				strips.Height = host.Height * hosts.Count;
 				if (activeHost == host)
 					activeHost = (TabHost)hosts[0];
 			}
