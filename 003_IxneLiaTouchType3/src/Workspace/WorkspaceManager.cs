@@ -3,7 +3,6 @@ using System.IO;
 using System.Collections;
 using IxneLia.TouchType3.UI.Forms;
 using IxneLia.SharedCodeCS.Util;
-using IxneLia.SharedCodeCS.Impression;
 using Syncfusion.Windows.Forms.Tools;
 using Xceed.SmartUI.Controls.TreeView;
 using Syncfusion.Runtime.Serialization;

@@ -11,17 +11,9 @@ using System.Drawing.Printing;
 
 using System.Runtime.Serialization.Formatters.Binary;
 
-using Syncfusion.Windows.Forms;
-
-using Syncfusion.Collections;
-
 using Syncfusion.Runtime.Serialization;
 
-using Syncfusion.Drawing;
-
 using Syncfusion.Windows.Forms.Tools;
-
-using Syncfusion.Diagnostics;
 
 using System.Windows.Forms;
 

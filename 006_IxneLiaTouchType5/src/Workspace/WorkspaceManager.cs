@@ -7,7 +7,6 @@ using Syncfusion.Windows.Forms.Tools;
 
 using IxneLia.SharedCodeCS.Util;
 using IxneLia.TouchType5.UI.Forms;
-using IxneLia.TouchType5.UI.Menus;
 
 
 namespace IxneLia.TouchType5.Workspace

@@ -4,7 +4,6 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using NUnit.Framework;
-using Syncfusion.Windows.Forms;
 using IxneLia.SharedCode;
 using IxneLia.SharedCodeCS.Util;
 using IxneLia.TouchType3.UI.Forms;
