@@ -1,0 +1,686 @@
+// Stand-in for Microsoft Word's automation object ("Word.Application"), which can't run here.
+// The Word controllers of 001 create it with Interaction.CreateObject and reach it by late binding;
+// under Mono, CreateObject finds this class by its ProgId in the program's folder. It holds only
+// the members the controllers call. Documents are files in a plain format of its own (text,
+// bookmarks, custom properties); when the application is made visible, each open document shows
+// in a plain window where its text can be typed and saved.
+// The reported version comes from the environment variable WORD_STANDIN_VERSION (default "16.0").
+using System;
+using System.Collections;
+using System.IO;
+using System.IO.Compression;
+using System.Runtime.InteropServices;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace WordStandIn
+{
+	[ProgId("Word.Application")]
+	public class Application
+	{
+		private bool visible;
+		private Documents documents;
+		internal Document activeDocument;
+
+		public Application()
+		{
+			documents = new Documents(this);
+		}
+
+		public string Version
+		{
+			get { return Environment.GetEnvironmentVariable("WORD_STANDIN_VERSION") ?? "16.0"; }
+		}
+
+		public Documents Documents
+		{
+			get { return documents; }
+		}
+
+		public Options Options
+		{
+			get { return new Options(); }
+		}
+
+		// What the stand-in can save beyond its own format: text only (format 100). Format 101
+		// only opens.
+		public ArrayList FileConverters
+		{
+			get
+			{
+				ArrayList converters = new ArrayList();
+				converters.Add(new FileConverter("Text Only (stand-in)", "txt", true, 100));
+				converters.Add(new FileConverter("Text Import (stand-in)", "txi", false, 101));
+				return converters;
+			}
+		}
+
+		public Document ActiveDocument
+		{
+			get { return activeDocument; }
+		}
+
+		public bool Visible
+		{
+			get { return visible; }
+			set
+			{
+				visible = value;
+				foreach (Document document in documents)
+					document.ShowWindow(value);
+			}
+		}
+
+		// The only macro it knows: the one the client runs after filling a report, which puts
+		// the caret at the "document_start" bookmark of the active document.
+		public void Run(string MacroName)
+		{
+			if (MacroName != "setDocumentStart")
+				throw new ArgumentException("Unable to run the specified macro: " + MacroName);
+			if (activeDocument != null && activeDocument.Bookmarks.Exists("document_start"))
+				activeDocument.Select(activeDocument.Bookmarks.Item("document_start").Start);
+		}
+
+		public void Quit(object SaveChanges = null)
+		{
+			foreach (Document document in new ArrayList(documents.list))
+				document.Close(SaveChanges);
+		}
+
+		// Windows of documents live on one thread of their own, since calls may come from any thread.
+		private static Control ui;
+
+		internal static void OnUi(MethodInvoker call)
+		{
+			lock (typeof(Application))
+			{
+				if (ui == null)
+				{
+					ManualResetEvent ready = new ManualResetEvent(false);
+					Thread thread = new Thread(delegate()
+					{
+						ui = new Control();
+						ui.CreateControl();
+						IntPtr handle = ui.Handle;
+						ready.Set();
+						System.Windows.Forms.Application.Run();
+					});
+					thread.IsBackground = true;
+					thread.SetApartmentState(ApartmentState.STA);
+					thread.Start();
+					ready.WaitOne();
+				}
+			}
+			ui.Invoke(call);
+		}
+	}
+
+	public class Options
+	{
+		// Only the startup folder (8) is asked for.
+		public string DefaultFilePath(object Path)
+		{
+			return System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "WordStandIn", "STARTUP");
+		}
+	}
+
+	public class FileConverter
+	{
+		public string FormatName;
+		public string Extensions;
+		public bool CanSave;
+		public int SaveFormat;
+
+		public FileConverter(string formatName, string extensions, bool canSave, int saveFormat)
+		{
+			FormatName = formatName;
+			Extensions = extensions;
+			CanSave = canSave;
+			SaveFormat = saveFormat;
+		}
+	}
+
+	public class Documents : IEnumerable
+	{
+		private Application application;
+		internal ArrayList list = new ArrayList();
+		private int created = 0;
+
+		internal Documents(Application application)
+		{
+			this.application = application;
+		}
+
+		public int Count
+		{
+			get { return list.Count; }
+		}
+
+		// By 1-based index, by name or by full path.
+		public Document Item(object Index)
+		{
+			if (Index is int)
+				return (Document) list[(int) Index - 1];
+			foreach (Document document in list)
+			{
+				if (string.Compare(document.Name, Convert.ToString(Index), true) == 0 || string.Compare(document.FullName, Convert.ToString(Index), true) == 0)
+					return document;
+			}
+			throw new ArgumentException("The requested member of the collection does not exist: " + Index);
+		}
+
+		public Document Open(string FileName, bool OpenAndRepair = false)
+		{
+			string fullName = Path.GetFullPath(FileName);
+			foreach (Document open in list)
+			{
+				if (string.Compare(open.FullName, fullName, true) == 0)
+					return open;
+			}
+			Document document = new Document(application, Path.GetFileName(fullName));
+			document.Read(fullName);
+			document.fullName = fullName;
+			return Added(document);
+		}
+
+		// A blank document, or one that takes the text, bookmarks and properties of a template.
+		public Document Add(object Template = null)
+		{
+			created++;
+			Document document = new Document(application, "Document" + created);
+			if (Template != null && Convert.ToString(Template) != "")
+				document.Read(Path.GetFullPath(Convert.ToString(Template)));
+			return Added(document);
+		}
+
+		private Document Added(Document document)
+		{
+			list.Add(document);
+			application.activeDocument = document;
+			document.ShowWindow(application.Visible);
+			return document;
+		}
+
+		public IEnumerator GetEnumerator()
+		{
+			return new ArrayList(list).GetEnumerator();
+		}
+	}
+
+	public class Document
+	{
+		// The header of the plain format. A file without it is read as plain text.
+		private const string Header = "WordStandIn document";
+		// Saving with no format: this default is zipped, as Word 2007 and later do; older
+		// versions save in the plain format (0).
+		private const int FormatDefault = 16;
+		private const int FormatTextOnly = 100;
+
+		private Application application;
+		private string name;
+		internal string fullName;
+		private int format = 0;
+		internal string text = "";
+		private Bookmarks bookmarks;
+		private DocumentProperties properties = new DocumentProperties();
+		private Window window;
+		private bool saved = true;
+
+		internal Document(Application application, string name)
+		{
+			this.application = application;
+			this.name = name;
+			bookmarks = new Bookmarks(this);
+			window = new Window(this);
+		}
+
+		public string Name
+		{
+			get { return name; }
+		}
+
+		public string FullName
+		{
+			get { return fullName ?? name; }
+		}
+
+		public bool Saved
+		{
+			get { return saved; }
+		}
+
+		public Bookmarks Bookmarks
+		{
+			get { return bookmarks; }
+		}
+
+		public DocumentProperties CustomDocumentProperties
+		{
+			get { return properties; }
+		}
+
+		public Window ActiveWindow
+		{
+			get { return window; }
+		}
+
+		public Range Content
+		{
+			get { return new Range(this, 0, text.Length); }
+		}
+
+		public void Activate()
+		{
+			application.activeDocument = this;
+			window.Activate();
+		}
+
+		public void Save()
+		{
+			if (fullName == null)
+				throw new InvalidOperationException(name + " has no file name yet; use SaveAs.");
+			Write();
+		}
+
+		public void SaveAs(object FileName = null, object FileFormat = null)
+		{
+			if (FileName != null)
+			{
+				fullName = Path.GetFullPath(Convert.ToString(FileName));
+				name = Path.GetFileName(fullName);
+			}
+			if (FileFormat != null)
+				format = Convert.ToInt32(FileFormat);
+			else
+				format = double.Parse(application.Version, System.Globalization.CultureInfo.InvariantCulture) >= 12 ? FormatDefault : 0;
+			Write();
+		}
+
+		// SaveChanges: true or -1 saves, anything else drops the changes.
+		public void Close(object SaveChanges = null)
+		{
+			if (SaveChanges is bool ? (bool) SaveChanges : SaveChanges != null && Convert.ToInt32(SaveChanges) == -1)
+				Save();
+			application.Documents.list.Remove(this);
+			if (application.activeDocument == this)
+				application.activeDocument = null;
+			window.Close();
+		}
+
+		// Replaces the text from start to end and moves the bookmarks with it: those after the
+		// change shift, those that held the replaced text hold the new text.
+		internal void Replace(int start, int end, string value)
+		{
+			text = text.Substring(0, start) + value + text.Substring(end);
+			EditedRange(start, end, value.Length);
+			window.ShowText();
+		}
+
+		internal void EditedRange(int start, int end, int length)
+		{
+			foreach (Bookmark bookmark in bookmarks)
+			{
+				bookmark.Start = Moved(bookmark.Start, start, end, length);
+				bookmark.End = Moved(bookmark.End, start, end, length);
+			}
+			saved = false;
+		}
+
+		private static int Moved(int position, int start, int end, int length)
+		{
+			if (position >= end)
+				return position + length - (end - start);
+			return position > start ? Math.Min(position, start + length) : position;
+		}
+
+		internal void Select(int position)
+		{
+			window.Select(position);
+		}
+
+		internal void ShowWindow(bool visible)
+		{
+			if (visible)
+				window.Show();
+		}
+
+		// Reads the plain format, inside a zip when the first bytes say so.
+		internal void Read(string path)
+		{
+			byte[] bytes = File.ReadAllBytes(path);
+			string content;
+			format = 0;
+			if (bytes.Length > 1 && bytes[0] == 'P' && bytes[1] == 'K')
+			{
+				format = FormatDefault;
+				using (ZipArchive zip = new ZipArchive(new MemoryStream(bytes)))
+				using (StreamReader reader = new StreamReader(zip.GetEntry("document").Open(), Encoding.UTF8))
+					content = reader.ReadToEnd();
+			}
+			else
+				content = Encoding.UTF8.GetString(bytes);
+			if (!content.StartsWith(Header + "\n"))
+			{
+				text = content;
+				return;
+			}
+			int textAt = content.IndexOf("\ntext\n");
+			text = content.Substring(textAt + 6);
+			foreach (string line in content.Substring(0, textAt).Split('\n'))
+			{
+				string[] parts = line.Split(' ', '=', ',');
+				if (parts[0] == "property")
+					properties.Add(Uri.UnescapeDataString(parts[1]), false, 4, Uri.UnescapeDataString(parts[2]));
+				else if (parts[0] == "bookmark")
+					bookmarks.Add(Uri.UnescapeDataString(parts[1]), new Range(this, int.Parse(parts[2]), int.Parse(parts[3])));
+			}
+			saved = true;
+		}
+
+		private void Write()
+		{
+			StringBuilder content = new StringBuilder(Header + "\n");
+			foreach (DocumentProperty property in properties)
+				content.Append("property " + Uri.EscapeDataString(property.Name) + "=" + Uri.EscapeDataString(Convert.ToString(property.Value)) + "\n");
+			foreach (Bookmark bookmark in bookmarks)
+				content.Append("bookmark " + Uri.EscapeDataString(bookmark.Name) + "=" + bookmark.Start + "," + bookmark.End + "\n");
+			content.Append("text\n" + text);
+			byte[] bytes = Encoding.UTF8.GetBytes(format == FormatTextOnly ? text : content.ToString());
+			if (format == FormatDefault)
+			{
+				MemoryStream zipped = new MemoryStream();
+				using (ZipArchive zip = new ZipArchive(zipped, ZipArchiveMode.Create))
+				using (Stream entry = zip.CreateEntry("document").Open())
+					entry.Write(bytes, 0, bytes.Length);
+				bytes = zipped.ToArray();
+			}
+			File.WriteAllBytes(fullName, bytes);
+			saved = true;
+		}
+	}
+
+	public class Range
+	{
+		private Document document;
+		public int Start;
+		public int End;
+
+		internal Range(Document document, int start, int end)
+		{
+			this.document = document;
+			Start = start;
+			End = end;
+		}
+
+		public string Text
+		{
+			get { return document.text.Substring(Start, End - Start); }
+			set
+			{
+				document.Replace(Start, End, value);
+				End = Start + value.Length;
+			}
+		}
+	}
+
+	public class Bookmark
+	{
+		private Document document;
+		private string name;
+		internal int Start;
+		internal int End;
+
+		internal Bookmark(Document document, string name, int start, int end)
+		{
+			this.document = document;
+			this.name = name;
+			Start = start;
+			End = end;
+		}
+
+		public string Name
+		{
+			get { return name; }
+		}
+
+		public Range Range
+		{
+			get { return new Range(document, Start, End); }
+		}
+	}
+
+	public class Bookmarks : IEnumerable
+	{
+		private Document document;
+		private ArrayList list = new ArrayList();
+
+		internal Bookmarks(Document document)
+		{
+			this.document = document;
+		}
+
+		public int Count
+		{
+			get { return list.Count; }
+		}
+
+		public bool Exists(string Name)
+		{
+			return Find(Name) != null;
+		}
+
+		public Bookmark Item(object Index)
+		{
+			Bookmark bookmark = Index is int ? (Bookmark) list[(int) Index - 1] : Find(Convert.ToString(Index));
+			if (bookmark == null)
+				throw new ArgumentException("The requested member of the collection does not exist: " + Index);
+			return bookmark;
+		}
+
+		// Adding a name that is there already moves that bookmark to the range.
+		public Bookmark Add(string Name, Range Range)
+		{
+			list.Remove(Find(Name));
+			Bookmark bookmark = new Bookmark(document, Name, Range.Start, Range.End);
+			list.Add(bookmark);
+			return bookmark;
+		}
+
+		private Bookmark Find(string name)
+		{
+			foreach (Bookmark bookmark in list)
+			{
+				if (string.Compare(bookmark.Name, name, true) == 0)
+					return bookmark;
+			}
+			return null;
+		}
+
+		public IEnumerator GetEnumerator()
+		{
+			return new ArrayList(list).GetEnumerator();
+		}
+	}
+
+	public class DocumentProperty
+	{
+		public string Name;
+		public object Value;
+		public int Type;
+	}
+
+	public class DocumentProperties : IEnumerable
+	{
+		private ArrayList list = new ArrayList();
+
+		public int Count
+		{
+			get { return list.Count; }
+		}
+
+		public DocumentProperty Item(object Index)
+		{
+			if (Index is int)
+				return (DocumentProperty) list[(int) Index - 1];
+			foreach (DocumentProperty property in list)
+			{
+				if (string.Compare(property.Name, Convert.ToString(Index), true) == 0)
+					return property;
+			}
+			throw new ArgumentException("Invalid property name: " + Index);
+		}
+
+		public DocumentProperty Add(string Name, bool LinkToContent, object Type = null, object Value = null)
+		{
+			foreach (DocumentProperty property in list)
+			{
+				if (string.Compare(property.Name, Name, true) == 0)
+					throw new ArgumentException("A property named " + Name + " exists already.");
+			}
+			DocumentProperty added = new DocumentProperty();
+			added.Name = Name;
+			added.Type = Convert.ToInt32(Type);
+			added.Value = Value;
+			list.Add(added);
+			return added;
+		}
+
+		public IEnumerator GetEnumerator()
+		{
+			return new ArrayList(list).GetEnumerator();
+		}
+	}
+
+	// A document's window: 0 normal, 1 maximized, 2 minimized. Its form shows only while the
+	// application is visible.
+	public class Window
+	{
+		private Document document;
+		private int windowState = 0;
+		private Form form;
+		private TextBox box;
+		private bool showing;
+
+		internal Window(Document document)
+		{
+			this.document = document;
+		}
+
+		public int WindowState
+		{
+			get { return windowState; }
+			set
+			{
+				windowState = value;
+				if (form != null)
+					Application.OnUi(delegate { form.WindowState = State(); });
+			}
+		}
+
+		private FormWindowState State()
+		{
+			return windowState == 1 ? FormWindowState.Maximized : windowState == 2 ? FormWindowState.Minimized : FormWindowState.Normal;
+		}
+
+		internal void Show()
+		{
+			if (form != null)
+				return;
+			Application.OnUi(delegate
+			{
+				form = new Form();
+				form.Text = document.Name + " - Word stand-in";
+				form.Size = new System.Drawing.Size(700, 500);
+				box = new TextBox();
+				box.Multiline = true;
+				box.AcceptsReturn = true;
+				box.AcceptsTab = true;
+				box.ScrollBars = ScrollBars.Vertical;
+				box.Dock = DockStyle.Fill;
+				box.TextChanged += new EventHandler(Typed);
+				MenuStrip menu = new MenuStrip();
+				ToolStripMenuItem file = new ToolStripMenuItem("&File");
+				ToolStripMenuItem save = new ToolStripMenuItem("&Save", null, new EventHandler(Saving));
+				save.ShortcutKeys = Keys.Control | Keys.S;
+				file.DropDownItems.Add(save);
+				menu.Items.Add(file);
+				form.Controls.Add(box);
+				form.Controls.Add(menu);
+				form.FormClosing += new FormClosingEventHandler(Closing);
+				form.WindowState = State();
+				ShowText();
+				form.Show();
+			});
+		}
+
+		internal void ShowText()
+		{
+			if (form != null)
+				Application.OnUi(delegate
+				{
+					showing = true;
+					box.Text = document.text.Replace("\r\n", "\n").Replace("\n", "\r\n");
+					showing = false;
+				});
+		}
+
+		// Typing: finds the changed span by the text kept on both sides of it.
+		private void Typed(object sender, EventArgs e)
+		{
+			if (showing)
+				return;
+			string before = document.text;
+			string after = box.Text.Replace("\r\n", "\n");
+			int start = 0;
+			while (start < before.Length && start < after.Length && before[start] == after[start])
+				start++;
+			int kept = 0;
+			while (kept < before.Length - start && kept < after.Length - start && before[before.Length - 1 - kept] == after[after.Length - 1 - kept])
+				kept++;
+			document.text = after;
+			document.EditedRange(start, before.Length - kept, after.Length - kept - start);
+		}
+
+		private void Saving(object sender, EventArgs e)
+		{
+			try
+			{
+				document.Save();
+			}
+			catch (Exception ex)
+			{
+				MessageBox.Show(form, ex.Message, "Word stand-in");
+			}
+		}
+
+		private void Closing(object sender, FormClosingEventArgs e)
+		{
+			if (form == null)
+				return;
+			form = null;
+			DialogResult answer = document.Saved ? DialogResult.No : MessageBox.Show("Save changes to " + document.Name + "?", "Word stand-in", MessageBoxButtons.YesNo);
+			document.Close(answer == DialogResult.Yes);
+		}
+
+		internal void Activate()
+		{
+			if (form != null)
+				Application.OnUi(delegate { form.Activate(); });
+		}
+
+		internal void Select(int position)
+		{
+			if (form != null)
+				Application.OnUi(delegate { box.Select(position + document.text.Substring(0, position).Split('\n').Length - 1, 0); });
+		}
+
+		internal void Close()
+		{
+			Form closing = form;
+			form = null;
+			if (closing != null)
+				Application.OnUi(delegate { closing.Close(); });
+		}
+	}
+}
