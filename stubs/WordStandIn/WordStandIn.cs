@@ -561,6 +561,7 @@ namespace WordStandIn
 		private Form form;
 		private TextBox box;
 		private bool showing;
+		private int caret = 0;
 
 		internal Window(Document document)
 		{
@@ -612,6 +613,7 @@ namespace WordStandIn
 				ShowText();
 				form.Show();
 			});
+			Select(caret);
 		}
 
 		internal void ShowText()
@@ -669,10 +671,12 @@ namespace WordStandIn
 				Application.OnUi(delegate { form.Activate(); });
 		}
 
+		// The caret, also for a window shown later; the box counts a line break as two characters.
 		internal void Select(int position)
 		{
+			caret = position;
 			if (form != null)
-				Application.OnUi(delegate { box.Select(position + document.text.Substring(0, position).Split('\n').Length - 1, 0); });
+				Application.OnUi(delegate { box.Select(caret + document.text.Substring(0, caret).Split('\n').Length - 1, 0); });
 		}
 
 		internal void Close()

@@ -29,7 +29,7 @@ namespace IxneLia.SharedCodeCS.Entity.Reports
         public string DocumentFilename;
         public string TemplateFilename;
         public LocalReports LocalReports;
-        public WordController2 wordController;
+        public WordController2.WordController2 wordController;
         public SuperReport SuperReport;
         public SuperVoice SuperVoice;
         public bool ReviewChanges;

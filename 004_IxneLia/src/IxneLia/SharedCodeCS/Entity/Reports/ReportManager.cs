@@ -194,8 +194,8 @@ namespace IxneLia.SharedCodeCS.Entity.Reports
             set { qAManagementbyStatusReviewedView = value; }
         }
 
-        internal WordController2 wordController = null;
-        public WordController2 WordController
+        internal WordController2.WordController2 wordController = null;
+        public WordController2.WordController2 WordController
         {
             get { return wordController; }
             set { wordController = value; }
