@@ -1,13 +1,14 @@
 using System;
-using System.Collections;
 using System.IO;
+using IxneLia.SharedCode;
 
 namespace IxneLia.SharedCode2
 {
 	/// <summary>
-	/// Settings kept in an ini file: [Section] lines, then key=value lines. Section and key names
-	/// are not case sensitive. The file is IxneLia.ini in the program's folder until setFilename
-	/// names another. Every read goes to the file, so a change made by another program is seen.
+	/// Settings kept in an ini file, read and written through IniFile: [Section] lines, then
+	/// key=value lines; section and key names are not case sensitive. The file is IxneLia.ini in
+	/// the program's folder until setFilename names another. Every read goes to the file, so a
+	/// change made by another program is seen.
 	/// </summary>
 	public class Config
 	{
@@ -39,25 +40,13 @@ namespace IxneLia.SharedCode2
 		}
 
 		/// <summary>
-		/// Returns null when the file, the section or the key is missing.
+		/// Returns null when the file, the section or the key is missing, or the value is empty.
 		/// </summary>
 		public static string getSetting(string section, string key)
 		{
 			lock (fileLock)
 			{
-				ArrayList lines = ReadLines();
-				int start = FindSection(lines, section);
-				if (start < 0)
-				{
-					return null;
-				}
-				int index = FindKey(lines, start, key);
-				if (index < 0)
-				{
-					return null;
-				}
-				string line = (string)lines[index];
-				return line.Substring(line.IndexOf('=') + 1).Trim();
+				return new IniFile(filename).getIniParameter(section, key);
 			}
 		}
 
@@ -118,90 +107,9 @@ namespace IxneLia.SharedCode2
 		{
 			lock (fileLock)
 			{
-				ArrayList lines = ReadLines();
-				int start = FindSection(lines, section);
-				if (start < 0)
-				{
-					lines.Add("[" + section + "]");
-					lines.Add(key + "=" + value);
-				}
-				else
-				{
-					int index = FindKey(lines, start, key);
-					if (index >= 0)
-					{
-						lines[index] = key + "=" + value;
-					}
-					else
-					{
-						int end = start + 1;
-						for (int i = start + 1; i < lines.Count && !IsSection((string)lines[i]); i++)
-						{
-							if (((string)lines[i]).Trim() != "")
-							{
-								end = i + 1;
-							}
-						}
-						lines.Insert(end, key + "=" + value);
-					}
-				}
-				string dir = Path.GetDirectoryName(Path.GetFullPath(filename));
-				Directory.CreateDirectory(dir);
-				File.WriteAllLines(filename, (string[])lines.ToArray(typeof(string)));
+				Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(filename)));
+				new IniFile(filename).setIniParameter(section, key, value);
 			}
-		}
-
-		private static ArrayList ReadLines()
-		{
-			if (!File.Exists(filename))
-			{
-				return new ArrayList();
-			}
-			return new ArrayList(File.ReadAllLines(filename));
-		}
-
-		private static bool IsSection(string line)
-		{
-			line = line.Trim();
-			return line.StartsWith("[") && line.EndsWith("]");
-		}
-
-		/// <summary>
-		/// The index of the section's header line, or -1.
-		/// </summary>
-		private static int FindSection(ArrayList lines, string section)
-		{
-			for (int i = 0; i < lines.Count; i++)
-			{
-				string line = ((string)lines[i]).Trim();
-				if (IsSection(line) && String.Compare(line.Substring(1, line.Length - 2).Trim(), section, true) == 0)
-				{
-					return i;
-				}
-			}
-			return -1;
-		}
-
-		/// <summary>
-		/// The index of the key's line within the section that starts at the given header, or -1.
-		/// Lines starting with ';' are comments.
-		/// </summary>
-		private static int FindKey(ArrayList lines, int start, string key)
-		{
-			for (int i = start + 1; i < lines.Count; i++)
-			{
-				string line = ((string)lines[i]).Trim();
-				if (IsSection(line))
-				{
-					break;
-				}
-				int eq = line.IndexOf('=');
-				if (!line.StartsWith(";") && eq > 0 && String.Compare(line.Substring(0, eq).Trim(), key, true) == 0)
-				{
-					return i;
-				}
-			}
-			return -1;
 		}
 	}
 }
