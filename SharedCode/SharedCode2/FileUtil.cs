@@ -6,9 +6,9 @@ using System.Text;
 namespace IxneLia.SharedCode2
 {
 	/// <summary>
-	/// File and folder helpers.
+	/// File and folder helpers; WriteFile and FileExists are the first generation's.
 	/// </summary>
-	public class FileUtil
+	public class FileUtil : IxneLia.SharedCode.FileUtil
 	{
 		/// <summary>
 		/// True when another process holds the file open so that it cannot be opened exclusively.
@@ -39,16 +39,6 @@ namespace IxneLia.SharedCode2
 		}
 
 		/// <summary>
-		/// Writes the bytes, creating the folder when it is missing.
-		/// </summary>
-		public static void WriteFile(ref string filename, ref byte[] data)
-		{
-			string dir = Path.GetDirectoryName(Path.GetFullPath(filename));
-			Directory.CreateDirectory(dir);
-			File.WriteAllBytes(filename, data);
-		}
-
-		/// <summary>
 		/// The file's name without its folder: the name Word's Documents collection knows an open
 		/// document by.
 		/// </summary>
@@ -69,11 +59,6 @@ namespace IxneLia.SharedCode2
 			}
 			while (File.Exists(filename));
 			return filename;
-		}
-
-		public static bool FileExists(string filename)
-		{
-			return File.Exists(filename);
 		}
 
 		public static bool FolderExists(string directory)

@@ -1,17 +1,9 @@
-using System;
-
 namespace IxneLia.SharedCode2
 {
 	/// <summary>
-	/// Gives memory the program no longer uses back; called from a timer of the main form.
+	/// SaveMemory, as the first generation's MemoryUtil has it.
 	/// </summary>
-	public class MemoryUtil
+	public class MemoryUtil : IxneLia.SharedCode.MemoryUtil
 	{
-		public static void SaveMemory()
-		{
-			GC.Collect();
-			GC.WaitForPendingFinalizers();
-			GC.Collect();
-		}
 	}
 }
