@@ -1,20 +1,13 @@
 using System;
-using System.IO;
 
 namespace IxneLia.SharedCode2
 {
 	/// <summary>
-	/// The application log: logfile.txt in the program's folder.
+	/// The application log: logEvent is the first generation's (one line per event in the log beside
+	/// the program); createLogEntry adds timed entries.
 	/// </summary>
-	public class Log
+	public class Log : IxneLia.SharedCode.Log
 	{
-		private static LogFile logFile = new LogFile(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "logfile.txt"));
-
-		public static void logEvent(string text)
-		{
-			logFile.logEvent(text);
-		}
-
 		/// <summary>
 		/// Logs the text now and starts a timer; LogEntry.Flush logs it again with the time taken.
 		/// </summary>
