@@ -179,7 +179,7 @@ namespace Xceed.SmartUI
 		}
 
 		/// <summary>Copies the item's state to the element that shows it.</summary>
-		internal virtual void Refresh()
+		internal void Refresh()
 		{
 			if (toolItem != null)
 			{
