@@ -13,8 +13,8 @@ namespace IxneLia.SharedCodeCS.WebService.Tests
 	{
 		protected string[] nodes;
 		protected string transServiceName;
-		protected string UserNameIxnelia = "ixnelia";
-		protected string PasswordIxnelia = "ixnelia";
+		protected string UserNameIxnelia = "mt";
+		protected string PasswordIxnelia = "mt123";
 
 		public TransWrapperTest()
 		{
