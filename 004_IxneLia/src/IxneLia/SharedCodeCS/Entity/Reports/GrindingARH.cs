@@ -1,4 +1,6 @@
-namespace IxneLia.SharedCodeCS.WebService
+using IxneLia.SharedCodeCS.WebService;
+
+namespace IxneLia.SharedCodeCS.Entity.Reports
 {
 	/// <summary>
 	/// A handler whose call ends by grinding server lists into the managers' views; such calls run
