@@ -25,14 +25,14 @@ namespace IxneLia.SharedCodeCS.UpdateAgentLib
 			this.cmdNo = new Button();
 			this.SuspendLayout();
 			this.lblMessage.Location = new Point(12, 12);
-			this.lblMessage.Size = new Size(336, 48);
+			this.lblMessage.Size = new Size(376, 56);
 			this.cmdYes.DialogResult = DialogResult.Yes;
-			this.cmdYes.Location = new Point(192, 70);
+			this.cmdYes.Location = new Point(232, 76);
 			this.cmdYes.Text = "Yes";
 			this.cmdNo.DialogResult = DialogResult.No;
-			this.cmdNo.Location = new Point(273, 70);
+			this.cmdNo.Location = new Point(313, 76);
 			this.cmdNo.Text = "No";
-			this.ClientSize = new Size(360, 104);
+			this.ClientSize = new Size(400, 110);
 			this.Controls.Add(this.lblMessage);
 			this.Controls.Add(this.cmdYes);
 			this.Controls.Add(this.cmdNo);
@@ -56,7 +56,7 @@ namespace IxneLia.SharedCodeCS.UpdateAgentLib
 				this.cmdNo.Text = "OK";
 			}
 			else
-				this.lblMessage.Text = "Version " + newVersion + " of " + product + " is available (this is version " + version + ").\n\nClose " + product + " and update it now?";
+				this.lblMessage.Text = "Version " + newVersion + " of " + product + " is available (this is version " + version + ").\nClose " + product + " and update it now?";
 			return ShowDialog();
 		}
 	}
