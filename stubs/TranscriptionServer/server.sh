@@ -12,6 +12,7 @@ start)
 	echo "$ports" > "$dir/server.ports"
 	(cd "$dir" && MONO_IOMAP=all nohup mono TranscriptionServer.exe $ports > server.log 2>&1 & echo $! > "$pidfile")
 	for i in $(seq 1 60); do
+		kill -0 "$(cat "$pidfile")" 2>/dev/null || break
 		curl -sf "http://127.0.0.1:${ports%% *}/control/status" >/dev/null && { echo "transcription server up on $ports"; exit 0; }
 		sleep 0.5
 	done
