@@ -88,6 +88,8 @@ namespace TranscriptionServer
 		private static Document Save(ReportEx r, byte[] doc, User me)
 		{
 			Store.Required(r, "Report");
+			if (r.voice != null && Store.FindVoice(r.voice.voiceId) == null)
+				throw Store.Fault(Store.IdDoesNotExist, "Voice " + r.voice.voiceId + " does not exist");
 			Document d;
 			if (String.IsNullOrEmpty(r.id))
 			{
@@ -151,7 +153,7 @@ namespace TranscriptionServer
 			if (c == null || c.account.isInterceptionEnabled != 1) return false;
 			foreach (Intercept i in Store.Intercepts)
 			{
-				if (i.transAccount != d.report.transAccount || !Is(i.transcriptionist, Store.FindUser(d.report.transcriptionist.id))) continue;
+				if (i.transAccount != d.report.transAccount || d.report.transcriptionist == null || i.transcriptionist.id != d.report.transcriptionist.id) continue;
 				if (i.dictating != null && (d.report.dictating == null || i.dictating.id != d.report.dictating.id)) continue;
 				if (i.interceptThreshold <= 0) continue;
 				d.report.interceptCount++;
