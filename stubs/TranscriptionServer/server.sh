@@ -18,7 +18,11 @@ start)
 	(cd "$dir" && MONO_IOMAP=all nohup mono TranscriptionServer.exe $ports > server.log 2>&1 & echo $! > "$pidfile")
 	for i in $(seq 1 60); do
 		kill -0 "$(cat "$pidfile")" 2>/dev/null || break
-		curl -sf "http://127.0.0.1:${ports%% *}/control/status" >/dev/null && { echo "transcription server up on $ports"; exit 0; }
+		if curl -sf "http://127.0.0.1:${ports%% *}/control/status" >/dev/null; then
+			# The first service request compiles the service; make it now.
+			curl -sf "http://127.0.0.1:${ports%% *}/TranscriptionService.asmx?wsdl" >/dev/null
+			echo "transcription server up on $ports"; exit 0
+		fi
 		sleep 0.5
 	done
 	echo "transcription server did not start; see $dir/server.log" >&2
