@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using NUnit.Framework;
 using IxneLia.SharedCode;
 using IxneLia.SharedCodeCS.Util;
+using IxneLiaTest = IxneLia.SharedCode2.IxneLiaTest;
 using IxneLia.TouchType3.UI.Forms;
 
 #endregion Using Directives
