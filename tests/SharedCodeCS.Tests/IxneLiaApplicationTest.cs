@@ -1,0 +1,64 @@
+using System;
+using System.Collections;
+using System.Drawing;
+using System.Windows.Forms;
+using NUnit.Framework;
+
+namespace IxneLia.SharedCodeCS.Util.Tests
+{
+	internal class TestClient : IxneLiaApplication
+	{
+		public ArrayList Calls = new ArrayList();
+		public Form Form;
+
+		public override PersistenceManager CreatePersistenceManager() { return new PersistenceManager(); }
+		public override string getAppTitle() { return "IxneLiaApplicationTest"; }
+		public override string AppVersionImpl { get { return "1.0.0"; } }
+		public override Icon getAppIcon() { return null; }
+		public override ArrayList GetConflictingApplications() { return new ArrayList(); }
+		public override void Initialize() { Calls.Add("Initialize"); }
+		public override void Destroy() { Calls.Add("Destroy"); }
+
+		public override Form getMainForm()
+		{
+			Calls.Add("getMainForm");
+			return Form;
+		}
+	}
+
+	[TestFixture]
+	public class IxneLiaApplicationTest
+	{
+		/// <summary>
+		/// The main form runs in the message loop between getMainForm and Destroy.
+		/// </summary>
+		[Test]
+		public void StartRunsMainFormBetweenInitializeAndDestroy()
+		{
+			TestClient client = new TestClient();
+			client.Form = new Form();
+			client.Form.Shown += delegate { client.Calls.Add("Shown"); client.Form.Close(); };
+
+			IxneLiaApplication.InitializeApplication(client);
+
+			Assert.AreEqual(new string[] { "Initialize", "getMainForm", "Shown", "Destroy" }, client.Calls.ToArray());
+			Assert.AreSame(client.Form, IxneLiaApplication.MainForm);
+			Assert.AreEqual("IxneLiaApplicationTest", IxneLiaApplication.AppPathName);
+			Assert.IsNotNull(IxneLiaApplication.PersistenceManager.Directory);
+		}
+
+		/// <summary>
+		/// No main form (a failed login) ends the start without a message loop.
+		/// </summary>
+		[Test]
+		public void StartWithoutMainFormExits()
+		{
+			TestClient client = new TestClient();
+
+			IxneLiaApplication.InitializeApplication(client);
+
+			Assert.AreEqual(new string[] { "Initialize", "getMainForm", "Destroy" }, client.Calls.ToArray());
+			Assert.IsNull(IxneLiaApplication.MainForm);
+		}
+	}
+}
