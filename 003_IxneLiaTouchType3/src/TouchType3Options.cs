@@ -1,6 +1,6 @@
 using System;
 using IxneLia.SharedCodeCS.Util;
-using IxneLia.SharedCode;
+using IxneLia.SharedCode2;
 
 namespace IxneLia.TouchType3
 {
