@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using IxneLia.SharedCodeCS.Entity;
 using IxneLia.SharedCodeCS.Util;
-using IxneLia.TouchType3.Util;
 using System.Collections;
 using IxneLia.TouchType3.UI.Forms;
 using System.Diagnostics;

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Threading;
-using IxneLia.TouchType3.UI.Panels;
 using IxneLia.SharedCodeCS.Entity;
 using IxneLia.SharedCodeCS;
 using IxneLia.SharedCodeCS.WebService;

@@ -8,8 +8,6 @@ using Xceed.SmartUI.Controls.ToolBar;
 using Xceed.SmartUI.Controls.TreeView;
 using Xceed.Editors;
 using IxneLia.SharedCodeCS.Entity;
-using RTF = IxneLia.SharedCodeUI.RTF;
-using RTFOutlook = IxneLia.SharedCodeUI.RTFOutlook;
 using System.Collections.Generic;
 using IxneLia.SharedCode;
 using IxneLia.SharedCodeUI;

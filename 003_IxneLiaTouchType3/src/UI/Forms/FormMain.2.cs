@@ -4,25 +4,12 @@ using System.Windows.Forms;
 
 using IxneLia.SharedCode;
 using IxneLia.SharedCode.ErrorHandling;
-using IxneLia.SharedCode.IPC;
-using IxneLia.SharedCodeCS.Dal;
 using IxneLia.SharedCodeCS.Entity;
 using IxneLia.SharedCodeCS.Entity.Downloads;
-using IxneLia.SharedCodeCS.Entity.Job;
 using IxneLia.SharedCodeCS.Entity.Reports;
-using IxneLia.SharedCodeCS.Entity.ReportTemplates;
-using IxneLia.SharedCodeCS.Entity.UpdateServices;
 using IxneLia.SharedCodeCS.Entity.Voices;
-using IxneLia.SharedCodeCS.SharedCache;
 using IxneLia.SharedCodeCS.Util;
-using IxneLia.SharedCodeUI.BackupCenter;
-using IxneLia.SharedCodeUI.EditTimer;
 using IxneLia.SharedCodeUI.Preferences.SharedPreferences;
-using IxneLia.SharedCodeUI.TouchTypeTabMain.HelpLicense;
-using IxneLia.TouchType3.Settings;
-using IxneLia.TouchType3.UI.Controls.ReportTemplates;
-using IxneLia.TouchType3.Util;
-using IxneLia.WordController;
 
 using Microsoft.Win32;
 
@@ -30,23 +17,11 @@ using PureComponents.NicePanel;
 
 using Xceed.SmartUI;
 using Xceed.SmartUI.Controls.MenuBar;
-using Xceed.SmartUI.Controls.Toolbar;
 using Xceed.SmartUI.Controls.TreeView;
 
-using IxneLia.SharedCodeCS.Entity.ManagerResults;
-using IxneLia.SharedCodeCS.Util.ReportTemplate;
-using IxneLia.SharedCodeUI.AdminDownTaskPane;
-using IxneLia.SharedCodeUI.DownTaskPane;
-using IxneLia.SharedCodeUI.ReportList;
 using IxneLia.SharedCodeUI.Util;
-using IxneLia.SharedCodeUI.VoiceList;
 using IxneLia.SharedCodeUI.Voices;
-using IxneLia.TouchType3.UI.Controls.Utility;
-using IxneLia.SharedCode.Enums;
-using IxneLia.SharedCode.Contracts;
 using IxneLia.SharedCodeCS.Entity.TransAccounts;
-using IxneLia.SharedCodeUI.ArchivedVoiceList;
-using IxneLia.SharedCodeCS.Cache.Gateways;
 
 namespace IxneLia.TouchType3.UI.Forms
 {
@@ -473,7 +448,7 @@ namespace IxneLia.TouchType3.UI.Forms
                 ShowHideMenuItem(this.mainMnItmVoiceReturnPool, vsgd.IsReturnToPoolMenuVisible());
                 ShowHideMenuItem(this.mainMnItmVoiceReturnTelsarix, vsgd.IsReturnToTelsarixMenuVisible());
                 ShowHideMenuItem(this.mainMnItmVoiceSendToQA, vsgd.IsSendVoiceQAMenuVisible());
-                ShowHideMenuItem(this.mainMnItmVoiceSendAndSubmitReportToQA, vsgd.IsSendVoiceAndSubmitToQAMenuVisible());
+                ShowHideMenuItem(this.mainMnItmVoiceSendAndSubmitReportToQA, vsgd.IsSendVoiceAndSubmitReportToQAMenuVisible());
                 ShowHideMenuItem(this.mainMnItmVoiceRefresh, vsgd.IsRefreshMenuVisible());
                 // Details and Notes are offered for every voice container, regardless of
                 // selection.

@@ -2,11 +2,8 @@ using System;
 using System.IO;
 using System.Drawing;
 using System.Windows.Forms;
-using IxneLia.SharedCode.Security;
-using IxneLia.SharedCode.Updating;
 using IxneLia.SharedCodeUI.Patients;
 using IxneLia.SharedCodeCS.Entity;
-using IxneLia.SharedCodeCS.Entity.Admin;
 using IxneLia.SharedCodeCS.Entity.Downloads;
 using IxneLia.SharedCodeCS.Entity.Managers;
 using IxneLia.SharedCodeCS.Entity.Patients;
@@ -16,28 +13,19 @@ using IxneLia.SharedCodeCS.Entity.Voices;
 using IxneLia.SharedCodeCS.WebService;
 using IxneLia.SharedCodeCS.Util;
 using IxneLia.SharedCodeUI;
-using IxneLia.SharedCodeUI.Browse;
-using IxneLia.SharedCodeUI.Credentials;
 using IxneLia.SharedCodeUI.FrontDoors;
 using IxneLia.SharedCodeUI.Notes;
 using IxneLia.SharedCodeUI.Reports;
 using IxneLia.SharedCodeUI.Search;
 using IxneLia.SharedCodeUI.TransAccounts;
 using IxneLia.SharedCodeUI.Util;
-using IxneLia.SharedCodeUI.Util.Comparers;
 using IxneLia.SharedCodeUI.Voices;
 using IxneLia.SharedCodeUI.Voices.TranscriptionSummary;
-using IxneLia.SharedCodeUI.Work;
 using IxneLia.SharedCode.ErrorHandling;
 using IxneLia.TouchType3.Persistence;
 using Xceed.SmartUI;
 using Xceed.SmartUI.Controls;
-using Xceed.SmartUI.Controls.Painters;
-using Xceed.SmartUI.Controls.SyntaxEditor;
 using Xceed.SmartUI.Controls.TreeView;
-using Xceed.SmartUI.Core;
-using Xceed.SmartUI.Designers;
-using Xceed.SmartUI.Util;
 namespace IxneLia.TouchType3.UI.Forms
 {
     /// <summary>
@@ -623,14 +611,14 @@ namespace IxneLia.TouchType3.UI.Forms
         private void ShowWorkspaceSaveAs()
         {
             FormWorkspaceSaveAs fwsa = new FormWorkspaceSaveAs();
-            fwsa.WorkspaceManager = this.TouchType3Client.WorkspaceManager;
+            fwsa.WorkspaceManager = TouchType3Client.WorkspaceManager;
             DialogResult result = fwsa.ShowDialog();
             if (result == DialogResult.OK)
                 SaveWorkspaceAs(fwsa.WorkspaceName);
         }
         private void SaveWorkspaceAs(String workspaceName)
         {
-            this.TouchType3Client.WorkspaceManager.SaveAs(workspaceName, this.TabbedMDIManager);
+            TouchType3Client.WorkspaceManager.SaveAs(workspaceName, this.TabbedMDIManager);
         }
 
         private void menuItemWorkspaceSave_Click(object sender, Xceed.SmartUI.SmartItemClickEventArgs e)
@@ -641,7 +629,7 @@ namespace IxneLia.TouchType3.UI.Forms
         private void ShowWorkspaceManager()
         {
             FormWorkspaceManager fwm = new FormWorkspaceManager();
-            fwm.WorkspaceManager = this.TouchType3Client.WorkspaceManager;
+            fwm.WorkspaceManager = TouchType3Client.WorkspaceManager;
             fwm.ShowDialog();
         }
 
@@ -660,7 +648,7 @@ namespace IxneLia.TouchType3.UI.Forms
 
             // Add all workspaces except the one
             // that opens on startup:
-            foreach (string workspacename in this.TouchType3Client.WorkspaceManager.GetList())
+            foreach (string workspacename in TouchType3Client.WorkspaceManager.GetList())
             {
                 // Case-insensitive match, so a differently cased name of the startup workspace is
                 // still left out.
@@ -685,12 +673,12 @@ namespace IxneLia.TouchType3.UI.Forms
         /// </summary>
         public void LoadWorkspace(string workspaceName)
         {
-            if (this.TouchType3Client.WorkspaceManager.Exists(workspaceName))
+            if (TouchType3Client.WorkspaceManager.Exists(workspaceName))
             {
                 // Document windows are closed before the layout is applied, so the loaded
                 // workspace does not mix with the old tabs. Non-document children are kept.
                 this.CloseAllMdiChildren();
-                this.TouchType3Client.WorkspaceManager.LoadAndApply(workspaceName, this.tabbedMDIManager, this);
+                TouchType3Client.WorkspaceManager.LoadAndApply(workspaceName, this.tabbedMDIManager, this);
             }
         }
 

@@ -14,22 +14,14 @@ using Xceed.Grid;
 
 using IxneLia.SharedCode;
 using IxneLia.SharedCode.ErrorHandling;
-using IxneLia.SharedCode.Media;
-using IxneLia.SharedCodeCS.Business;
 using IxneLia.SharedCodeCS.Entity;
 using IxneLia.SharedCodeCS.Entity.Downloads;
 using IxneLia.SharedCodeCS.Util;
 using IxneLia.SharedCodeCS.Entity.Reports;
 using IxneLia.SharedCodeUI;
-using IxneLia.SharedCodeUI.ReportInbox;
-using IxneLia.SharedCodeUI.ReportPropertiesDialog;
-using IxneLia.SharedCodeUI.ReportSummaryDialog;
 using IxneLia.SharedCodeUI.UserManagementSectionSummary;
 using IxneLia.SharedCodeUI.Util;
-using IxneLia.SharedCodeUI.VirtualAssistant;
-using IxneLia.SharedCodeUI.Workspace;
 using IxneLia.SharedCodeUI.Reports;
-using IxneLia.WordController;
 using PureComponents.NicePanel;
 
 #endregion Using Directives
@@ -155,12 +147,9 @@ namespace IxneLia.TouchType3.UI.Forms
 		/// call to that member can be wrapped in one.
 		/// </summary>
 		private delegate void AutoDownloader_DownloadStartDel(object sender, EventArgs e);
-		private delegate void DisableEnableUIDel(bool enabled);
 		private delegate void HideNavPanelDel();
-		private delegate void HideStartMeUpDel();
 		private delegate void LocalReports_RowDeletedDel(object sender, ViewEventArgs e);
 		private delegate void LocalReports_RowInsertedDel(object sender, ViewEventArgs e);
-		private delegate void PopulateTreeDel();
 		private delegate void ReportManager_ActionCompletedDel(object sender, EventArgs e);
 		private delegate void ShowNavPanelDel();
 		private delegate void UpdateIsAvailableDel(object sender, CancelEventArgs e);
@@ -171,9 +160,6 @@ namespace IxneLia.TouchType3.UI.Forms
 		private delegate void arhAutoSelect_FailedDel(object sender, EventArgs e);
 		private delegate void arhGetVoiceDetailsForDetailsDialog_CompletedDel(object sender, EventArgs e);
 		private delegate void arhGetVoiceDetailsForDetailsDialog_FailedDel(object sender, EventArgs e);
-		private delegate void arhLocalReportsLoad_CompletedDel(object sender, EventArgs e);
-		private delegate void arhLocalReportsLoad_CorruptReportsDel(object sender, CorruptReportsEventArgs e);
-		private delegate void arhLocalReportsLoad_FailedDel(object sender, EventArgs e);
 		private delegate void arhPlayVoice_CompletedDel(object sender, EventArgs e);
 		private delegate void arhPlayVoice_FailedDel(object sender, EventArgs e);
 		private delegate void arh_CompletedDel(object sender, EventArgs e);

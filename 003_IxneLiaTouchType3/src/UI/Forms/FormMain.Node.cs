@@ -6,7 +6,6 @@ using IxneLia.SharedCodeCS.Entity;
 using IxneLia.SharedCodeCS.Entity.Voices;
 using IxneLia.SharedCodeCS.Entity.Reports;
 using IxneLia.SharedCodeCS.Entity.Managers;
-using IxneLia.SharedCodeCS.Actions;
 using IxneLia.SharedCodeCS.Util;
 
 using IxneLia.SharedCodeUI.Voices;
@@ -16,7 +15,6 @@ using IxneLia.SharedCodeUI.QAReportsInbox;
 using IxneLia.SharedCodeUI.QAReportsOutbox;
 using IxneLia.SharedCodeUI.QAReportsManagement;
 
-using Xceed.SmartUI.Collections;
 
 namespace IxneLia.TouchType3.UI.Forms
 {
@@ -361,9 +359,9 @@ namespace IxneLia.TouchType3.UI.Forms
 					accountReport.Filter.StatusFilter.Clear();
 					accountReport.Filter.StatusFilter.Add(SuperReport.ReportStatusReviewing, SuperReport.ReportStatusReviewing);
 					accountReport.Filter.QAReviewerFilter.Clear();
-					// UserId is stored as a string key and value, matching the string codes used
+					// Managers.UserId is stored as a string key and value, matching the string codes used
 					// by the other filters.
-					accountReport.Filter.QAReviewerFilter.Add(UserId.ToString(), UserId.ToString());
+					accountReport.Filter.QAReviewerFilter.Add(Managers.UserId.ToString(), Managers.UserId.ToString());
 					ReportManager.QADynamicViews.RegisterDynamicView(accountReport, ReportManager.QAReviewerInBoxView);
 					SubscribeToReportGridEvents(reportGrid);
 
@@ -388,7 +386,7 @@ namespace IxneLia.TouchType3.UI.Forms
 					accountReport.Filter.StatusFilter.Clear();
 					accountReport.Filter.StatusFilter.Add(SuperReport.ReportStatusReviewing, SuperReport.ReportStatusReviewing);
 					accountReport.Filter.QAReviewerFilter.Clear();
-					accountReport.Filter.QAReviewerFilter.Add(UserId.ToString(), UserId.ToString());					
+					accountReport.Filter.QAReviewerFilter.Add(Managers.UserId.ToString(), Managers.UserId.ToString());					
 					ReportManager.QADynamicViews.RegisterDynamicView(accountReport, ReportManager.QAReviewerInBoxView);
 					SubscribeToReportGridEvents(reportGrid);
 
@@ -413,7 +411,7 @@ namespace IxneLia.TouchType3.UI.Forms
 					accountReport.Filter.StatusFilter.Clear();
 					accountReport.Filter.StatusFilter.Add(SuperReport.ReportStatusReviewed, SuperReport.ReportStatusReviewed);
 					accountReport.Filter.QAReviewerFilter.Clear();
-					accountReport.Filter.QAReviewerFilter.Add(UserId.ToString(), UserId.ToString());
+					accountReport.Filter.QAReviewerFilter.Add(Managers.UserId.ToString(), Managers.UserId.ToString());
 					ReportManager.QADynamicViews.RegisterDynamicView(accountReport, ReportManager.QAReviewerOutBoxView);
 					SubscribeToReportGridEvents(reportGrid);
 
@@ -438,7 +436,7 @@ namespace IxneLia.TouchType3.UI.Forms
 					accountReport.Filter.StatusFilter.Clear();
 					accountReport.Filter.StatusFilter.Add(SuperReport.ReportStatusReviewed, SuperReport.ReportStatusReviewed);
 					accountReport.Filter.QAReviewerFilter.Clear();
-					accountReport.Filter.QAReviewerFilter.Add(UserId.ToString(), UserId.ToString());
+					accountReport.Filter.QAReviewerFilter.Add(Managers.UserId.ToString(), Managers.UserId.ToString());
 					ReportManager.QADynamicViews.RegisterDynamicView(accountReport, ReportManager.QAReviewerOutBoxView);
 					SubscribeToReportGridEvents(reportGrid);
 
