@@ -3,20 +3,14 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Xceed.SmartUI;
-using Xceed.SmartUI.Controls.ButtonBar;
 using Xceed.SmartUI.Controls.ToolBar;
-using Xceed.SmartUI.Controls.Grid;
 using Xceed.SmartUI.Controls.StatusBar;
-using Xceed.SmartUI.Controls.AccordionPane;
 using Xceed.SmartUI.Controls.TreeView;
-using Xceed.SmartUI.Util;
 using IxneLia.SharedCodeCS.Entity;
 using IxneLia.SharedCode;
 using IxneLia.SharedCode.ErrorHandling;
 using IxneLia.SharedCodeUI;
 using IxneLia.SharedCodeUI.Util;
-using IxneLia.SharedCodeUI.DragDrop;
-using ContextMenus = IxneLia.SharedCodeUI.ContextMenus;
 
 namespace IxneLia.TouchType3.UI.Forms
 {

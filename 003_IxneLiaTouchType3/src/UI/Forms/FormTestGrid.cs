@@ -4,12 +4,9 @@ using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Xceed.Grid;
-using Xceed.Utils;
 using Xceed.Grid.Editors;
-using Xceed.Utils.Collections;
 using Xceed.Grid.Collections;
 using IxneLia.SharedCodeCS.Util;
-using IxneLia.SharedCodeCS.Data;
 using IxneLia.SharedCodeCS.Entity.Voices;
 
 namespace IxneLia.TouchType3.UI.Forms
