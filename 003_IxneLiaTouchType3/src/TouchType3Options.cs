@@ -1,6 +1,6 @@
 using System;
 using IxneLia.SharedCodeCS.Util;
-using IxneLia.SharedCode2;
+using IxneLia.SharedCode;
 
 namespace IxneLia.TouchType3
 {
