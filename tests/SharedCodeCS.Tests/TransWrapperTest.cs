@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Net;
 using IxneLia.SharedCode2;
 using NUnit.Framework;
@@ -7,17 +9,17 @@ namespace IxneLia.SharedCodeCS.WebService.Tests
 	/// <summary>
 	/// Test base for the tests that talk to the transcription server stand-in
 	/// (stubs/TranscriptionServer, started by .ci/run): the cluster's nodes and service name from
-	/// [Cluster] TransClusterURL, the stand-in's test user, and setNodeStatus.
+	/// [Cluster] TransClusterURL, and setNodeStatus; the test users come from IxneLiaTest.
 	/// </summary>
-	public class TransWrapperTest
+	public class TransWrapperTest : IxneLiaTest
 	{
 		protected string[] nodes;
 		protected string transServiceName;
-		protected string UserNameIxnelia = "mt";
-		protected string PasswordIxnelia = "mt123";
 
 		public TransWrapperTest()
 		{
+			// Other fixtures point Config at their own files; the wrappers read the shipped one.
+			Config.setFilename(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "IxneLia.ini"));
 			string[] urls = Config.getSetting("Cluster", "TransClusterURL", "").Split(',');
 			nodes = new string[urls.Length];
 			for (int i = 0; i < urls.Length; i++)
