@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using IxneLia.SharedCodeUI.Patients;
 using System.Timers;
 using IxneLia.SharedCodeCS.Entity.Reports;
-using IxneLia.SharedCodeCS.Entity.Managers;
+using IxneLia.SharedCodeCS.Entity;
 using IxneLia.SharedCodeCS.WebService;
 using IxneLia.SharedCode2.ErrorHandling;
 using IxneLia.SharedCodeCS.Entity.Physicians;
@@ -473,7 +473,7 @@ namespace IxneLia.SharedCodeUI.Physicians
 		/// </summary>
 		private void BeginGetRecentRefPhysicians(SuperPatient patient)
 		{
-			AsynchRequestHandlerGetRecentRefPhysiciansforPatient arhRecentRefPhy = ReportManager.GetRecentRefPhysiciansforPatient(patient);
+			AsynchRequestHandlerGetRecentRefPhysiciansforPatient arhRecentRefPhy = Managers.ReportManager.GetRecentRefPhysiciansforPatient(patient);
 			arhRecentRefPhy.Completed  += new AsynchRequestHandler.CompletedEventHandler(arhRecentPhy_Completed);
 			arhRecentRefPhy.Failed  += new AsynchRequestHandler.FailedEventHandler(arhRecentPhy_Failed);
 
@@ -497,7 +497,7 @@ namespace IxneLia.SharedCodeUI.Physicians
 				superPatient.Patient.transAccount = _startupTransAccount;
 				superPatient.Patient.mrn = txtMRN.Text;
 				
-				AsynchRequestHandlerGetPatient arhPatient = ReportManager.GetPatient(superPatient);
+				AsynchRequestHandlerGetPatient arhPatient = Managers.ReportManager.GetPatient(superPatient);
 				arhPatient.Completed  += new AsynchRequestHandler.CompletedEventHandler(arhPatients_Completed);
 				arhPatient.Failed  += new AsynchRequestHandler.FailedEventHandler(arhPatients_Failed);
 

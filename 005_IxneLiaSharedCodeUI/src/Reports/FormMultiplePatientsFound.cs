@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using IxneLia.SharedCodeCS.Entity.Managers;
+using IxneLia.SharedCodeCS.Entity;
 using IxneLia.SharedCodeUI.Patients;
 using IxneLia.SharedCodeUI.Components;
 using IxneLia.SharedCodeCS.Entity.Reports;
@@ -378,7 +378,7 @@ namespace IxneLia.SharedCodeUI.Reports
 
 			if(_searchPatientsWithReports == true)
 			{
-				AsynchRequestHandlerSearchPatientsWithReports arhPatientReports = ReportManager.SearchPatientsWithReports(patientSearchCriteria);
+				AsynchRequestHandlerSearchPatientsWithReports arhPatientReports = Managers.ReportManager.SearchPatientsWithReports(patientSearchCriteria);
 				arhPatientReports.Completed += new SharedCodeCS.WebService.AsynchRequestHandler.CompletedEventHandler(arhPatientReports_Completed);
 				arhPatientReports.Failed += new SharedCodeCS.WebService.AsynchRequestHandler.FailedEventHandler(arhPatientReports_Failed);				
 				// Handing the request to the progress panel lets its Cancel button cancel this
@@ -393,7 +393,7 @@ namespace IxneLia.SharedCodeUI.Reports
 			}
 			else
 			{
-				AsynchRequestHandlerSearchPatients arhPatients = ReportManager.SearchPatients(patientSearchCriteria);
+				AsynchRequestHandlerSearchPatients arhPatients = Managers.ReportManager.SearchPatients(patientSearchCriteria);
 				arhPatients.Completed += new SharedCodeCS.WebService.AsynchRequestHandler.CompletedEventHandler(arhPatients_Completed);
 				arhPatients.Failed += new SharedCodeCS.WebService.AsynchRequestHandler.FailedEventHandler(arhPatients_Failed);
 				_progressPanel.AsyncRequestHdlr = arhPatients;

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 
 using IxneLia.SharedCodeCS.Entity.Reports;
 using IxneLia.SharedCodeCS.WebService;
-using IxneLia.SharedCodeCS.Entity.Managers;
+using IxneLia.SharedCodeCS.Entity;
 using IxneLia.SharedCodeCS.Util;
 using IxneLia.SharedCode2.ErrorHandling;
 using IxneLia.SharedCode2;
@@ -359,7 +359,7 @@ namespace IxneLia.SharedCodeUI.Reports
 
                 // Convert.ToInt32 throws FormatException on a non-numeric id. No catch here, so
                 // the exception goes to the caller.
-                arhReportFile = ReportManager.GetReportFile(r.Report.transAccount, Convert.ToInt32(r.Report.id),6);
+                arhReportFile = Managers.ReportManager.GetReportFile(r.Report.transAccount, Convert.ToInt32(r.Report.id),6);
  
                 SharedCodeUI.Reports.FormReportSync frmReportSync = new FormReportSync();
                 frmReportSync.AsyncRequestHdlr = arhReportFile;

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using IxneLia.SharedCode2.ErrorHandling;
 
 using IxneLia.SharedCodeCS.Entity.Reports;
-using IxneLia.SharedCodeCS.Entity.Managers;
+using IxneLia.SharedCodeCS.Entity;
 using IxneLia.SharedCodeCS.WebService;
 
 using IxneLia.SharedCodeUI.Components;
@@ -511,7 +511,7 @@ namespace IxneLia.SharedCodeUI.Voices
         /// </summary>
         private void BeginGetRequestMTNotes()
         {
-            AsynchRequestHandlerGetReportRequestMTNotes arh = ReportManager.GetMTNotesInformation(this._superReport);
+            AsynchRequestHandlerGetReportRequestMTNotes arh = Managers.ReportManager.GetMTNotesInformation(this._superReport);
 
             arh.Completed += new AsynchRequestHandler.CompletedEventHandler(arhMTNotes_Completed);
             arh.Failed += new AsynchRequestHandler.FailedEventHandler(arhGetMTNotes_Failed);

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using IxneLia.SharedCode2;
 using IxneLia.SharedCode2.ErrorHandling;
 using IxneLia.SharedCodeCS.Entity;
-using IxneLia.SharedCodeCS.Entity.Managers;
 using IxneLia.SharedCodeCS.Entity.Physicians;
 using IxneLia.SharedCodeCS.Entity.TransAccounts;
 using IxneLia.SharedCodeCS.Entity.Voices;
@@ -206,13 +205,13 @@ namespace IxneLia.SharedCodeUI.Voices
 			// Cancel is enabled here because _arh is set below before any click can act on it.
 			this.EnableCancelBttn = true ;
 
-			SuperVoice superVoice = VoiceManager.AllView[_voiceId] as SuperVoice ;
+			SuperVoice superVoice = Managers.VoiceManager.AllView[_voiceId] as SuperVoice ;
 			if (superVoice == null)
 			{
 				superVoice = new SuperVoice() ;
 				superVoice.Voice.voiceId = _voiceId.ToString() ;
 
-				AsynchRequestHandlerGetVoice arh = VoiceManager.GetVoice(uniqueVoiceId) ;
+				AsynchRequestHandlerGetVoice arh = Managers.VoiceManager.GetVoice(uniqueVoiceId) ;
 				arh.Completed	+= new AsynchRequestHandler.CompletedEventHandler(arh_Completed);
 				arh.Failed		+= new AsynchRequestHandler.FailedEventHandler(arh_Failed);
 				// _arh holds whichever request is pending, so the Cancel button targets the voice
@@ -240,7 +239,7 @@ namespace IxneLia.SharedCodeUI.Voices
 			}
 		}
 
-		// ********* return from VoiceManager.GetVoice ***********
+		// ********* return from Managers.VoiceManager.GetVoice ***********
 		private delegate void arh_CompletedDel(object sender, EventArgs e);
 		/// <summary>
 		/// This may be raised off the UI thread. It re-enters through Invoke because DialogResult
@@ -366,7 +365,7 @@ namespace IxneLia.SharedCodeUI.Voices
 			SuperTransAccount transAccount = null;
 			try
 			{
-				transAccount = TransAccountManager.GetTransAccount(_voice.transAccount);
+				transAccount = Managers.TransAccountManager.GetTransAccount(_voice.transAccount);
 			}
 			catch (Exception)
 			{

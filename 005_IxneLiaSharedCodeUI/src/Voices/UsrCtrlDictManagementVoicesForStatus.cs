@@ -11,7 +11,7 @@ using Xceed.Grid.Collections;
 
 using IxneLia.SharedCodeCS.Local;
 
-using IxneLia.SharedCodeCS.Entity.Managers;
+using static IxneLia.SharedCodeCS.Entity.Managers;
 using IxneLia.SharedCodeCS.Entity.Users;
 using IxneLia.SharedCodeCS.Entity.Voices;
 using IxneLia.SharedCodeCS.Entity;

@@ -17,7 +17,7 @@ using Xceed.Grid.Editors;
 using IxneLia.SharedCodeCS;
 using IxneLia.SharedCodeCS.Converters;
 using IxneLia.SharedCodeCS.Entity;
-using IxneLia.SharedCodeCS.Entity.Managers;
+using static IxneLia.SharedCodeCS.Entity.Managers;
 using IxneLia.SharedCodeCS.Entity.Messages;
 using IxneLia.SharedCodeCS.Entity.Users;
 using IxneLia.SharedCodeCS.Entity.Reports;

@@ -1,7 +1,7 @@
 namespace IxneLia.SharedCodeUI.Voices {
     using IxneLia.SharedCodeCS.Entity.Collections;
     using IxneLia.SharedCodeCS.Entity.FormFactors;
-    using IxneLia.SharedCodeCS.Entity.Managers;
+    using static IxneLia.SharedCodeCS.Entity.Managers;
     using IxneLia.SharedCodeCS.Entity.Reports;
     using IxneLia.SharedCodeCS.Entity.Voices;
     using IxneLia.SharedCodeUI.Action;

@@ -12,7 +12,7 @@ using Xceed.Grid;
 using IxneLia.SharedCodeCS.Entity.Voices;
 using IxneLia.SharedCodeCS.Entity.TransAccounts;
 using IxneLia.SharedCodeCS.Entity.Physicians;
-using IxneLia.SharedCodeCS.Entity.Managers;
+using IxneLia.SharedCodeCS.Entity;
 using IxneLia.SharedCodeCS.Util;
 using IxneLia.SharedCode2;
 
@@ -107,7 +107,7 @@ namespace IxneLia.SharedCodeUI.Voices
 			{
 				// Only the first statistics entry supplies the minutes, while the count comes from
 				// the view itself. An empty statistics result leaves both totals at zero.
-				ArrayList statsCollection = VoiceManager.CalculateStatistics(_voiceView, VoiceStatisticsBuilder.GroupBy.Priority);
+				ArrayList statsCollection = Managers.VoiceManager.CalculateStatistics(_voiceView, VoiceStatisticsBuilder.GroupBy.Priority);
 				if ( statsCollection.Count > 0 )
 				{
 					VoiceStatistics statistics = (VoiceStatistics)statsCollection[0];
@@ -222,7 +222,7 @@ namespace IxneLia.SharedCodeUI.Voices
 
 		private void FilterPool(string account, string physicianId)
 		{
-			VoiceManager.FilterPool(account, physicianId);
+			Managers.VoiceManager.FilterPool(account, physicianId);
 		}
 
 		//clear filters
@@ -309,8 +309,8 @@ namespace IxneLia.SharedCodeUI.Voices
 			# region Code Used when Rows are to be selected based on SelectedRows Collection
 
 			// Re-sort and Populate Grid
-			VoiceManager.SortPool(sortCriteria, this.currentSortDirection);
-			// The grid is filled from _voiceView after VoiceManager.SortPool, so the new order
+			Managers.VoiceManager.SortPool(sortCriteria, this.currentSortDirection);
+			// The grid is filled from _voiceView after Managers.VoiceManager.SortPool, so the new order
 			// must already be in the view.
 			PopulateGrid(_voiceView);
 

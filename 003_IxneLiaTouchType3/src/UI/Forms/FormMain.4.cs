@@ -15,7 +15,7 @@ using Xceed.SmartUI.Controls.DockPanel;
 using IxneLia.TouchType3.UI.Forms.option;
 using PureComponents.NicePanel;
 using IxneLia.SharedCodeCS.Entity.Accounting;
-using IxneLia.SharedCodeCS.Entity.Managers;
+using IxneLia.SharedCodeCS.Entity;
 using IxneLia.SharedCodeCS.Entity.Messaging;
 using IxneLia.SharedCodeCS.Entity.Physicians;
 using IxneLia.SharedCodeCS.Entity.Reports;
@@ -47,14 +47,14 @@ namespace IxneLia.TouchType3.UI.Forms
 		{
 			// The view is registered against AllView, then assigned to the grid. Only after that
 			// are statistics populated and the grid added to the document.
-			VoiceManager.DynamicViews.RegisterDynamicView(view, (VoiceView)VoiceManager.AllView);
+			Managers.VoiceManager.DynamicViews.RegisterDynamicView(view, (VoiceView)Managers.VoiceManager.AllView);
 			gridControl.VoiceView = view;
 			gridControl.PopulateStatistics();
 			mdiForm.AddControl(gridControl);
 		}
 		private void OpenDictatingManagementStatusNode(FormMDIDocument mdiForm, UsrCtrlDictManagementVoicesForStatus gridControl, VoiceView view)
 		{
-			VoiceManager.DynamicViews.RegisterDynamicView(view, (VoiceView)VoiceManager.AllView);
+			Managers.VoiceManager.DynamicViews.RegisterDynamicView(view, (VoiceView)Managers.VoiceManager.AllView);
 			gridControl.VoiceView = view;
 			gridControl.PopulateStatistics();
 			mdiForm.AddControl(gridControl);
@@ -419,28 +419,28 @@ namespace IxneLia.TouchType3.UI.Forms
 		private void RefreshTreeCounts()
 		{
 			// For example, three reserved voices give "Reserved (3)".
-			this.nodeSelected.Text="Selected ("+VoiceManager.SelectedView.Count+")";
-			this.nodeReserved.Text="Reserved ("+VoiceManager.ReservedView.Count+")";
-			this.nodePreferred.Text="Preferred ("+VoiceManager.PreferredView.Count+")";
-			this.nodePoolRoot.Text="Pool ("+VoiceManager.PoolView.Count+")";
+			this.nodeSelected.Text="Selected ("+Managers.VoiceManager.SelectedView.Count+")";
+			this.nodeReserved.Text="Reserved ("+Managers.VoiceManager.ReservedView.Count+")";
+			this.nodePreferred.Text="Preferred ("+Managers.VoiceManager.PreferredView.Count+")";
+			this.nodePoolRoot.Text="Pool ("+Managers.VoiceManager.PoolView.Count+")";
 
-			this.nodeLocalReportsRoot.Text="Unsubmitted Reports ("+ReportManager.LocalReports.Count+")";
-			this.nodeRejectedRoot.Text="Rejected Reports ("+ReportManager.RejectedReportsView.Count+")";
+			this.nodeLocalReportsRoot.Text="Unsubmitted Reports ("+Managers.ReportManager.LocalReports.Count+")";
+			this.nodeRejectedRoot.Text="Rejected Reports ("+Managers.ReportManager.RejectedReportsView.Count+")";
 
-			this.nodeQARoot.Text="QA Voices ("+VoiceManager.QAView.Count+")";
-			this.nodeQAPoolRoot.Text="QA Pool ("+ReportManager.QAPoolReportView.Count+")";
-			this.nodeQAReviewerInboxRoot.Text="QA User Inbox ("+ReportManager.QAReviewerInBoxView.Count+")";
-			this.nodeQAReviewerOutboxRoot.Text="QA User Outbox ("+ReportManager.QAReviewerOutBoxView.Count+")";
-			this.nodeQAMyQASubmissionsRoot.Text="My QA Submissions ("+ReportManager.MyQASubmissionsView.Count+")";
-			this.nodeQAMyReviewedReportsroot.Text="My Reviewed Reports ("+ReportManager.MyQAReviewedReportView.Count+")";
-			this.nodeQAManagementRoot.Text="QA Management ("+ReportManager.QAManagementReportView.Count+")";
+			this.nodeQARoot.Text="QA Voices ("+Managers.VoiceManager.QAView.Count+")";
+			this.nodeQAPoolRoot.Text="QA Pool ("+Managers.ReportManager.QAPoolReportView.Count+")";
+			this.nodeQAReviewerInboxRoot.Text="QA User Inbox ("+Managers.ReportManager.QAReviewerInBoxView.Count+")";
+			this.nodeQAReviewerOutboxRoot.Text="QA User Outbox ("+Managers.ReportManager.QAReviewerOutBoxView.Count+")";
+			this.nodeQAMyQASubmissionsRoot.Text="My QA Submissions ("+Managers.ReportManager.MyQASubmissionsView.Count+")";
+			this.nodeQAMyReviewedReportsroot.Text="My Reviewed Reports ("+Managers.ReportManager.MyQAReviewedReportView.Count+")";
+			this.nodeQAManagementRoot.Text="QA Management ("+Managers.ReportManager.QAManagementReportView.Count+")";
 		}
 
 		private void PopulatePool()
 		{
 			Xceed.SmartUI.Controls.TreeView.Node node;
 
-			foreach(SuperTransAccount acct in ((VoiceView)VoiceManager.PoolView).GetAccounts())
+			foreach(SuperTransAccount acct in ((VoiceView)Managers.VoiceManager.PoolView).GetAccounts())
 			{
 				node = new Xceed.SmartUI.Controls.TreeView.Node(acct.ToString());
 				// Account nodes are keyed by their display text, while the other groupings use
@@ -449,15 +449,15 @@ namespace IxneLia.TouchType3.UI.Forms
 				this.AddDynamicNode(node, this.nodePoolByAccount);
 			}
 			// Accounts no longer in the pool are removed only after the current ones are added.
-			this.ExpongeNode(((VoiceView)VoiceManager.PoolView).GetAccounts(), this.nodePoolByAccount);
+			this.ExpongeNode(((VoiceView)Managers.VoiceManager.PoolView).GetAccounts(), this.nodePoolByAccount);
 
-			foreach(SuperPhysician physician in ((VoiceView)VoiceManager.PoolView).GetDictatingPhysicians())
+			foreach(SuperPhysician physician in ((VoiceView)Managers.VoiceManager.PoolView).GetDictatingPhysicians())
 			{
 				node = new Xceed.SmartUI.Controls.TreeView.Node(physician.ToString());
 				node.Key = MakeCompoundNodeKey(this.nodePoolByDictating.Key, physician.Physician.id);
 				this.AddDynamicNode(node, this.nodePoolByDictating);
 			}
-			this.ExpongeNode(((VoiceView)VoiceManager.PoolView).GetDictatingPhysicians(), this.nodePoolByDictating);
+			this.ExpongeNode(((VoiceView)Managers.VoiceManager.PoolView).GetDictatingPhysicians(), this.nodePoolByDictating);
 		}
 		private void HideNode(Xceed.SmartUI.Controls.TreeView.Node node)
 		{
@@ -473,7 +473,7 @@ namespace IxneLia.TouchType3.UI.Forms
 		private void PopulateDictationManagement()
 		{
 
-			KeyedList list = TransAccountManager.GetTransAccounts(RoleFilter.SpecificEditorTranscriptionist);
+			KeyedList list = Managers.TransAccountManager.GetTransAccounts(RoleFilter.SpecificEditorTranscriptionist);
 			// The whole section is hidden when there are no editor accounts. The accounts listed
 			// below come from AnyTransAccount, not from this check.
 			if (list.Count==0) 
@@ -486,28 +486,28 @@ namespace IxneLia.TouchType3.UI.Forms
 				this.ShowNode(this.nodeDictMgmtRoot);
 				Xceed.SmartUI.Controls.TreeView.Node node;
 
-				foreach(SuperTransAccount acct in TransAccountManager.GetTransAccounts(RoleFilter.AnyTransAccount))
+				foreach(SuperTransAccount acct in Managers.TransAccountManager.GetTransAccounts(RoleFilter.AnyTransAccount))
 				{
 					node = new Xceed.SmartUI.Controls.TreeView.Node(acct.ToString());
 					node.Key = MakeCompoundNodeKey(this.nodeDictMgmtByAccount.Key, acct.ToString());
 					this.AddDynamicNode(node, this.nodeDictMgmtByAccount);
 				}
 
-				foreach(SuperPhysician physician in ((VoiceView)VoiceManager.DictationManagementView).GetDictatingPhysicians())
+				foreach(SuperPhysician physician in ((VoiceView)Managers.VoiceManager.DictationManagementView).GetDictatingPhysicians())
 				{
 					node = new Xceed.SmartUI.Controls.TreeView.Node(physician.ToString());
 					node.Key = MakeCompoundNodeKey(this.nodeDictMgmtByDictating.Key, physician.Physician.id);
 					this.AddDynamicNode(node, this.nodeDictMgmtByDictating);
 				}
 
-				foreach(SuperTranscriptionist transcriptionist in ((VoiceView)VoiceManager.DictationManagementView).GetTranscriptionists())
+				foreach(SuperTranscriptionist transcriptionist in ((VoiceView)Managers.VoiceManager.DictationManagementView).GetTranscriptionists())
 				{
 					node = new Xceed.SmartUI.Controls.TreeView.Node(transcriptionist.ToString());
 					node.Key = MakeCompoundNodeKey(this.nodeDictMgmtByMTs.Key, transcriptionist.Transcriptionist.id);
 					this.AddDynamicNode(node, this.nodeDictMgmtByMTs);
 				}
 
-				foreach(SuperVoiceWorktype worktype in ((VoiceView)VoiceManager.DictationManagementView).GetWorktypes())
+				foreach(SuperVoiceWorktype worktype in ((VoiceView)Managers.VoiceManager.DictationManagementView).GetWorktypes())
 				{
 					node = new Xceed.SmartUI.Controls.TreeView.Node(worktype.ToString());
 					node.Key = MakeCompoundNodeKey(this.nodeDictMgmtByWorktype.Key, worktype.VoiceWorktype.id);
@@ -520,8 +520,8 @@ namespace IxneLia.TouchType3.UI.Forms
 
 		private void PopulateQA()
 		{
-			KeyedList editors = TransAccountManager.GetTransAccounts(RoleFilter.SpecificEditorTranscriptionist);
-			KeyedList simEditors = TransAccountManager.GetTransAccounts(RoleFilter.SpecificSimultaneousTranscriptionist);
+			KeyedList editors = Managers.TransAccountManager.GetTransAccounts(RoleFilter.SpecificEditorTranscriptionist);
+			KeyedList simEditors = Managers.TransAccountManager.GetTransAccounts(RoleFilter.SpecificSimultaneousTranscriptionist);
 			// QA is shown when the user has either kind of editor account.
 			if (editors.Count==0 && simEditors.Count==0)
 			{
@@ -532,14 +532,14 @@ namespace IxneLia.TouchType3.UI.Forms
 				this.ShowNode(this.nodeQARoot);
 				Xceed.SmartUI.Controls.TreeView.Node node;
 
-				foreach(SuperTransAccount acct in ((VoiceView)VoiceManager.QAView).GetAccounts())
+				foreach(SuperTransAccount acct in ((VoiceView)Managers.VoiceManager.QAView).GetAccounts())
 				{
 					node = new Xceed.SmartUI.Controls.TreeView.Node(acct.ToString());
 					node.Key = MakeCompoundNodeKey(this.nodeQAByAccount.Key, acct.ToString());
 					this.AddDynamicNode(node, this.nodeQAByAccount);
 				}
 
-				foreach(SuperTranscriptionist transcriptionist in ((VoiceView)VoiceManager.QAView).GetTranscriptionists())
+				foreach(SuperTranscriptionist transcriptionist in ((VoiceView)Managers.VoiceManager.QAView).GetTranscriptionists())
 				{
 					node = new Xceed.SmartUI.Controls.TreeView.Node(transcriptionist.ToString());
 					node.Key = MakeCompoundNodeKey(this.nodeQAByMT.Key, transcriptionist.Transcriptionist.id);
@@ -551,21 +551,21 @@ namespace IxneLia.TouchType3.UI.Forms
 		{
 			Xceed.SmartUI.Controls.TreeView.Node node;
 
-			foreach(SuperTransAccount acct in ReportManager.RejectedReportsView.GetAccounts())
+			foreach(SuperTransAccount acct in Managers.ReportManager.RejectedReportsView.GetAccounts())
 			{
 				node = new Xceed.SmartUI.Controls.TreeView.Node(acct.ToString());
 				node.Key = MakeCompoundNodeKey(this.nodeRejectedByAccount.Key, acct.ToString());
 				this.AddDynamicNode(node, this.nodeRejectedByAccount);
 			}
 
-			foreach(SuperPhysician physician in ReportManager.RejectedReportsView.GetDictatingPhysicians())
+			foreach(SuperPhysician physician in Managers.ReportManager.RejectedReportsView.GetDictatingPhysicians())
 			{
 				node = new Xceed.SmartUI.Controls.TreeView.Node(physician.ToString());
 				node.Key = MakeCompoundNodeKey(this.nodeRejectedByPhysician.Key, physician.Physician.id);
 				this.AddDynamicNode(node, this.nodeRejectedByPhysician);
 			}
 
-			foreach(SuperTranscriptionist transcriptionist in ReportManager.RejectedReportsView.GetTranscriptionists())
+			foreach(SuperTranscriptionist transcriptionist in Managers.ReportManager.RejectedReportsView.GetTranscriptionists())
 			{
 				node = new Xceed.SmartUI.Controls.TreeView.Node(transcriptionist.ToString());
 				node.Key = MakeCompoundNodeKey(this.nodeRejectedByMT.Key, transcriptionist.Transcriptionist.id);
@@ -577,21 +577,21 @@ namespace IxneLia.TouchType3.UI.Forms
 		{
 			Xceed.SmartUI.Controls.TreeView.Node node;
 
-			foreach(SuperTransAccount acct in ReportManager.QAPoolReportView.GetAccounts())
+			foreach(SuperTransAccount acct in Managers.ReportManager.QAPoolReportView.GetAccounts())
 			{
 				node = new Xceed.SmartUI.Controls.TreeView.Node(acct.ToString());
 				node.Key = MakeCompoundNodeKey(this.nodeQAPoolByAccount.Key, acct.ToString());
 				this.AddDynamicNode(node, this.nodeQAPoolByAccount);
 			}
 
-			foreach(SuperTranscriptionist transcriptionist in ReportManager.QAPoolReportView.GetTranscriptionists())
+			foreach(SuperTranscriptionist transcriptionist in Managers.ReportManager.QAPoolReportView.GetTranscriptionists())
 			{
 				node = new Xceed.SmartUI.Controls.TreeView.Node(transcriptionist.ToString());
 				node.Key = MakeCompoundNodeKey(this.nodeQAPoolByTranscriptionist.Key, transcriptionist.Transcriptionist.id);
 				this.AddDynamicNode(node, this.nodeQAPoolByTranscriptionist);
 			}
 
-			foreach(SuperReportWorktype worktype in ReportManager.QAPoolReportView.GetReportWorkTypes())
+			foreach(SuperReportWorktype worktype in Managers.ReportManager.QAPoolReportView.GetReportWorkTypes())
 			{
 				node = new Xceed.SmartUI.Controls.TreeView.Node(worktype.ToString());
 				node.Key = MakeCompoundNodeKey(this.nodeQAPoolByWorkType.Key, worktype.ReportWorktype.telsarixGlobalId);
@@ -603,14 +603,14 @@ namespace IxneLia.TouchType3.UI.Forms
 		{
 			Xceed.SmartUI.Controls.TreeView.Node node;
 
-			foreach(SuperTransAccount acct in ReportManager.QAReviewerInBoxView.GetAccounts())
+			foreach(SuperTransAccount acct in Managers.ReportManager.QAReviewerInBoxView.GetAccounts())
 			{
 				node = new Xceed.SmartUI.Controls.TreeView.Node(acct.ToString());
 				node.Key = MakeCompoundNodeKey(this.nodeQAReviewerInboxByAccount.Key, acct.ToString());
 				this.AddDynamicNode(node, this.nodeQAReviewerInboxByAccount);
 			}
 
-			foreach(SuperTranscriptionist transcriptionist in ReportManager.QAReviewerInBoxView.GetTranscriptionists())
+			foreach(SuperTranscriptionist transcriptionist in Managers.ReportManager.QAReviewerInBoxView.GetTranscriptionists())
 			{
 				node = new Xceed.SmartUI.Controls.TreeView.Node(transcriptionist.ToString());
 				node.Key = MakeCompoundNodeKey(this.nodeQAReviewerInboxByTranscriptionist.Key, transcriptionist.Transcriptionist.id);
@@ -621,14 +621,14 @@ namespace IxneLia.TouchType3.UI.Forms
 		{
 			Xceed.SmartUI.Controls.TreeView.Node node;
 
-			foreach(SuperTransAccount acct in ReportManager.QAReviewerOutBoxView.GetAccounts())
+			foreach(SuperTransAccount acct in Managers.ReportManager.QAReviewerOutBoxView.GetAccounts())
 			{
 				node = new Xceed.SmartUI.Controls.TreeView.Node(acct.ToString());
 				node.Key = MakeCompoundNodeKey(this.nodeQAReviewerOutboxByAccount.Key, acct.ToString());
 				this.AddDynamicNode(node, this.nodeQAReviewerOutboxByAccount);
 			}
 
-			foreach(SuperTranscriptionist transcriptionist in ReportManager.QAReviewerOutBoxView.GetTranscriptionists())
+			foreach(SuperTranscriptionist transcriptionist in Managers.ReportManager.QAReviewerOutBoxView.GetTranscriptionists())
 			{
 				node = new Xceed.SmartUI.Controls.TreeView.Node(transcriptionist.ToString());
 				node.Key = MakeCompoundNodeKey(this.nodeQAReviewerOutboxByTranscriptionist.Key, transcriptionist.Transcriptionist.id);

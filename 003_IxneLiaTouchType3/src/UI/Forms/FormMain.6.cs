@@ -8,7 +8,6 @@ using IxneLia.SharedCodeUI.Patients;
 using IxneLia.SharedCodeCS.Entity;
 using IxneLia.SharedCodeCS.Entity.Admin;
 using IxneLia.SharedCodeCS.Entity.Downloads;
-using IxneLia.SharedCodeCS.Entity.Managers;
 using IxneLia.SharedCodeCS.Entity.Patients;
 using IxneLia.SharedCodeCS.Entity.Reports;
 using IxneLia.SharedCodeCS.Entity.TransAccounts;
@@ -56,7 +55,7 @@ namespace IxneLia.TouchType3.UI.Forms
     {
         private void UnsubscribeFromAutoDownload()
         {
-            DownloadManager.AutoDownloader.DownloadStart -= new AutoDownloader.DownloadStartEventHandler(AutoDownloader_DownloadStart);
+            Managers.DownloadManager.AutoDownloader.DownloadStart -= new AutoDownloader.DownloadStartEventHandler(AutoDownloader_DownloadStart);
             _subscribedToAutoDownload = false;
         }
         private void AutoDownloader_DownloadStart(object sender, System.EventArgs e)
@@ -86,8 +85,8 @@ namespace IxneLia.TouchType3.UI.Forms
             // The Revoked and Modified last-modified values are passed so the server can return
             // only changes since then. The worktypes limit the download to the voice worktypes of
             // the trans accounts.
-            arhAutoDownload = DownloadManager.DownloadAsynch(false, VoiceManager.RevokedLastModified,
-                VoiceManager.ModifiedLastModified, TransAccountManager.GetVoiceWorktypes());
+            arhAutoDownload = Managers.DownloadManager.DownloadAsynch(false, Managers.VoiceManager.RevokedLastModified,
+                Managers.VoiceManager.ModifiedLastModified, Managers.TransAccountManager.GetVoiceWorktypes());
             // Handlers are attached before Begin so the first status change or an early completion
             // is not missed.
             arhAutoDownload.StatusChanged += new AsynchRequestHandlerDownload.StatusChangedEventHandler(arhAutoDownload_StatusChanged);
@@ -138,7 +137,7 @@ namespace IxneLia.TouchType3.UI.Forms
                         StatusBarText = "Auto Download successfull.";
                         // Downloaded data is processed before PopulateTree so the rebuilt tree
                         // shows the new work.
-                        DownloadManager.Grind(arh.Result);
+                        Managers.DownloadManager.Grind(arh.Result);
                         ResetStatusBar(false);
                         PopulateTree();
                     }
@@ -190,7 +189,7 @@ namespace IxneLia.TouchType3.UI.Forms
                 if ((sv != null) && (sv.CanCreateReport))
                 {
                     fcr.VoiceId = sv.Voice.voiceId;
-                    sta = TransAccountManager.GetTransAccount(sv.Voice.transAccount);
+                    sta = Managers.TransAccountManager.GetTransAccount(sv.Voice.transAccount);
                 }
                 else
                 {
@@ -270,7 +269,7 @@ namespace IxneLia.TouchType3.UI.Forms
             {
                 // The count is read again on each delete or insert, so the label always matches
                 // the current number of local reports.
-                this.nodeLocalReportsRoot.Text = "Unsubmitted Reports (" + ReportManager.LocalReports.Count + ")";
+                this.nodeLocalReportsRoot.Text = "Unsubmitted Reports (" + Managers.ReportManager.LocalReports.Count + ")";
             }
         }
         private void LocalReports_RowInserted(object sender, ViewEventArgs e)
@@ -282,7 +281,7 @@ namespace IxneLia.TouchType3.UI.Forms
             }
             else
             {
-                this.nodeLocalReportsRoot.Text = "Unsubmitted Reports (" + ReportManager.LocalReports.Count + ")";
+                this.nodeLocalReportsRoot.Text = "Unsubmitted Reports (" + Managers.ReportManager.LocalReports.Count + ")";
             }
         }
         // called when rows changed in voice grid:
@@ -421,7 +420,7 @@ namespace IxneLia.TouchType3.UI.Forms
                 UIEnabled = false;
 
                 // get voice notes and history from server:
-                AsynchRequestHandlerGetNotesAndHistory arhGetVoiceDetails = VoiceManager.GetNotesAndHistory(sv.Voice);
+                AsynchRequestHandlerGetNotesAndHistory arhGetVoiceDetails = Managers.VoiceManager.GetNotesAndHistory(sv.Voice);
                 // Handlers are attached before the progress form and Begin, so a fast result still
                 // reaches them.
                 arhGetVoiceDetails.Completed += new AsynchRequestHandler.CompletedEventHandler(arhGetVoiceDetailsForDetailsDialog_Completed);

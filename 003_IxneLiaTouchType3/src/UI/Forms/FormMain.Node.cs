@@ -5,7 +5,6 @@ using Xceed.SmartUI.Controls.TreeView;
 using IxneLia.SharedCodeCS.Entity;
 using IxneLia.SharedCodeCS.Entity.Voices;
 using IxneLia.SharedCodeCS.Entity.Reports;
-using IxneLia.SharedCodeCS.Entity.Managers;
 using IxneLia.SharedCodeCS.Actions;
 using IxneLia.SharedCodeCS.Util;
 
@@ -54,14 +53,14 @@ namespace IxneLia.TouchType3.UI.Forms
 					// touches only this view and not the main pool node. For example, a node keyed
 					// "A1" leaves only A1 in AccountFilter, while every other criterion of the
 					// pool filter stays as it was.
-					VoiceView accountView = new VoiceView((VoiceViewFilter)VoiceManager.PoolView.Filter.Clone());
+					VoiceView accountView = new VoiceView((VoiceViewFilter)Managers.VoiceManager.PoolView.Filter.Clone());
 					// Clear comes before Add so the copied account list is replaced, not extended.
 					// The code is passed as both key and value.
 					accountView.Filter.AccountFilter.Clear();
 					accountView.Filter.AccountFilter.Add(accountCodeTx, accountCodeTx);
-					// Registered under VoiceManager.AllView, not PoolView, which the filter was
+					// Registered under Managers.VoiceManager.AllView, not PoolView, which the filter was
 					// cloned from.
-					VoiceManager.DynamicViews.RegisterDynamicView(accountView, VoiceManager.AllView);
+					Managers.VoiceManager.DynamicViews.RegisterDynamicView(accountView, Managers.VoiceManager.AllView);
 
 					voicePoolGrid.VoiceView = accountView;
 					// The view is assigned first so the statistics are filled for the narrowed
@@ -86,10 +85,10 @@ namespace IxneLia.TouchType3.UI.Forms
 					// the node key.
 					string accountCodeTx = GetNodeKey(node);
 
-					VoiceView accountView = new VoiceView((VoiceViewFilter)VoiceManager.PoolView.Filter.Clone());
+					VoiceView accountView = new VoiceView((VoiceViewFilter)Managers.VoiceManager.PoolView.Filter.Clone());
 					accountView.Filter.MDFilter.Clear();
 					accountView.Filter.MDFilter.Add(accountCodeTx, accountCodeTx);
-					VoiceManager.DynamicViews.RegisterDynamicView(accountView, VoiceManager.AllView);
+					Managers.VoiceManager.DynamicViews.RegisterDynamicView(accountView, Managers.VoiceManager.AllView);
 
 					voicePoolGrid.VoiceView = accountView;
 					voicePoolGrid.PopulateStatistics();
@@ -110,7 +109,7 @@ namespace IxneLia.TouchType3.UI.Forms
 					SubscribeToVoiceGridEvents(voicePoolGrid);
 					string accountCodeTx = GetNodeKey(node);
 
-					VoiceView accountView = new VoiceView((VoiceViewFilter)VoiceManager.DictationManagementView.Filter.Clone());
+					VoiceView accountView = new VoiceView((VoiceViewFilter)Managers.VoiceManager.DictationManagementView.Filter.Clone());
 					accountView.Filter.AccountFilter.Clear();
 					accountView.Filter.AccountFilter.Add(accountCodeTx, accountCodeTx);
 					// Registration, view assignment and AddControl are not done in this branch.
@@ -129,7 +128,7 @@ namespace IxneLia.TouchType3.UI.Forms
 					SubscribeToVoiceGridEvents(voicePoolGrid);
 					string accountCodeTx = GetNodeKey(node);
 
-					VoiceView accountView = new VoiceView((VoiceViewFilter)VoiceManager.DictationManagementView.Filter.Clone());
+					VoiceView accountView = new VoiceView((VoiceViewFilter)Managers.VoiceManager.DictationManagementView.Filter.Clone());
 					accountView.Filter.MDFilter.Clear();
 					// Only MDFilter is reset, so the account, transcriptionist and work-type lists
 					// from the base view still apply.
@@ -147,7 +146,7 @@ namespace IxneLia.TouchType3.UI.Forms
 					SubscribeToVoiceGridEvents(voicePoolGrid);
 					string accountCodeTx = GetNodeKey(node);
 
-					VoiceView accountView = new VoiceView((VoiceViewFilter)VoiceManager.DictationManagementView.Filter.Clone());
+					VoiceView accountView = new VoiceView((VoiceViewFilter)Managers.VoiceManager.DictationManagementView.Filter.Clone());
 					accountView.Filter.MTFilter.Clear();
 					// MTFilter is narrowed to the transcriptionist code taken from the node key.
 					accountView.Filter.MTFilter.Add(accountCodeTx, accountCodeTx);
@@ -164,7 +163,7 @@ namespace IxneLia.TouchType3.UI.Forms
 					SubscribeToVoiceGridEvents(voicePoolGrid);
 					string accountCodeTx = GetNodeKey(node);
 
-					VoiceView accountView = new VoiceView((VoiceViewFilter)VoiceManager.DictationManagementView.Filter.Clone());
+					VoiceView accountView = new VoiceView((VoiceViewFilter)Managers.VoiceManager.DictationManagementView.Filter.Clone());
 					accountView.Filter.WTFilter.Clear();
 					// WTFilter is narrowed to the work-type code taken from the node key.
 					accountView.Filter.WTFilter.Add(accountCodeTx, accountCodeTx);
@@ -182,10 +181,10 @@ namespace IxneLia.TouchType3.UI.Forms
 
 					// QA voice views start from a clone of QAView but are still registered under
 					// AllView.
-					VoiceView accountView = new VoiceView((VoiceViewFilter)VoiceManager.QAView.Filter.Clone());
+					VoiceView accountView = new VoiceView((VoiceViewFilter)Managers.VoiceManager.QAView.Filter.Clone());
 					accountView.Filter.AccountFilter.Clear();
 					accountView.Filter.AccountFilter.Add(accountCodeTx, accountCodeTx);
-					VoiceManager.DynamicViews.RegisterDynamicView(accountView, VoiceManager.AllView);
+					Managers.VoiceManager.DynamicViews.RegisterDynamicView(accountView, Managers.VoiceManager.AllView);
 
 					voicePoolGrid.VoiceView = accountView;
 					voicePoolGrid.PopulateStatistics();
@@ -204,10 +203,10 @@ namespace IxneLia.TouchType3.UI.Forms
 
 					string accountCodeTx = GetNodeKey(node);
 
-					VoiceView accountView = new VoiceView((VoiceViewFilter)VoiceManager.QAView.Filter.Clone());
+					VoiceView accountView = new VoiceView((VoiceViewFilter)Managers.VoiceManager.QAView.Filter.Clone());
 					accountView.Filter.MTFilter.Clear();
 					accountView.Filter.MTFilter.Add(accountCodeTx, accountCodeTx);
-					VoiceManager.DynamicViews.RegisterDynamicView(accountView, VoiceManager.AllView);
+					Managers.VoiceManager.DynamicViews.RegisterDynamicView(accountView, Managers.VoiceManager.AllView);
 
 					voicePoolGrid.VoiceView = accountView;
 					voicePoolGrid.PopulateStatistics();
@@ -226,10 +225,10 @@ namespace IxneLia.TouchType3.UI.Forms
 
 					// Rejected report views clone RejectedReportsView and are registered under
 					// that same view.
-					ReportView accountReport = new ReportView((ReportViewFilter)ReportManager.RejectedReportsView.Filter.Clone());
+					ReportView accountReport = new ReportView((ReportViewFilter)Managers.ReportManager.RejectedReportsView.Filter.Clone());
 					accountReport.Filter.AccountFilter.Clear();
 					accountReport.Filter.AccountFilter.Add(accountCodeTx, accountCodeTx);
-					ReportManager.DynamicViews.RegisterDynamicView(accountReport, ReportManager.RejectedReportsView);
+					Managers.ReportManager.DynamicViews.RegisterDynamicView(accountReport, Managers.ReportManager.RejectedReportsView);
 
 					// The rejected grids get no event subscription and no PopulateStatistics call;
 					// only the view is assigned before the grid is added.
@@ -246,10 +245,10 @@ namespace IxneLia.TouchType3.UI.Forms
 
 					string accountCodeTx = GetNodeKey(node);
 
-					ReportView accountReport = new ReportView((ReportViewFilter)ReportManager.RejectedReportsView.Filter.Clone());
+					ReportView accountReport = new ReportView((ReportViewFilter)Managers.ReportManager.RejectedReportsView.Filter.Clone());
 					accountReport.Filter.MDFilter.Clear();
 					accountReport.Filter.MDFilter.Add(accountCodeTx, accountCodeTx);
-					ReportManager.DynamicViews.RegisterDynamicView(accountReport, ReportManager.RejectedReportsView);
+					Managers.ReportManager.DynamicViews.RegisterDynamicView(accountReport, Managers.ReportManager.RejectedReportsView);
 
 					reportGrid.ReportView = accountReport;					
 					mdiForm.AddControl(reportGrid);
@@ -264,10 +263,10 @@ namespace IxneLia.TouchType3.UI.Forms
 
 					string accountCodeTx = GetNodeKey(node);
 
-					ReportView accountReport = new ReportView((ReportViewFilter)ReportManager.RejectedReportsView.Filter.Clone());
+					ReportView accountReport = new ReportView((ReportViewFilter)Managers.ReportManager.RejectedReportsView.Filter.Clone());
 					accountReport.Filter.MTFilter.Clear();
 					accountReport.Filter.MTFilter.Add(accountCodeTx, accountCodeTx);
-					ReportManager.DynamicViews.RegisterDynamicView(accountReport, ReportManager.RejectedReportsView);
+					Managers.ReportManager.DynamicViews.RegisterDynamicView(accountReport, Managers.ReportManager.RejectedReportsView);
 
 					reportGrid.ReportView = accountReport;					
 					mdiForm.AddControl(reportGrid);
@@ -283,15 +282,15 @@ namespace IxneLia.TouchType3.UI.Forms
 					string accountCodeTx = GetNodeKey(node);
 
 					// QA pool views start from a clone of QAPoolReportView and go to
-					// ReportManager.QADynamicViews, not DynamicViews.
-					ReportView accountReport = new ReportView((ReportViewFilter)ReportManager.QAPoolReportView.Filter.Clone());
+					// Managers.ReportManager.QADynamicViews, not DynamicViews.
+					ReportView accountReport = new ReportView((ReportViewFilter)Managers.ReportManager.QAPoolReportView.Filter.Clone());
 					accountReport.Filter.AccountFilter.Clear();
 					accountReport.Filter.AccountFilter.Add(accountCodeTx, accountCodeTx);
 					// Whatever statuses the base filter held are replaced with ReportStatusReview
 					// alone, so only reports awaiting review appear.
 					accountReport.Filter.StatusFilter.Clear();
 					accountReport.Filter.StatusFilter.Add(SuperReport.ReportStatusReview, SuperReport.ReportStatusReview);					
-					ReportManager.QADynamicViews.RegisterDynamicView(accountReport, ReportManager.QAPoolReportView);
+					Managers.ReportManager.QADynamicViews.RegisterDynamicView(accountReport, Managers.ReportManager.QAPoolReportView);
 					// Subscribed before ReportView is assigned.
 					SubscribeToReportGridEvents(reportGrid);
 
@@ -309,12 +308,12 @@ namespace IxneLia.TouchType3.UI.Forms
 					string accountCodeTx = GetNodeKey(node);
 
 					// Same as the account case, with MTFilter narrowed in place of AccountFilter.
-					ReportView accountReport = new ReportView((ReportViewFilter)ReportManager.QAPoolReportView.Filter.Clone());					
+					ReportView accountReport = new ReportView((ReportViewFilter)Managers.ReportManager.QAPoolReportView.Filter.Clone());					
 					accountReport.Filter.MTFilter.Clear();
 					accountReport.Filter.MTFilter.Add(accountCodeTx, accountCodeTx);
 					accountReport.Filter.StatusFilter.Clear();
 					accountReport.Filter.StatusFilter.Add(SuperReport.ReportStatusReview, SuperReport.ReportStatusReview);
-					ReportManager.QADynamicViews.RegisterDynamicView(accountReport, ReportManager.QAPoolReportView);
+					Managers.ReportManager.QADynamicViews.RegisterDynamicView(accountReport, Managers.ReportManager.QAPoolReportView);
 					SubscribeToReportGridEvents(reportGrid);
 
 					reportGrid.ReportView = accountReport;
@@ -330,14 +329,14 @@ namespace IxneLia.TouchType3.UI.Forms
 
 					string accountCodeTx = GetNodeKey(node);
 
-					ReportView accountReport = new ReportView((ReportViewFilter)ReportManager.QAPoolReportView.Filter.Clone());					
+					ReportView accountReport = new ReportView((ReportViewFilter)Managers.ReportManager.QAPoolReportView.Filter.Clone());					
 					// The work-type code goes into ReportWorkTypeFilter. Status is still forced to
 					// Review.
 					accountReport.Filter.ReportWorkTypeFilter.Clear();
 					accountReport.Filter.ReportWorkTypeFilter.Add(accountCodeTx, accountCodeTx);
 					accountReport.Filter.StatusFilter.Clear();
 					accountReport.Filter.StatusFilter.Add(SuperReport.ReportStatusReview, SuperReport.ReportStatusReview);
-					ReportManager.QADynamicViews.RegisterDynamicView(accountReport, ReportManager.QAPoolReportView);
+					Managers.ReportManager.QADynamicViews.RegisterDynamicView(accountReport, Managers.ReportManager.QAPoolReportView);
 					SubscribeToReportGridEvents(reportGrid);
 
 					reportGrid.ReportView = accountReport;
@@ -355,7 +354,7 @@ namespace IxneLia.TouchType3.UI.Forms
 
 					// The inbox keeps only reports in ReportStatusReviewing that are assigned to
 					// the logged-in user.
-					ReportView accountReport = new ReportView((ReportViewFilter)ReportManager.QAReviewerInBoxView.Filter.Clone());
+					ReportView accountReport = new ReportView((ReportViewFilter)Managers.ReportManager.QAReviewerInBoxView.Filter.Clone());
 					accountReport.Filter.AccountFilter.Clear();
 					accountReport.Filter.AccountFilter.Add(accountCodeTx, accountCodeTx);
 					accountReport.Filter.StatusFilter.Clear();
@@ -364,7 +363,7 @@ namespace IxneLia.TouchType3.UI.Forms
 					// UserId is stored as a string key and value, matching the string codes used
 					// by the other filters.
 					accountReport.Filter.QAReviewerFilter.Add(UserId.ToString(), UserId.ToString());
-					ReportManager.QADynamicViews.RegisterDynamicView(accountReport, ReportManager.QAReviewerInBoxView);
+					Managers.ReportManager.QADynamicViews.RegisterDynamicView(accountReport, Managers.ReportManager.QAReviewerInBoxView);
 					SubscribeToReportGridEvents(reportGrid);
 
 					reportGrid.ReportView = accountReport;
@@ -382,14 +381,14 @@ namespace IxneLia.TouchType3.UI.Forms
 
 					// Same inbox rules as the account case, narrowed on transcriptionist instead
 					// of account.
-					ReportView accountReport = new ReportView((ReportViewFilter)ReportManager.QAReviewerInBoxView.Filter.Clone());
+					ReportView accountReport = new ReportView((ReportViewFilter)Managers.ReportManager.QAReviewerInBoxView.Filter.Clone());
 					accountReport.Filter.MTFilter.Clear();
 					accountReport.Filter.MTFilter.Add(accountCodeTx, accountCodeTx);
 					accountReport.Filter.StatusFilter.Clear();
 					accountReport.Filter.StatusFilter.Add(SuperReport.ReportStatusReviewing, SuperReport.ReportStatusReviewing);
 					accountReport.Filter.QAReviewerFilter.Clear();
 					accountReport.Filter.QAReviewerFilter.Add(UserId.ToString(), UserId.ToString());					
-					ReportManager.QADynamicViews.RegisterDynamicView(accountReport, ReportManager.QAReviewerInBoxView);
+					Managers.ReportManager.QADynamicViews.RegisterDynamicView(accountReport, Managers.ReportManager.QAReviewerInBoxView);
 					SubscribeToReportGridEvents(reportGrid);
 
 					reportGrid.ReportView = accountReport;
@@ -407,14 +406,14 @@ namespace IxneLia.TouchType3.UI.Forms
 
 					// The outbox uses ReportStatusReviewed together with the current user as
 					// reviewer.
-					ReportView accountReport = new ReportView((ReportViewFilter)ReportManager.QAReviewerOutBoxView.Filter.Clone());
+					ReportView accountReport = new ReportView((ReportViewFilter)Managers.ReportManager.QAReviewerOutBoxView.Filter.Clone());
 					accountReport.Filter.AccountFilter.Clear();
 					accountReport.Filter.AccountFilter.Add(accountCodeTx, accountCodeTx);
 					accountReport.Filter.StatusFilter.Clear();
 					accountReport.Filter.StatusFilter.Add(SuperReport.ReportStatusReviewed, SuperReport.ReportStatusReviewed);
 					accountReport.Filter.QAReviewerFilter.Clear();
 					accountReport.Filter.QAReviewerFilter.Add(UserId.ToString(), UserId.ToString());
-					ReportManager.QADynamicViews.RegisterDynamicView(accountReport, ReportManager.QAReviewerOutBoxView);
+					Managers.ReportManager.QADynamicViews.RegisterDynamicView(accountReport, Managers.ReportManager.QAReviewerOutBoxView);
 					SubscribeToReportGridEvents(reportGrid);
 
 					reportGrid.ReportView = accountReport;
@@ -432,14 +431,14 @@ namespace IxneLia.TouchType3.UI.Forms
 
 					// Same outbox rules as the account case, narrowed on transcriptionist instead
 					// of account.
-					ReportView accountReport = new ReportView((ReportViewFilter)ReportManager.QAReviewerOutBoxView.Filter.Clone());
+					ReportView accountReport = new ReportView((ReportViewFilter)Managers.ReportManager.QAReviewerOutBoxView.Filter.Clone());
 					accountReport.Filter.MTFilter.Clear();
 					accountReport.Filter.MTFilter.Add(accountCodeTx, accountCodeTx);
 					accountReport.Filter.StatusFilter.Clear();
 					accountReport.Filter.StatusFilter.Add(SuperReport.ReportStatusReviewed, SuperReport.ReportStatusReviewed);
 					accountReport.Filter.QAReviewerFilter.Clear();
 					accountReport.Filter.QAReviewerFilter.Add(UserId.ToString(), UserId.ToString());
-					ReportManager.QADynamicViews.RegisterDynamicView(accountReport, ReportManager.QAReviewerOutBoxView);
+					Managers.ReportManager.QADynamicViews.RegisterDynamicView(accountReport, Managers.ReportManager.QAReviewerOutBoxView);
 					SubscribeToReportGridEvents(reportGrid);
 
 					reportGrid.ReportView = accountReport;
@@ -457,10 +456,10 @@ namespace IxneLia.TouchType3.UI.Forms
 
 					// Management views keep the base status and reviewer lists and narrow only the
 					// one dimension named by the parent key.
-					ReportView accountReport = new ReportView((ReportViewFilter)ReportManager.QAManagementReportView.Filter.Clone());
+					ReportView accountReport = new ReportView((ReportViewFilter)Managers.ReportManager.QAManagementReportView.Filter.Clone());
 					accountReport.Filter.AccountFilter.Clear();
 					accountReport.Filter.AccountFilter.Add(accountCodeTx, accountCodeTx);
-					ReportManager.QADynamicViews.RegisterDynamicView(accountReport, ReportManager.QAManagementReportView);
+					Managers.ReportManager.QADynamicViews.RegisterDynamicView(accountReport, Managers.ReportManager.QAManagementReportView);
 					SubscribeToReportGridEvents(reportGrid);
 
 					reportGrid.ReportView = accountReport;
@@ -476,12 +475,12 @@ namespace IxneLia.TouchType3.UI.Forms
 
 					string accountCodeTx = GetNodeKey(node);
 
-					ReportView accountReport = new ReportView((ReportViewFilter)ReportManager.QAManagementReportView.Filter.Clone());
+					ReportView accountReport = new ReportView((ReportViewFilter)Managers.ReportManager.QAManagementReportView.Filter.Clone());
 					// Here the node key is a reviewer identifier and replaces the whole reviewer
 					// list.
 					accountReport.Filter.QAReviewerFilter.Clear();
 					accountReport.Filter.QAReviewerFilter.Add(accountCodeTx, accountCodeTx);
-					ReportManager.QADynamicViews.RegisterDynamicView(accountReport, ReportManager.QAManagementReportView);
+					Managers.ReportManager.QADynamicViews.RegisterDynamicView(accountReport, Managers.ReportManager.QAManagementReportView);
 					SubscribeToReportGridEvents(reportGrid);
 
 					reportGrid.ReportView = accountReport;
@@ -499,10 +498,10 @@ namespace IxneLia.TouchType3.UI.Forms
 
 					string accountCodeTx = GetNodeKey(node);
 
-					ReportView accountReport = new ReportView((ReportViewFilter)ReportManager.QAManagementReportView.Filter.Clone());
+					ReportView accountReport = new ReportView((ReportViewFilter)Managers.ReportManager.QAManagementReportView.Filter.Clone());
 					accountReport.Filter.MTFilter.Clear();
 					accountReport.Filter.MTFilter.Add(accountCodeTx, accountCodeTx);
-					ReportManager.QADynamicViews.RegisterDynamicView(accountReport, ReportManager.QAManagementReportView);
+					Managers.ReportManager.QADynamicViews.RegisterDynamicView(accountReport, Managers.ReportManager.QAManagementReportView);
 					SubscribeToReportGridEvents(reportGrid);
 
 					reportGrid.ReportView = accountReport;
@@ -518,12 +517,12 @@ namespace IxneLia.TouchType3.UI.Forms
 
 					string accountCodeTx = GetNodeKey(node);
 
-					ReportView accountReport = new ReportView((ReportViewFilter)ReportManager.QAManagementReportView.Filter.Clone());
+					ReportView accountReport = new ReportView((ReportViewFilter)Managers.ReportManager.QAManagementReportView.Filter.Clone());
 					// The work-type code goes into ReportWorkTypeFilter, the same filter the QA
 					// pool work-type case uses.
 					accountReport.Filter.ReportWorkTypeFilter.Clear();
 					accountReport.Filter.ReportWorkTypeFilter.Add(accountCodeTx, accountCodeTx);
-					ReportManager.QADynamicViews.RegisterDynamicView(accountReport, ReportManager.QAManagementReportView);
+					Managers.ReportManager.QADynamicViews.RegisterDynamicView(accountReport, Managers.ReportManager.QAManagementReportView);
 					SubscribeToReportGridEvents(reportGrid);
 
 					reportGrid.ReportView = accountReport;

@@ -8,7 +8,7 @@ namespace IxneLia.TouchType3.UI.Forms
 	using System.Windows.Forms;
 	
 	using IxneLia.SharedCodeCS.Entity;
-	using IxneLia.SharedCodeCS.Entity.Managers;
+	using static IxneLia.SharedCodeCS.Entity.Managers;
 	using IxneLia.SharedCodeCS.Entity.Physicians;
 	using IxneLia.SharedCodeCS.Entity.Reports;
 	using IxneLia.SharedCodeCS.Entity.TransAccounts;

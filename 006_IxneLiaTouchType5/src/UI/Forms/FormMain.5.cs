@@ -8,7 +8,6 @@ using IxneLia.SharedCodeCS.Entity;
 using IxneLia.SharedCodeCS.Entity.Voices;
 using IxneLia.SharedCodeCS.Entity.Reports;
 using IxneLia.SharedCodeCS.Util;
-using IxneLia.SharedCodeCS.Entity.Managers;
 using IxneLia.SharedCodeUI;
 using IxneLia.SharedCodeUI.Voices;
 using IxneLia.SharedCodeUI.Reports;
@@ -65,7 +64,7 @@ namespace IxneLia.TouchType5.UI.Forms
 
 					// The base filter is cloned so that narrowing it below changes only this
 					// dynamic view and leaves the shared pool view as it was.
-					VoiceView accountVoiceView = new VoiceView(VoiceManager.PoolView.Filter.Clone() as VoiceViewFilter);
+					VoiceView accountVoiceView = new VoiceView(Managers.VoiceManager.PoolView.Filter.Clone() as VoiceViewFilter);
 
 					// Clearing first drops every account the base filter already held, so the view
 					// shows exactly one account rather than the base set plus this one.
@@ -75,7 +74,7 @@ namespace IxneLia.TouchType5.UI.Forms
 					// The view is registered with the pool view before it is handed to the grid
 					// and before statistics are filled, so the grid starts from a view the manager
 					// already tracks.
-					VoiceManager.DynamicViews.RegisterDynamicView(accountVoiceView, VoiceManager.PoolView);
+					Managers.VoiceManager.DynamicViews.RegisterDynamicView(accountVoiceView, Managers.VoiceManager.PoolView);
 					usrCtrlVoicePoolSG.VoiceView = accountVoiceView;
 					// Only the voice grids fill statistics here; the report grids below never call
 					// this.
@@ -92,13 +91,13 @@ namespace IxneLia.TouchType5.UI.Forms
 
 					// Cloned for the same reason as the account case: the pool view's own
 					// physician filter must stay unchanged.
-					VoiceView mdPoolVoiceView = new VoiceView(VoiceManager.PoolView.Filter.Clone() as VoiceViewFilter);
+					VoiceView mdPoolVoiceView = new VoiceView(Managers.VoiceManager.PoolView.Filter.Clone() as VoiceViewFilter);
 
 					
 					mdPoolVoiceView.Filter.MDFilter.Clear();
 					mdPoolVoiceView.Filter.MDFilter.Add(userKey, userKey);
 
-					VoiceManager.DynamicViews.RegisterDynamicView(mdPoolVoiceView, VoiceManager.PoolView);
+					Managers.VoiceManager.DynamicViews.RegisterDynamicView(mdPoolVoiceView, Managers.VoiceManager.PoolView);
 					usrCtrlVoicePoolSGMD.VoiceView = mdPoolVoiceView;
 					usrCtrlVoicePoolSGMD.PopulateStatistics();
 					SubscribeToVoiceGridEvents(usrCtrlVoicePoolSGMD);
@@ -115,7 +114,7 @@ namespace IxneLia.TouchType5.UI.Forms
 					// The dictation management cases clone the filter of the management view, not
 					// the pool view.
 					VoiceView dictMgmntVoiceViewAccount =
-						new VoiceView(VoiceManager.DictationManagementView.Filter.Clone() as VoiceViewFilter);
+						new VoiceView(Managers.VoiceManager.DictationManagementView.Filter.Clone() as VoiceViewFilter);
 					
 					// setting filter
 					dictMgmntVoiceViewAccount.Filter.AccountFilter.Clear();
@@ -133,7 +132,7 @@ namespace IxneLia.TouchType5.UI.Forms
 					SubscribeToVoiceGridEvents(usrCtrlDictManagementVoicesMD);
 
 					VoiceView dictMgmntVoiceViewMD =
-						new VoiceView(VoiceManager.DictationManagementView.Filter.Clone() as VoiceViewFilter);
+						new VoiceView(Managers.VoiceManager.DictationManagementView.Filter.Clone() as VoiceViewFilter);
 					
 					// setting filter
 					dictMgmntVoiceViewMD.Filter.MDFilter.Clear();
@@ -151,7 +150,7 @@ namespace IxneLia.TouchType5.UI.Forms
 					SubscribeToVoiceGridEvents(usrCtrlDictManagementVoicesMT);
 
 					VoiceView dictMgmntVoiceViewMT =
-						new VoiceView(VoiceManager.DictationManagementView.Filter.Clone() as VoiceViewFilter);
+						new VoiceView(Managers.VoiceManager.DictationManagementView.Filter.Clone() as VoiceViewFilter);
 					
 					// setting filter
 					dictMgmntVoiceViewMT.Filter.MTFilter.Clear();
@@ -170,7 +169,7 @@ namespace IxneLia.TouchType5.UI.Forms
 					SubscribeToVoiceGridEvents(usrCtrlDictManagementVoicesWT);
 
 					VoiceView dictMgmntVoiceViewWT =
-						new VoiceView(VoiceManager.DictationManagementView.Filter.Clone() as VoiceViewFilter);
+						new VoiceView(Managers.VoiceManager.DictationManagementView.Filter.Clone() as VoiceViewFilter);
 					
 					// setting filter
 					dictMgmntVoiceViewWT.Filter.WTFilter.Clear();
@@ -189,13 +188,13 @@ namespace IxneLia.TouchType5.UI.Forms
 
 					// The filter comes from the QA view, but the view is registered against the
 					// view passed in the next step.
-					VoiceView qaVoiceView = new VoiceView(VoiceManager.QAView.Filter.Clone() as VoiceViewFilter);
+					VoiceView qaVoiceView = new VoiceView(Managers.VoiceManager.QAView.Filter.Clone() as VoiceViewFilter);
 					// setting filter
 					qaVoiceView.Filter.AccountFilter.Clear();
 					qaVoiceView.Filter.AccountFilter.Add(userKey, userKey);
 
 					// opening dynamic node
-					VoiceManager.DynamicViews.RegisterDynamicView(qaVoiceView, VoiceManager.AllView);
+					Managers.VoiceManager.DynamicViews.RegisterDynamicView(qaVoiceView, Managers.VoiceManager.AllView);
 					usrCtrlQAVoices.VoiceView = qaVoiceView;
 					usrCtrlQAVoices.PopulateStatistics();
 					SubscribeToVoiceGridEvents(usrCtrlQAVoices);
@@ -210,13 +209,13 @@ namespace IxneLia.TouchType5.UI.Forms
 					usrCtrlQAVoicesMT.LoadGridFromPersistence();
 					usrCtrlQAVoicesMT.HighlighColumn = UsrCtrlVoiceGrid.HighlightColumnType.MT;
 					
-					VoiceView qaVoiceViewMT = new VoiceView(VoiceManager.QAView.Filter.Clone() as VoiceViewFilter);
+					VoiceView qaVoiceViewMT = new VoiceView(Managers.VoiceManager.QAView.Filter.Clone() as VoiceViewFilter);
 					// setting filter
 					qaVoiceViewMT.Filter.MTFilter.Clear();
 					qaVoiceViewMT.Filter.MTFilter.Add(userKey, userKey);
 
 					// opening dynamic node
-					VoiceManager.DynamicViews.RegisterDynamicView(qaVoiceViewMT, VoiceManager.AllView);
+					Managers.VoiceManager.DynamicViews.RegisterDynamicView(qaVoiceViewMT, Managers.VoiceManager.AllView);
 					usrCtrlQAVoicesMT.VoiceView = qaVoiceViewMT;
 					usrCtrlQAVoicesMT.PopulateStatistics();
 					SubscribeToVoiceGridEvents(usrCtrlQAVoicesMT);
@@ -233,14 +232,14 @@ namespace IxneLia.TouchType5.UI.Forms
 					// Rejected report views are registered with the report manager's dynamic
 					// views, not the voice manager's.
 					ReportView rejectedReportViewAccount =
-						new ReportView(ReportManager.RejectedReportsView.Filter.Clone() as ReportViewFilter);
+						new ReportView(Managers.ReportManager.RejectedReportsView.Filter.Clone() as ReportViewFilter);
 					
 					// setting filter
 					rejectedReportViewAccount.Filter.AccountFilter.Clear();
 					rejectedReportViewAccount.Filter.AccountFilter.Add(userKey, userKey);
 					
 					// opening dynamic node
-					ReportManager.DynamicViews.RegisterDynamicView(rejectedReportViewAccount, ReportManager.RejectedReportsView);
+					Managers.ReportManager.DynamicViews.RegisterDynamicView(rejectedReportViewAccount, Managers.ReportManager.RejectedReportsView);
 					// The report grids receive their view after registration and are not
 					// subscribed to grid events in the rejected cases.
 					usrCtrlReportsRejectedAccount.ReportView = rejectedReportViewAccount;
@@ -253,13 +252,13 @@ namespace IxneLia.TouchType5.UI.Forms
 					usrCtrlReportsGridRejectedMD.LoadGridFromPersistence();
 					usrCtrlReportsGridRejectedMD.HighlighColumn = UsrCtrlReportsGrid.HighlightColumnType.MD;
 					
-					ReportView rejectedReportViewMD = new ReportView(ReportManager.RejectedReportsView.Filter.Clone() as ReportViewFilter);
+					ReportView rejectedReportViewMD = new ReportView(Managers.ReportManager.RejectedReportsView.Filter.Clone() as ReportViewFilter);
 					// setting filter
 					rejectedReportViewMD.Filter.MDFilter.Clear();
 					rejectedReportViewMD.Filter.MDFilter.Add(userKey, userKey);
 
 					// opening dynamic node
-					ReportManager.DynamicViews.RegisterDynamicView(rejectedReportViewMD, ReportManager.RejectedReportsView);
+					Managers.ReportManager.DynamicViews.RegisterDynamicView(rejectedReportViewMD, Managers.ReportManager.RejectedReportsView);
 					usrCtrlReportsGridRejectedMD.ReportView = rejectedReportViewMD;
 					mdiForm.AddControl(usrCtrlReportsGridRejectedMD);
 					break;
@@ -271,13 +270,13 @@ namespace IxneLia.TouchType5.UI.Forms
 					usrCtrlReportsGridRejectedMT.LoadGridFromPersistence();
 					usrCtrlReportsGridRejectedMT.HighlighColumn = UsrCtrlReportsGrid.HighlightColumnType.MT;
 					
-					ReportView rejectedReportViewMT = new ReportView(ReportManager.RejectedReportsView.Filter.Clone() as ReportViewFilter);
+					ReportView rejectedReportViewMT = new ReportView(Managers.ReportManager.RejectedReportsView.Filter.Clone() as ReportViewFilter);
 					// setting filter
 					rejectedReportViewMT.Filter.MTFilter.Clear();
 					rejectedReportViewMT.Filter.MTFilter.Add(userKey, userKey);
 
 					// opening dynamic node
-					ReportManager.DynamicViews.RegisterDynamicView(rejectedReportViewMT, ReportManager.RejectedReportsView);
+					Managers.ReportManager.DynamicViews.RegisterDynamicView(rejectedReportViewMT, Managers.ReportManager.RejectedReportsView);
 					usrCtrlReportsGridRejectedMT.ReportView = rejectedReportViewMT;
 					mdiForm.AddControl(usrCtrlReportsGridRejectedMT);
 					break;
@@ -290,7 +289,7 @@ namespace IxneLia.TouchType5.UI.Forms
 					usrCtrlQAPoolAccount.HighlighColumn = UsrCtrlReportsGrid.HighlightColumnType.Type;
 
 					ReportView qaPoolViewAccount =
-						new ReportView(ReportManager.QAPoolReportView.Filter.Clone() as ReportViewFilter);
+						new ReportView(Managers.ReportManager.QAPoolReportView.Filter.Clone() as ReportViewFilter);
 					
 					// setting filter
 					qaPoolViewAccount.Filter.AccountFilter.Clear();
@@ -304,7 +303,7 @@ namespace IxneLia.TouchType5.UI.Forms
 						SuperReport.ReportStatusReview);
 					
 					// opening dynamic node
-					ReportManager.QADynamicViews.RegisterDynamicView(qaPoolViewAccount, ReportManager.QAPoolReportView);
+					Managers.ReportManager.QADynamicViews.RegisterDynamicView(qaPoolViewAccount, Managers.ReportManager.QAPoolReportView);
 					// In the QA cases events are subscribed before the view is assigned, the
 					// reverse of the voice cases.
 					SubscribeToReportGridEvents(usrCtrlQAPoolAccount);
@@ -320,7 +319,7 @@ namespace IxneLia.TouchType5.UI.Forms
 					usrCtrlQAPoolMT.HighlighColumn = UsrCtrlReportsGrid.HighlightColumnType.MT;
 
 					ReportView qaPoolViewMT =
-						new ReportView(ReportManager.QAPoolReportView.Filter.Clone() as ReportViewFilter);
+						new ReportView(Managers.ReportManager.QAPoolReportView.Filter.Clone() as ReportViewFilter);
 
 					// setting filter
 					qaPoolViewMT.Filter.MTFilter.Clear();
@@ -331,7 +330,7 @@ namespace IxneLia.TouchType5.UI.Forms
 						SuperReport.ReportStatusReview);
 					
 					// opening dynamic node
-					ReportManager.QADynamicViews.RegisterDynamicView(qaPoolViewMT, ReportManager.QAPoolReportView);
+					Managers.ReportManager.QADynamicViews.RegisterDynamicView(qaPoolViewMT, Managers.ReportManager.QAPoolReportView);
 					SubscribeToReportGridEvents(usrCtrlQAPoolMT);
 					usrCtrlQAPoolMT.ReportView = qaPoolViewMT;
 					mdiForm.AddControl(usrCtrlQAPoolMT);
@@ -344,7 +343,7 @@ namespace IxneLia.TouchType5.UI.Forms
 					usrCtrlQAPoolWT.HighlighColumn = UsrCtrlReportsGrid.HighlightColumnType.Type;
 
 					ReportView qaPoolViewWT =
-						new ReportView(ReportManager.QAPoolReportView.Filter.Clone() as ReportViewFilter);
+						new ReportView(Managers.ReportManager.QAPoolReportView.Filter.Clone() as ReportViewFilter);
 
 					// setting filter
 					qaPoolViewWT.Filter.ReportWorkTypeFilter.Clear();
@@ -355,7 +354,7 @@ namespace IxneLia.TouchType5.UI.Forms
 						SuperReport.ReportStatusReview);
 					
 					// opening dynamic node
-					ReportManager.QADynamicViews.RegisterDynamicView(qaPoolViewWT, ReportManager.QAPoolReportView);
+					Managers.ReportManager.QADynamicViews.RegisterDynamicView(qaPoolViewWT, Managers.ReportManager.QAPoolReportView);
 					SubscribeToReportGridEvents(usrCtrlQAPoolWT);
 					usrCtrlQAPoolWT.ReportView = qaPoolViewWT;
 					mdiForm.AddControl(usrCtrlQAPoolWT);
@@ -369,7 +368,7 @@ namespace IxneLia.TouchType5.UI.Forms
 					usrCtrlQAReviewerInboxAccount.HighlighColumn = UsrCtrlReportsGrid.HighlightColumnType.Type;
 
 					ReportView qaReviewerInboxViewAccount =
-						new ReportView(ReportManager.QAReviewerInBoxView.Filter.Clone() as ReportViewFilter);
+						new ReportView(Managers.ReportManager.QAReviewerInBoxView.Filter.Clone() as ReportViewFilter);
 
 					// setting filter
 					qaReviewerInboxViewAccount.Filter.AccountFilter.Clear();
@@ -388,8 +387,8 @@ namespace IxneLia.TouchType5.UI.Forms
 						UserId.ToString(), UserId.ToString());
 
 					// opening dynamic node
-					ReportManager.QADynamicViews.RegisterDynamicView(
-						qaReviewerInboxViewAccount, ReportManager.QAReviewerInBoxView);
+					Managers.ReportManager.QADynamicViews.RegisterDynamicView(
+						qaReviewerInboxViewAccount, Managers.ReportManager.QAReviewerInBoxView);
 					SubscribeToReportGridEvents(usrCtrlQAReviewerInboxAccount);
 					usrCtrlQAReviewerInboxAccount.ReportView = qaReviewerInboxViewAccount;
 					mdiForm.AddControl(usrCtrlQAReviewerInboxAccount);
@@ -402,7 +401,7 @@ namespace IxneLia.TouchType5.UI.Forms
 					usrCtrlQAReviewerInboxMT.HighlighColumn = UsrCtrlReportsGrid.HighlightColumnType.MT;
 
 					ReportView qaReviewerInboxViewMT =
-						new ReportView(ReportManager.QAReviewerInBoxView.Filter.Clone() as ReportViewFilter);
+						new ReportView(Managers.ReportManager.QAReviewerInBoxView.Filter.Clone() as ReportViewFilter);
 
 					// setting filter
 					qaReviewerInboxViewMT.Filter.MTFilter.Clear();
@@ -417,8 +416,8 @@ namespace IxneLia.TouchType5.UI.Forms
 						UserId.ToString(), UserId.ToString());
 
 					// opening dynamic node
-					ReportManager.QADynamicViews.RegisterDynamicView(
-						qaReviewerInboxViewMT, ReportManager.QAReviewerInBoxView);
+					Managers.ReportManager.QADynamicViews.RegisterDynamicView(
+						qaReviewerInboxViewMT, Managers.ReportManager.QAReviewerInBoxView);
 					SubscribeToReportGridEvents(usrCtrlQAReviewerInboxMT);
 					usrCtrlQAReviewerInboxMT.ReportView = qaReviewerInboxViewMT;
 					mdiForm.AddControl(usrCtrlQAReviewerInboxMT);
@@ -432,7 +431,7 @@ namespace IxneLia.TouchType5.UI.Forms
 					usrCtrlQAReviewerOutboxAccount.HighlighColumn = UsrCtrlReportsGrid.HighlightColumnType.Type;
 				
 					ReportView qaReviewerOutboxViewAccount =
-						new ReportView(ReportManager.QAReviewerOutBoxView.Filter.Clone() as ReportViewFilter);
+						new ReportView(Managers.ReportManager.QAReviewerOutBoxView.Filter.Clone() as ReportViewFilter);
 					
 					// setting filter
 					qaReviewerOutboxViewAccount.Filter.AccountFilter.Clear();
@@ -451,8 +450,8 @@ namespace IxneLia.TouchType5.UI.Forms
 						UserId.ToString(), UserId.ToString());
 					
 					// opening dynamic node
-					ReportManager.QADynamicViews.RegisterDynamicView(
-						qaReviewerOutboxViewAccount, ReportManager.QAReviewerOutBoxView);
+					Managers.ReportManager.QADynamicViews.RegisterDynamicView(
+						qaReviewerOutboxViewAccount, Managers.ReportManager.QAReviewerOutBoxView);
 					SubscribeToReportGridEvents(usrCtrlQAReviewerOutboxAccount);
 					usrCtrlQAReviewerOutboxAccount.ReportView = qaReviewerOutboxViewAccount;
 					mdiForm.AddControl(usrCtrlQAReviewerOutboxAccount);
@@ -465,7 +464,7 @@ namespace IxneLia.TouchType5.UI.Forms
 					usrCtrlQAReviewerOutboxMT.HighlighColumn = UsrCtrlReportsGrid.HighlightColumnType.MT;
 
 					ReportView qaReviewerOutboxViewMT =
-						new ReportView(ReportManager.QAReviewerOutBoxView.Filter.Clone() as ReportViewFilter);
+						new ReportView(Managers.ReportManager.QAReviewerOutBoxView.Filter.Clone() as ReportViewFilter);
 
 					// setting filter
 					qaReviewerOutboxViewMT.Filter.MTFilter.Clear();
@@ -480,8 +479,8 @@ namespace IxneLia.TouchType5.UI.Forms
 						UserId.ToString(), UserId.ToString());
 					
 					// opening dynamic node
-					ReportManager.QADynamicViews.RegisterDynamicView(
-						qaReviewerOutboxViewMT, ReportManager.QAReviewerOutBoxView);
+					Managers.ReportManager.QADynamicViews.RegisterDynamicView(
+						qaReviewerOutboxViewMT, Managers.ReportManager.QAReviewerOutBoxView);
 					SubscribeToReportGridEvents(usrCtrlQAReviewerOutboxMT);
 					usrCtrlQAReviewerOutboxMT.ReportView = qaReviewerOutboxViewMT;
 					mdiForm.AddControl(usrCtrlQAReviewerOutboxMT);
@@ -495,15 +494,15 @@ namespace IxneLia.TouchType5.UI.Forms
 					usrCtrlQAManagementAccount.HighlighColumn = UsrCtrlReportsGrid.HighlightColumnType.Type;
 
 					ReportView qaManagementViewAccount =
-						new ReportView(ReportManager.QAManagementReportView.Filter.Clone() as ReportViewFilter);
+						new ReportView(Managers.ReportManager.QAManagementReportView.Filter.Clone() as ReportViewFilter);
 					
 					// setting filter
 					qaManagementViewAccount.Filter.AccountFilter.Clear();
 					qaManagementViewAccount.Filter.AccountFilter.Add(userKey, userKey);
 				
 					// opening dynamic node
-					ReportManager.QADynamicViews.RegisterDynamicView(
-						qaManagementViewAccount, ReportManager.QAManagementReportView);
+					Managers.ReportManager.QADynamicViews.RegisterDynamicView(
+						qaManagementViewAccount, Managers.ReportManager.QAManagementReportView);
 					SubscribeToReportGridEvents(usrCtrlQAManagementAccount);
 					usrCtrlQAManagementAccount.ReportView = qaManagementViewAccount;
 					mdiForm.AddControl(usrCtrlQAManagementAccount);
@@ -516,15 +515,15 @@ namespace IxneLia.TouchType5.UI.Forms
 					usrCtrlQAManagementAccountReviewer.HighlighColumn = UsrCtrlReportsGrid.HighlightColumnType.Reviewer;
 
 					ReportView qaManagementViewAccountReviewe =
-						new ReportView(ReportManager.QAManagementReportView.Filter.Clone() as ReportViewFilter);
+						new ReportView(Managers.ReportManager.QAManagementReportView.Filter.Clone() as ReportViewFilter);
 
 					// setting filter
 					qaManagementViewAccountReviewe.Filter.QAReviewerFilter.Clear();
 					qaManagementViewAccountReviewe.Filter.QAReviewerFilter.Add(userKey, userKey);
 				
 					// opening dynamic node
-					ReportManager.QADynamicViews.RegisterDynamicView(
-						qaManagementViewAccountReviewe, ReportManager.QAManagementReportView);
+					Managers.ReportManager.QADynamicViews.RegisterDynamicView(
+						qaManagementViewAccountReviewe, Managers.ReportManager.QAManagementReportView);
 					SubscribeToReportGridEvents(usrCtrlQAManagementAccountReviewer);
 					usrCtrlQAManagementAccountReviewer.ReportView = qaManagementViewAccountReviewe;
 					mdiForm.AddControl(usrCtrlQAManagementAccountReviewer);
@@ -540,15 +539,15 @@ namespace IxneLia.TouchType5.UI.Forms
 					usrCtrlQAManagementAccountStatus.HighlighColumn = UsrCtrlReportsGrid.HighlightColumnType.MT;
 
 					ReportView qaManagementViewAccountStatus =
-						new ReportView(ReportManager.QAManagementReportView.Filter.Clone() as ReportViewFilter);
+						new ReportView(Managers.ReportManager.QAManagementReportView.Filter.Clone() as ReportViewFilter);
 
 					// setting filter
 					qaManagementViewAccountStatus.Filter.MTFilter.Clear();
 					qaManagementViewAccountStatus.Filter.MTFilter.Add(userKey, userKey);
 				
 					// opening dynamic node
-					ReportManager.QADynamicViews.RegisterDynamicView(
-						qaManagementViewAccountStatus, ReportManager.QAManagementReportView);
+					Managers.ReportManager.QADynamicViews.RegisterDynamicView(
+						qaManagementViewAccountStatus, Managers.ReportManager.QAManagementReportView);
 					SubscribeToReportGridEvents(usrCtrlQAManagementAccountStatus);
 					usrCtrlQAManagementAccountStatus.ReportView = qaManagementViewAccountStatus;
 					mdiForm.AddControl(usrCtrlQAManagementAccountStatus);
@@ -561,15 +560,15 @@ namespace IxneLia.TouchType5.UI.Forms
 					usrCtrlQAManagementAccountWorkType.HighlighColumn = UsrCtrlReportsGrid.HighlightColumnType.WorkType;
 
 					ReportView qaManagementViewAccountWorkType =
-						new ReportView(ReportManager.QAManagementReportView.Filter.Clone() as ReportViewFilter);
+						new ReportView(Managers.ReportManager.QAManagementReportView.Filter.Clone() as ReportViewFilter);
 
 					// setting filter
 					qaManagementViewAccountWorkType.Filter.ReportWorkTypeFilter.Clear();
 					qaManagementViewAccountWorkType.Filter.ReportWorkTypeFilter.Add(userKey, userKey);
 				
 					// opening dynamic node
-					ReportManager.QADynamicViews.RegisterDynamicView(
-						qaManagementViewAccountWorkType, ReportManager.QAManagementReportView);
+					Managers.ReportManager.QADynamicViews.RegisterDynamicView(
+						qaManagementViewAccountWorkType, Managers.ReportManager.QAManagementReportView);
 					SubscribeToReportGridEvents(usrCtrlQAManagementAccountWorkType);
 					usrCtrlQAManagementAccountWorkType.ReportView = qaManagementViewAccountWorkType;
 					mdiForm.AddControl(usrCtrlQAManagementAccountWorkType);

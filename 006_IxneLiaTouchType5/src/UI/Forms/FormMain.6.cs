@@ -17,7 +17,6 @@ using IxneLia.SharedCodeCS.Util;
 using IxneLia.SharedCodeCS.ThreadObjects;
 using IxneLia.SharedCodeCS.Entity;
 using IxneLia.SharedCodeCS.Entity.Users;
-using IxneLia.SharedCodeCS.Entity.Managers;
 using IxneLia.SharedCodeCS.Entity.Physicians;
 using IxneLia.SharedCodeCS.Parameters;
 using IxneLia.SharedCodeCS.Security;
@@ -84,7 +83,7 @@ namespace IxneLia.TouchType5.UI.Forms
         private void PopulateRejected()
         {
             // by account
-            foreach (SuperTransAccount sat in ReportManager.RejectedReportsView.GetAccounts())
+            foreach (SuperTransAccount sat in Managers.ReportManager.RejectedReportsView.GetAccounts())
             {
                 // The same text is used for the label and, below, for the key. Two accounts that
                 // display alike would therefore get the same compound key.
@@ -95,7 +94,7 @@ namespace IxneLia.TouchType5.UI.Forms
             }
 
             //by physician
-            foreach (SuperPhysician sph in ReportManager.RejectedReportsView.GetDictatingPhysicians())
+            foreach (SuperPhysician sph in Managers.ReportManager.RejectedReportsView.GetDictatingPhysicians())
             {
                 // Physician nodes show the display text but are keyed by the physician id.
                 // Renaming a physician does not change the key.
@@ -106,7 +105,7 @@ namespace IxneLia.TouchType5.UI.Forms
             }
 
             // by Transcriptionist
-            foreach (SuperTranscriptionist st in ReportManager.RejectedReportsView.GetTranscriptionists())
+            foreach (SuperTranscriptionist st in Managers.ReportManager.RejectedReportsView.GetTranscriptionists())
             {
                 Node newNode = new Node(st.ToString());
                 newNode.Key = MakeCompoundNodeKey(nodeRejectedByMT.Key, st.Transcriptionist.id);
@@ -122,7 +121,7 @@ namespace IxneLia.TouchType5.UI.Forms
         private void PopulateQAPool()
         {
             // by account
-            foreach (SuperTransAccount sat in ReportManager.QAPoolReportView.GetAccounts())
+            foreach (SuperTransAccount sat in Managers.ReportManager.QAPoolReportView.GetAccounts())
             {
                 Node newNode = new Node(sat.ToString());
                 newNode.Key = MakeCompoundNodeKey(nodeQAPoolByAccount.Key, sat.ToString());
@@ -131,7 +130,7 @@ namespace IxneLia.TouchType5.UI.Forms
             }
 
             // by Transcriptionist
-            foreach (SuperTranscriptionist st in ReportManager.QAPoolReportView.GetTranscriptionists())
+            foreach (SuperTranscriptionist st in Managers.ReportManager.QAPoolReportView.GetTranscriptionists())
             {
                 Node newNode = new Node(st.ToString());
                 newNode.Key = MakeCompoundNodeKey(nodeQAPoolByTranscriptionist.Key, st.Transcriptionist.id);
@@ -140,7 +139,7 @@ namespace IxneLia.TouchType5.UI.Forms
             }
 
             //by worktype
-            foreach (SuperReportWorktype sr in ReportManager.QAPoolReportView.GetReportWorkTypes())
+            foreach (SuperReportWorktype sr in Managers.ReportManager.QAPoolReportView.GetReportWorkTypes())
             {
                 Node newNode = new Node(sr.ToString());
                 newNode.Key = MakeCompoundNodeKey(nodeQAPoolByWorkType.Key, sr.ReportWorktype.telsarixGlobalId);
@@ -156,7 +155,7 @@ namespace IxneLia.TouchType5.UI.Forms
         private void PopulateReviewerInbox()
         {
             // by account
-            foreach (SuperTransAccount sat in ReportManager.QAReviewerInBoxView.GetAccounts())
+            foreach (SuperTransAccount sat in Managers.ReportManager.QAReviewerInBoxView.GetAccounts())
             {
                 Node newNode = new Node(sat.ToString());
                 newNode.Key = MakeCompoundNodeKey(nodeQAReviewerInboxByAccount.Key, sat.ToString());
@@ -165,7 +164,7 @@ namespace IxneLia.TouchType5.UI.Forms
             }
 
             // by Transcriptionist
-            foreach (SuperTranscriptionist st in ReportManager.QAReviewerInBoxView.GetTranscriptionists())
+            foreach (SuperTranscriptionist st in Managers.ReportManager.QAReviewerInBoxView.GetTranscriptionists())
             {
                 Node newNode = new Node(st.ToString());
                 newNode.Key = MakeCompoundNodeKey(nodeQAReviewerInboxByTranscriptionist.Key, st.Transcriptionist.id);
@@ -180,7 +179,7 @@ namespace IxneLia.TouchType5.UI.Forms
         private void PopulateReviewerOutbox()
         {
             // by account
-            foreach (SuperTransAccount sat in ReportManager.QAReviewerOutBoxView.GetAccounts())
+            foreach (SuperTransAccount sat in Managers.ReportManager.QAReviewerOutBoxView.GetAccounts())
             {
                 Node newNode = new Node(sat.ToString());
                 newNode.Key = MakeCompoundNodeKey(nodeQAReviewerOutboxByAccount.Key, sat.ToString());
@@ -189,7 +188,7 @@ namespace IxneLia.TouchType5.UI.Forms
             }
 
             // by Transcriptionist
-            foreach (SuperTranscriptionist st in ReportManager.QAReviewerOutBoxView.GetTranscriptionists())
+            foreach (SuperTranscriptionist st in Managers.ReportManager.QAReviewerOutBoxView.GetTranscriptionists())
             {
                 Node newNode = new Node(st.ToString());
                 newNode.Key = MakeCompoundNodeKey(nodeQAReviewerOutboxByTranscriptionist.Key, st.Transcriptionist.id);
@@ -205,7 +204,7 @@ namespace IxneLia.TouchType5.UI.Forms
         private void PopulateQAManagement()
         {
              //by account
-             foreach (SuperTransAccount sat in ReportManager.QAManagementReportView.GetAccounts())
+             foreach (SuperTransAccount sat in Managers.ReportManager.QAManagementReportView.GetAccounts())
              {
                  Node newNode = new Node(sat.ToString());
                  newNode.Key = MakeCompoundNodeKey(nodeQAManagementByAccount.Key, sat.ToString());
@@ -214,7 +213,7 @@ namespace IxneLia.TouchType5.UI.Forms
              }
 
             // by Transcriptionist
-             foreach (SuperTranscriptionist st in ReportManager.QAManagementReportView.GetTranscriptionists())
+             foreach (SuperTranscriptionist st in Managers.ReportManager.QAManagementReportView.GetTranscriptionists())
              {
                  Node newNode = new Node(st.ToString());
                  newNode.Key = MakeCompoundNodeKey(nodeQAManagementByTranscriptionist.Key, st.Transcriptionist.id);
@@ -223,7 +222,7 @@ namespace IxneLia.TouchType5.UI.Forms
              }
 
             //by reviewer
-            foreach (SuperQAReviewer sr in ReportManager.QAManagementReportView.GetQAReviewers())
+            foreach (SuperQAReviewer sr in Managers.ReportManager.QAManagementReportView.GetQAReviewers())
             {
                  Node newNode = new Node(sr.ToString());
                  newNode.Key = MakeCompoundNodeKey(nodeQAManagementByReviewer.Key, sr.QAReviewer.id);
@@ -232,7 +231,7 @@ namespace IxneLia.TouchType5.UI.Forms
              }
 
             //by worktype
-            foreach (SuperReportWorktype sr in ReportManager.QAManagementReportView.GetReportWorkTypes())
+            foreach (SuperReportWorktype sr in Managers.ReportManager.QAManagementReportView.GetReportWorkTypes())
             {
                 Node newNode = new Node(sr.ToString());
                 newNode.Key = MakeCompoundNodeKey(nodeQAManagementByWorkType.Key, sr.ReportWorktype.telsarixGlobalId);
@@ -259,7 +258,7 @@ namespace IxneLia.TouchType5.UI.Forms
             }
 
             // QA Management
-            KeyedList transAccounts = TransAccountManager.GetTransAccounts(RoleFilter.ManagedRoles);
+            KeyedList transAccounts = Managers.TransAccountManager.GetTransAccounts(RoleFilter.ManagedRoles);
             // Each role filter controls its own group of nodes. A user with several roles sees the
             // union of those groups. An empty list for a role hides only that role's nodes.
             if (transAccounts.Count == 0)
@@ -272,7 +271,7 @@ namespace IxneLia.TouchType5.UI.Forms
             }
 
             // Author
-            transAccounts = TransAccountManager.GetTransAccounts(RoleFilter.AuthorRoles);
+            transAccounts = Managers.TransAccountManager.GetTransAccounts(RoleFilter.AuthorRoles);
             if (transAccounts.Count == 0)
             {
                 this.HideNode(nodeQAMyQASubmissionsRoot);
@@ -285,7 +284,7 @@ namespace IxneLia.TouchType5.UI.Forms
             }
 
             // Reviewer
-            transAccounts = TransAccountManager.GetTransAccounts(RoleFilter.ReviewerRoles);
+            transAccounts = Managers.TransAccountManager.GetTransAccounts(RoleFilter.ReviewerRoles);
             // The reviewer role controls the pool, inbox and outbox together.
             if (transAccounts.Count == 0)
             {
@@ -307,7 +306,7 @@ namespace IxneLia.TouchType5.UI.Forms
         private void PopulateUserManagement()
         {
             //if there are managed accounts, show the root node
-            KeyedList transAccounts = TransAccountManager.GetTransAccounts(RoleFilter.ManagedRoles);
+            KeyedList transAccounts = Managers.TransAccountManager.GetTransAccounts(RoleFilter.ManagedRoles);
             // This uses the same managed-role filter as QA management, so both roots appear or
             // disappear together.
             if (transAccounts.Count == 0)
@@ -567,8 +566,8 @@ namespace IxneLia.TouchType5.UI.Forms
             // The form is removed from both result lists because it could have been registered in
             // either.
             form.Closed -= new EventHandler(form_Closed);
-            SearchResultManager.VoiceSearchResults.Remove(form);
-            SearchResultManager.ReportSearchResults.Remove(form);
+            Managers.SearchResultManager.VoiceSearchResults.Remove(form);
+            Managers.SearchResultManager.ReportSearchResults.Remove(form);
         }
 
         private void OpenMDIForm(Form form)
@@ -740,7 +739,7 @@ namespace IxneLia.TouchType5.UI.Forms
             VoiceSearchResult newResult = new VoiceSearchResult(searchCriteria, mdiDocument);
 
             //check to see if there was already a voice search result with the same search criteria - if so, close its form
-            SearchResult origResult = SearchResultManager.VoiceSearchResults.Add(newResult);
+            SearchResult origResult = Managers.SearchResultManager.VoiceSearchResults.Add(newResult);
             if (origResult != null)
             {
                 origResult.form.Close();

@@ -5,7 +5,6 @@ using IxneLia.SharedCode2;
 using IxneLia.SharedCode2.ErrorHandling;
 using IxneLia.SharedCodeCS.Entity;
 using IxneLia.SharedCodeCS.Entity.Voices;
-using IxneLia.SharedCodeCS.Entity.Managers;
 using IxneLia.SharedCodeCS.Entity.SearchResults;
 using IxneLia.SharedCodeCS.Entity.Reports;
 using IxneLia.SharedCodeCS.Entity.Downloads;
@@ -90,7 +89,7 @@ namespace IxneLia.TouchType5.UI.Forms
 
 			// make the report search result entity and place in report search results collection
 			ReportSearchResult rsr = new ReportSearchResult(searchCriteria, doc);
-			SearchResult oldResult = SearchResultManager.ReportSearchResults.Add(rsr);
+			SearchResult oldResult = Managers.SearchResultManager.ReportSearchResults.Add(rsr);
 			if (oldResult != null)
 			{
 				oldResult.form.Close();
@@ -214,8 +213,8 @@ namespace IxneLia.TouchType5.UI.Forms
 				{
 					AsynchRequestHandlerLoad arh = (AsynchRequestHandlerLoad)sender;
 					//now use the local repots
-					VoiceManager.LocalReports = ReportManager.LocalReports;
-					VoiceManager.Start();
+					Managers.VoiceManager.LocalReports = Managers.ReportManager.LocalReports;
+					Managers.VoiceManager.Start();
 
 					//start the AutoDownloader
 					StartAutoDownloader();
@@ -397,14 +396,14 @@ namespace IxneLia.TouchType5.UI.Forms
         {
             // The interval is read in minutes: an autoDownloadInterval of 15 gives a TimeSpan of 0
             // hours, 15 minutes, 0 seconds.
-            DownloadManager.AutoDownloader.DownloadInterval = new TimeSpan(0,autoDownloadInterval,0);
-            DownloadManager.AutoDownloader.DownloadStart += new AutoDownloader.DownloadStartEventHandler(AutoDownloader_DownloadStart);
+            Managers.DownloadManager.AutoDownloader.DownloadInterval = new TimeSpan(0,autoDownloadInterval,0);
+            Managers.DownloadManager.AutoDownloader.DownloadStart += new AutoDownloader.DownloadStartEventHandler(AutoDownloader_DownloadStart);
             _subscribedToAutoDownload = true;
         }
 
         private void UnsubscribeFromAutoDownload()
         {
-            DownloadManager.AutoDownloader.DownloadStart -= new AutoDownloader.DownloadStartEventHandler(AutoDownloader_DownloadStart);
+            Managers.DownloadManager.AutoDownloader.DownloadStart -= new AutoDownloader.DownloadStartEventHandler(AutoDownloader_DownloadStart);
             _subscribedToAutoDownload = false;        
         }
 
@@ -437,7 +436,7 @@ namespace IxneLia.TouchType5.UI.Forms
 		    AsynchRequestHandlerDownload arh = null;
 			this.ShowHideAutoDownloadIcon(true);
 			//it's time for an auto download
-            arh = DownloadManager.DownloadAsynch(false, VoiceManager.RevokedLastModified, VoiceManager.ModifiedLastModified, TransAccountManager.GetVoiceWorktypes());
+            arh = Managers.DownloadManager.DownloadAsynch(false, Managers.VoiceManager.RevokedLastModified, Managers.VoiceManager.ModifiedLastModified, Managers.TransAccountManager.GetVoiceWorktypes());
 			arh.StatusChanged += new AsynchRequestHandlerDownload.StatusChangedEventHandler(arhAutoDownload_StatusChanged);
 			arh.Completed += new AsynchRequestHandlerDownload.CompletedEventHandler(arhAutoDownload_Completed);
 			arh.Begin();
@@ -490,7 +489,7 @@ namespace IxneLia.TouchType5.UI.Forms
                         // The downloaded result is merged into the voice data before the tree is
                         // rebuilt, so PopulateTree shows the new counts. On cancel nothing is
                         // merged and the tree is left as it was.
-                        VoiceManager.Grind(arh.Result);
+                        Managers.VoiceManager.Grind(arh.Result);
                         this.ResetStatusBar(false);
                         this.PopulateTree();
                     }
@@ -533,9 +532,9 @@ namespace IxneLia.TouchType5.UI.Forms
             if (uch == null)
             {
                 /* If a voice grid is not the active window then a trans account has to be chosen */
-                if (TransAccountManager.GetTransAccounts(RoleFilter.Normal).Count == 1)
+                if (Managers.TransAccountManager.GetTransAccounts(RoleFilter.Normal).Count == 1)
                 {
-                    sta = TransAccountManager.GetTransAccounts(RoleFilter.Normal)[0] as SuperTransAccount;
+                    sta = Managers.TransAccountManager.GetTransAccounts(RoleFilter.Normal)[0] as SuperTransAccount;
                 }
                 else
                 {
@@ -556,13 +555,13 @@ namespace IxneLia.TouchType5.UI.Forms
                     // The report is tied to the selected voice and created under that voice's own
                     // trans account.
                     form.VoiceId = sv.Voice.voiceId;
-                    sta = TransAccountManager.GetTransAccount(sv.Voice.transAccount);
+                    sta = Managers.TransAccountManager.GetTransAccount(sv.Voice.transAccount);
                 }
                 else
                 {
-                    if (TransAccountManager.GetTransAccounts(RoleFilter.Normal).Count == 1)
+                    if (Managers.TransAccountManager.GetTransAccounts(RoleFilter.Normal).Count == 1)
                     {
-                        sta = TransAccountManager.GetTransAccounts(RoleFilter.Normal)[0] as SuperTransAccount;
+                        sta = Managers.TransAccountManager.GetTransAccounts(RoleFilter.Normal)[0] as SuperTransAccount;
                     }
                     else
                     {
@@ -657,7 +656,7 @@ namespace IxneLia.TouchType5.UI.Forms
 			else
 			{
 				// report deleted so update node text.
-				nodeLocalReportsRoot.Text = "Unsubmitted Reports (" + ReportManager.LocalReports.Count + ")";
+				nodeLocalReportsRoot.Text = "Unsubmitted Reports (" + Managers.ReportManager.LocalReports.Count + ")";
 			}
 		}
 
@@ -673,7 +672,7 @@ namespace IxneLia.TouchType5.UI.Forms
 			else
 			{
 				// report added so update node text.
-				nodeLocalReportsRoot.Text = "Unsubmitted Reports (" + ReportManager.LocalReports.Count + ")";
+				nodeLocalReportsRoot.Text = "Unsubmitted Reports (" + Managers.ReportManager.LocalReports.Count + ")";
 			}
 		}
 
@@ -863,7 +862,7 @@ namespace IxneLia.TouchType5.UI.Forms
 			if (sv != null)
 			{
 				UIEnabled = false;
-				AsynchRequestHandlerGetNotesAndHistory arhGetNotes = VoiceManager.GetNotesAndHistory(sv.Voice);
+				AsynchRequestHandlerGetNotesAndHistory arhGetNotes = Managers.VoiceManager.GetNotesAndHistory(sv.Voice);
 				arhGetNotes.Completed += new AsynchRequestHandler.CompletedEventHandler(arhGetVoiceDetailsForDetailsDialog_Completed);
 				arhGetNotes.Failed += new AsynchRequestHandler.FailedEventHandler(arhGetVoiceDetailsForDetailsDialog_Failed);
 				this.ShowDownloadProgressForm("Getting Voice File Details...", arhGetNotes, FormServerCommProgress.ServerIconType.Download);

@@ -7,7 +7,7 @@ using IxneLia.SharedCodeUI.Util;
 using IxneLia.SharedCodeUI.Voices;
 using IxneLia.SharedCodeCS.Util;
 using IxneLia.SharedCodeCS.Entity.Voices;
-using IxneLia.SharedCodeCS.Entity.Managers;
+using IxneLia.SharedCodeCS.Entity;
 using IxneLia.SharedCodeCS.Entity.Facilities;
 using IxneLia.SharedCodeCS.Entity.Reports;
 using IxneLia.SharedCodeCS.Entity.Transcriptionists;
@@ -787,7 +787,7 @@ namespace IxneLia.TouchType5.UI.Forms
 		{
 			// This is a linear scan that stops at the first InProgress voice. An empty selected
 			// view returns false.
-			foreach (SuperVoice sv in VoiceManager.SelectedView)
+			foreach (SuperVoice sv in Managers.VoiceManager.SelectedView)
 			{
 				if (sv.Status == SuperVoice.Statuses.InProgress)
 					return true;
@@ -802,7 +802,7 @@ namespace IxneLia.TouchType5.UI.Forms
 			// Both event handlers and the progress form are attached before Begin is called, so a
 			// request that finishes quickly cannot raise Completed or Failed with nobody
 			// listening.
-			AsynchRequestHandlerAutoSelect arh = VoiceManager.AutoSelect(autoSelectMaxTries);
+			AsynchRequestHandlerAutoSelect arh = Managers.VoiceManager.AutoSelect(autoSelectMaxTries);
 			((AsynchRequestHandler)arh).Completed += new AsynchRequestHandler.CompletedEventHandler(arhAutoSelect_Completed);
 			((AsynchRequestHandler)arh).Failed += new AsynchRequestHandler.FailedEventHandler(arhAutoSelect_Failed);			
             ShowDownloadProgressForm("Selecting Next Voice File...", arh, IxneLia.SharedCodeUI.Util.FormServerCommProgress.ServerIconType.Voices);
@@ -835,10 +835,10 @@ namespace IxneLia.TouchType5.UI.Forms
                         Voice voice = results.voice;
                         if (voice != null)
                         {
-                            // The voice is looked up by voiceId in VoiceManager.SelectedView. If
+                            // The voice is looked up by voiceId in Managers.VoiceManager.SelectedView. If
                             // the selected view has no entry for it yet, nothing is activated or
                             // played.
-                            sv = (SuperVoice)VoiceManager.SelectedView[voice.voiceId];
+                            sv = (SuperVoice)Managers.VoiceManager.SelectedView[voice.voiceId];
                             if (sv != null)
                             {
                                 // The selected node is activated before playback starts, so the

@@ -193,14 +193,14 @@ namespace IxneLia.SharedCodeCS.WebService
 		}
 
 		/// <summary>
-		/// Reports keyed by globalTelsarixReportId.
+		/// Reports keyed by globalTelsarixReportId, as the SuperReports the report views hold.
 		/// </summary>
 		private static KeyedList reportList(ReportEx[] reports)
 		{
 			KeyedList list = new KeyedList();
 			if (reports != null)
 				foreach (ReportEx report in reports)
-					list.Add(report.globalTelsarixReportId, report);
+					list.Add(report.globalTelsarixReportId, new IxneLia.SharedCodeCS.Entity.Reports.SuperReport(report));
 			return list;
 		}
 
@@ -217,8 +217,35 @@ namespace IxneLia.SharedCodeCS.WebService
 		{ call(() => { service.wait(milliseconds); return null; }); }
 		public void RefreshUserRelationships()
 		{ call(() => { service.RefreshUserRelationships(); return null; }); }
+		/// <summary>
+		/// The user's relationships with every role present: the server leaves out (nil) the
+		/// roles the user does not have, which come back empty.
+		/// </summary>
 		public UserRelationships GetUserRelationships()
-		{ return (UserRelationships)call(() => service.GetUserRelationships()); }
+		{
+			UserRelationships r = (UserRelationships)call(() => service.GetUserRelationships());
+			r.transcriptionistUR = role(r.transcriptionistUR);
+			r.transcriptionManagerUR = role(r.transcriptionManagerUR);
+			r.QAReviewerUR = role(r.QAReviewerUR);
+			r.traineeUR = role(r.traineeUR);
+			r.clinicalUR = role(r.clinicalUR);
+			r.dictatingUR = role(r.dictatingUR);
+			r.medicalRecordManagerUR = role(r.medicalRecordManagerUR);
+			r.QAManagementUR = role(r.QAManagementUR);
+			if (r.interceptionDetails == null)
+				r.interceptionDetails = new Intercept[0];
+			return r;
+		}
+		private static UserRelationship role(UserRelationship ur)
+		{
+			if (ur == null)
+				ur = new UserRelationship();
+			if (ur.transAccounts == null)
+				ur.transAccounts = new TransAccount[0];
+			if (ur.voiceWorktypes == null)
+				ur.voiceWorktypes = new VoiceWorktype[0];
+			return ur;
+		}
 		public int GetVoicesCount(string since)
 		{ return (int)call(() => service.GetVoicesCount(since)); }
 		public KeyedList GetVoices(string since)
@@ -359,5 +386,49 @@ namespace IxneLia.SharedCodeCS.WebService
 		{ call(() => { service.UpdateManagedQAReviewerPayRates(qaReviewer); return null; }); }
 		public string getMyProductivity(ProductivitySearchCriteria criteria)
 		{ return (string)call(() => service.getMyProductivity(criteria)); }
+			public Account GetUserAccount()
+		{ return (Account)call(() => service.GetUserAccount()); }
+		public Voice GetVoice(int voiceId)
+		{ return (Voice)call(() => service.GetVoice(voiceId)); }
+		public Voice GetVoiceNotesAndHistory(Voice voice)
+		{ return (Voice)call(() => service.GetVoiceNotesAndHistory(voice)); }
+		public Voice AddVoiceNote(Voice voice, VoiceNote note)
+		{ return (Voice)call(() => service.AddVoiceNote(voice, note)); }
+		public VoiceRequestStatus[] SelectVoices(Voice[] voices)
+		{ return (VoiceRequestStatus[])call(() => service.SelectVoices(voices)); }
+		public VoiceRequestStatus[] AutoSelectVoice()
+		{ return (VoiceRequestStatus[])call(() => service.AutoSelectVoice()); }
+		public VoiceRequestStatus[] ReserveVoices(Voice[] voices, int destinationId)
+		{ return (VoiceRequestStatus[])call(() => service.ReserveVoices(voices, destinationId)); }
+		public VoiceRequestStatus[] SuspendVoices(Voice[] voices)
+		{ return (VoiceRequestStatus[])call(() => service.SuspendVoices(voices)); }
+		public VoiceRequestStatus[] CompleteVoices(Voice[] voices)
+		{ return (VoiceRequestStatus[])call(() => service.CompleteVoices(voices)); }
+		public VoiceRequestStatus[] SendVoicesToQA(Voice[] voices)
+		{ return (VoiceRequestStatus[])call(() => service.SendVoicesToQA(voices)); }
+		public VoiceRequestStatus[] ReturnVoicesToPool(Voice[] voices)
+		{ return (VoiceRequestStatus[])call(() => service.ReturnVoicesToPool(voices)); }
+		public VoiceRequestStatus[] ReturnVoicesToTelsarix(Voice[] voices)
+		{ return (VoiceRequestStatus[])call(() => service.ReturnVoicesToTelsarix(voices)); }
+		public VoiceRequestStatus[] IncompleteVoices(Voice[] voices, VoiceNote note, int incompleteDestination)
+		{ return (VoiceRequestStatus[])call(() => service.IncompleteVoices(voices, note, incompleteDestination)); }
+		public VoiceRequestStatus[] UpdateVoices(Voice[] voices, string newVoiceWorktype, string newPhysicianId, string newPriority, string newMRN)
+		{ return (VoiceRequestStatus[])call(() => service.UpdateVoices(voices, newVoiceWorktype, newPhysicianId, newPriority, newMRN)); }
+		public Voice[] SearchVoices(VoiceSearchCriteria criteria, bool includeCompleted)
+		{ return (Voice[])call(() => service.SearchVoices(criteria, includeCompleted)); }
+		public Physician[] GetDictatingPhysicians(TransAccount[] transAccounts, bool includeDuplicates)
+		{ return (Physician[])call(() => service.GetDictatingPhysicians(transAccounts, includeDuplicates)); }
+		public Account CreateAccount(Account account)
+		{ return (Account)call(() => service.CreateAccount(account)); }
+		public void CreateReferringAccountAssociation(Account account, AccountRouting[] routings)
+		{ call(() => { service.CreateReferringAccountAssociation(account, routings); return null; }); }
+		public Account[] SearchAccounts(AccountSearchCriteria criteria)
+		{ return (Account[])call(() => service.SearchAccounts(criteria)); }
+		public Transcriptionist[] GetManagedTranscriptionists()
+		{ return (Transcriptionist[])call(() => service.GetManagedTranscriptionists()); }
+		public Intercept[] GetInterceptThresholds()
+		{ return (Intercept[])call(() => service.GetInterceptThresholds()); }
+		public void SetInterceptThresholds(Intercept[] intercepts)
+		{ call(() => { service.SetInterceptThresholds(intercepts); return null; }); }
 	}
 }

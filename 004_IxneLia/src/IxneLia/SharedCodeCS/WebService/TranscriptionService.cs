@@ -236,5 +236,71 @@ namespace IxneLia.SharedCodeCS.WebService
 		[SoapRpcMethod]
 		public string getMyProductivity(ProductivitySearchCriteria criteria)
 		{ return (string)Invoke("getMyProductivity", new object[] {criteria})[0]; }
+			[SoapRpcMethod]
+		public Account GetUserAccount()
+		{ return (Account)Invoke("GetUserAccount", new object[] {})[0]; }
+		[SoapRpcMethod]
+		public Voice GetVoice(int voiceId)
+		{ return (Voice)Invoke("GetVoice", new object[] {voiceId})[0]; }
+		[SoapRpcMethod]
+		public Voice GetVoiceNotesAndHistory(Voice voice)
+		{ return (Voice)Invoke("GetVoiceNotesAndHistory", new object[] {voice})[0]; }
+		[SoapRpcMethod]
+		public Voice AddVoiceNote(Voice voice, VoiceNote note)
+		{ return (Voice)Invoke("AddVoiceNote", new object[] {voice, note})[0]; }
+		[SoapRpcMethod]
+		public VoiceRequestStatus[] SelectVoices(Voice[] voices)
+		{ return (VoiceRequestStatus[])Invoke("SelectVoices", new object[] {voices})[0]; }
+		[SoapRpcMethod]
+		public VoiceRequestStatus[] AutoSelectVoice()
+		{ return (VoiceRequestStatus[])Invoke("AutoSelectVoice", new object[] {})[0]; }
+		[SoapRpcMethod]
+		public VoiceRequestStatus[] ReserveVoices(Voice[] voices, int destinationId)
+		{ return (VoiceRequestStatus[])Invoke("ReserveVoices", new object[] {voices, destinationId})[0]; }
+		[SoapRpcMethod]
+		public VoiceRequestStatus[] SuspendVoices(Voice[] voices)
+		{ return (VoiceRequestStatus[])Invoke("SuspendVoices", new object[] {voices})[0]; }
+		[SoapRpcMethod]
+		public VoiceRequestStatus[] CompleteVoices(Voice[] voices)
+		{ return (VoiceRequestStatus[])Invoke("CompleteVoices", new object[] {voices})[0]; }
+		[SoapRpcMethod]
+		public VoiceRequestStatus[] SendVoicesToQA(Voice[] voices)
+		{ return (VoiceRequestStatus[])Invoke("SendVoicesToQA", new object[] {voices})[0]; }
+		[SoapRpcMethod]
+		public VoiceRequestStatus[] ReturnVoicesToPool(Voice[] voices)
+		{ return (VoiceRequestStatus[])Invoke("ReturnVoicesToPool", new object[] {voices})[0]; }
+		[SoapRpcMethod]
+		public VoiceRequestStatus[] ReturnVoicesToTelsarix(Voice[] voices)
+		{ return (VoiceRequestStatus[])Invoke("ReturnVoicesToTelsarix", new object[] {voices})[0]; }
+		[SoapRpcMethod]
+		public VoiceRequestStatus[] IncompleteVoices(Voice[] voices, VoiceNote note, int incompleteDestination)
+		{ return (VoiceRequestStatus[])Invoke("IncompleteVoices", new object[] {voices, note, incompleteDestination})[0]; }
+		[SoapRpcMethod]
+		public VoiceRequestStatus[] UpdateVoices(Voice[] voices, string newVoiceWorktype, string newPhysicianId, string newPriority, string newMRN)
+		{ return (VoiceRequestStatus[])Invoke("UpdateVoices", new object[] {voices, newVoiceWorktype, newPhysicianId, newPriority, newMRN})[0]; }
+		[SoapRpcMethod]
+		public Voice[] SearchVoices(VoiceSearchCriteria criteria, bool includeCompleted)
+		{ return (Voice[])Invoke("SearchVoices", new object[] {criteria, includeCompleted})[0]; }
+		[SoapRpcMethod]
+		public Physician[] GetDictatingPhysicians(TransAccount[] transAccounts, bool includeDuplicates)
+		{ return (Physician[])Invoke("GetDictatingPhysicians", new object[] {transAccounts, includeDuplicates})[0]; }
+		[SoapRpcMethod]
+		public Account CreateAccount(Account account)
+		{ return (Account)Invoke("CreateAccount", new object[] {account})[0]; }
+		[SoapRpcMethod]
+		public void CreateReferringAccountAssociation(Account account, AccountRouting[] routings)
+		{ Invoke("CreateReferringAccountAssociation", new object[] {account, routings}); }
+		[SoapRpcMethod]
+		public Account[] SearchAccounts(AccountSearchCriteria criteria)
+		{ return (Account[])Invoke("SearchAccounts", new object[] {criteria})[0]; }
+		[SoapRpcMethod]
+		public Transcriptionist[] GetManagedTranscriptionists()
+		{ return (Transcriptionist[])Invoke("GetManagedTranscriptionists", new object[] {})[0]; }
+		[SoapRpcMethod]
+		public Intercept[] GetInterceptThresholds()
+		{ return (Intercept[])Invoke("GetInterceptThresholds", new object[] {})[0]; }
+		[SoapRpcMethod]
+		public void SetInterceptThresholds(Intercept[] intercepts)
+		{ Invoke("SetInterceptThresholds", new object[] {intercepts}); }
 	}
 }

@@ -1,9 +1,7 @@
 using System;
 using System.Collections;
 using IxneLia.SharedCodeCS.Util;
-using IxneLia.SharedCodeCS.Manager;
 using IxneLia.SharedCodeCS.Entity.Reports;
-using IxneLia.SharedCodeCS.Entity.Users;
 
 namespace IxneLia.SharedCodeCS.Entity.Physicians
 {

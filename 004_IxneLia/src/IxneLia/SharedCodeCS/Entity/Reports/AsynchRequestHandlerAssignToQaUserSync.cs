@@ -5,9 +5,9 @@ namespace IxneLia.SharedCodeCS.Entity.Reports
 
 	using IxneLia.SharedCode2;
 	using IxneLia.SharedCodeCS.Util;
-	using IxneLia.SharedCodeCS.Entity.Managers;
+	using static IxneLia.SharedCodeCS.Entity.Managers;
 	using IxneLia.SharedCodeCS.Entity.Downloads;
-	using IxneLia.SharedCodeCS.Entity.QA;
+	using IxneLia.SharedCodeCS.WebService;
 	
 	/// <summary>
 	/// Assigns reports to a QA user by reserving them with fresh details from the server.

@@ -9,7 +9,6 @@ using IxneLia.WordController2;
 using IxneLia.WordController2.Enumerations;
 using IxneLia.SharedCode2;
 using IxneLia.SharedCodeCS.WebService;
-using IxneLia.SharedCodeCS.Managers;
 using IxneLia.SharedCodeCS.Util;
 using IxneLia.SharedCodeCS.Entity.TransAccounts;
 using IxneLia.SharedCodeCS.Entity.Voices;

@@ -108,9 +108,16 @@ namespace IxneLia.SharedCodeCS.Entity.Reports
 	public class AsynchRequestHandlerGetMTsThatCanTranscribe : AsynchRequestHandler
     {
         public ReportEx  report;
+		public VoiceWorktype voiceWorktype;
 		public Transcriptionist[] Result;
 		public override void DoCall()
 		{
+			// VoiceManager asks for a voice worktype directly, without a report.
+			if (report == null)
+			{
+				Result = TransWrapper.GetTranscriptionistsThatCanTranscribe(voiceWorktype);
+				return;
+			}
 			// No cancellation check is made here, so the transcriptionist lookup always follows
 			// the info call.
 			SuperReport mySuperReport = 

@@ -6,9 +6,9 @@ namespace IxneLia.SharedCodeCS.Entity.Reports
 
 	using IxneLia.SharedCode2;
 	using IxneLia.SharedCodeCS.Util;
-	using IxneLia.SharedCodeCS.Entity.Managers;
+	using static IxneLia.SharedCodeCS.Entity.Managers;
 	using IxneLia.SharedCodeCS.Entity.Downloads;
-	using IxneLia.SharedCodeCS.Entity.QA;
+	using IxneLia.SharedCodeCS.WebService;
 	
 	/// <summary>
 	/// Sends each queued report to the server as complete, then removes its local document and

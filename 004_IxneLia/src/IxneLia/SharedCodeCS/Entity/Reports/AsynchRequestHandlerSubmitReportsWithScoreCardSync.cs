@@ -7,7 +7,6 @@ using IxneLia.SharedCodeCS.WebService;
 using IxneLia.SharedCodeCS.Entity.Score;
 using IxneLia.SharedCodeCS.Entity.Voices;
 using IxneLia.SharedCodeCS.Util;
-using IxneLia.SharedCodeCS.Resources;
 using IxneLia.SharedCode2;
 namespace IxneLia.SharedCodeCS.Entity.Reports
 {

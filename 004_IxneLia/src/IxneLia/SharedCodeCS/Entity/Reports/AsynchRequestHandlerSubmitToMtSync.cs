@@ -6,9 +6,9 @@ namespace IxneLia.SharedCodeCS.Entity.Reports
 
 	using IxneLia.SharedCode2;
 	using IxneLia.SharedCodeCS.Util;
-	using IxneLia.SharedCodeCS.Entity.Managers;
+	using static IxneLia.SharedCodeCS.Entity.Managers;
 	using IxneLia.SharedCodeCS.Entity.Downloads;
-	using IxneLia.SharedCodeCS.Entity.QA;
+	using IxneLia.SharedCodeCS.WebService;
 	
 	/// <summary>
 	/// Submits reports to a transcriptionist. The QA list is always refreshed in the finally block,

@@ -6,12 +6,12 @@ namespace IxneLia.SharedCodeCS.Entity.Reports
 
 	using IxneLia.SharedCode2;
 	using IxneLia.SharedCodeCS.Util;
-	using IxneLia.SharedCodeCS.Entity.Managers;
+	using static IxneLia.SharedCodeCS.Entity.Managers;
 	using IxneLia.SharedCodeCS.Entity.Downloads;
 	using IxneLia.SharedCodeCS.Entity.Voices;
 	using IxneLia.SharedCodeCS.Entity.Score;
 
-	using IxneLia.SharedCodeCS.Entity.QA;
+	using IxneLia.SharedCodeCS.WebService;
 	
 	/// <summary>
 	/// Submits reports to the QA pool. Passing 0 as the user to submitReportforQA is what tells

@@ -6,12 +6,12 @@ namespace IxneLia.SharedCodeCS.Entity.Reports
 
 	using IxneLia.SharedCode2;
 	using IxneLia.SharedCodeCS.Util;
-	using IxneLia.SharedCodeCS.Entity.Managers;
+	using static IxneLia.SharedCodeCS.Entity.Managers;
 	using IxneLia.SharedCodeCS.Entity.Downloads;
 	using IxneLia.SharedCodeCS.Entity.Voices;
 	using IxneLia.SharedCodeCS.Entity.Score;
 
-	using IxneLia.SharedCodeCS.Entity.QA;
+	using IxneLia.SharedCodeCS.WebService;
 	
 	/// <summary>
 	/// Submits reports to a QA reviewer together with a score card. The score card must be saved

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
-using IxneLia.SharedCode.Entity.Reports;
 using IxneLia.SharedCodeCS.Util;
 using System.Collections;
 using System.Reflection;

@@ -1,6 +1,5 @@
 using IxneLia.SharedCodeCS.Util;
 using IxneLia.SharedCodeCS.Entity.TransAccounts;
-using IxneLia.SharedCodeCS.Entity.Users;
 
 namespace IxneLia.SharedCodeCS.Entity.Reports
 {

@@ -922,6 +922,7 @@ namespace IxneLia.SharedCodeCS.Entity.Reports
             Log.logEvent("Word version: " + wordController.officeVersionNumber);
             
             this.ReportSubmitter.localReports = this.LocalReports;
+            this.ReportSubmitter.VoiceView = Managers.VoiceManager.SelectedView;
             // The submitter waits 3000 ms, that is 3 seconds, between passes. This has to be set
             // before Start so that the first pass already uses it.
             this.ReportSubmitter.SleepMilliseconds = 3000;

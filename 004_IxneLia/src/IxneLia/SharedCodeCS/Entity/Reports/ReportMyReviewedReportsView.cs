@@ -2,7 +2,6 @@
 
 using System;
 using IxneLia.SharedCodeCS.Util;
-using IxneLia.SharedCodeCS.Entity.Documents;
 using IxneLia.SharedCodeCS.Entity.TransAccounts;
 
 #endregion

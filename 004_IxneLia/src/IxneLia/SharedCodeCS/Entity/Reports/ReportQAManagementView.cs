@@ -1,13 +1,8 @@
 using IxneLia.WordController2;
 using IxneLia.SharedCodeCS.WebService;
 using IxneLia.SharedCodeCS.Entity;
-using IxneLia.SharedCodeCS.Entity.Reports.Data;
-using IxneLia.SharedCodeCS.Util.DB;
 using IxneLia.SharedCodeCS.Entity.TransAccounts;
 using IxneLia.SharedCodeCS.Util;
-using IxneLia.SharedCodeCS.Util.Sheets21;
-using IxneLia.SharedCodeCS.Util.Sheets21.SystemProperties;
-using IxneLia.SharedCodeCS.Util.XMLRender;
 
 namespace IxneLia.SharedCodeCS.Entity.Reports
 {

@@ -1,4 +1,3 @@
-using IxneLia.SharedCodeCS.Entity.Users;
 
 namespace IxneLia.SharedCodeCS.Entity.Reports
 {

@@ -3,7 +3,6 @@ using System.IO;
 using System.Collections;
 using Xceed.Grid;
 
-using IxneLia.SharedCodeCS.Commands;
 using IxneLia.SharedCodeCS.WebService;
 using IxneLia.SharedCode2;
 
@@ -74,6 +73,7 @@ namespace IxneLia.SharedCodeCS.Entity.Reports
 				throw new Util.LoggedException ("ReportSubmitter.VoiceView property cannot be null");
 			}
 			Name = "Report Submitter";
+			base.Start();
 		}
 
 		/// <summary> Builds the list of reports ready to submit. </summary>
@@ -158,6 +158,13 @@ namespace IxneLia.SharedCodeCS.Entity.Reports
 							throw new Exception ("Document is larger than maximum size of " + (ReportSubmitter.MaxSubmitSizeBytes / 1024) + " KB");
 						}
 
+						// The report goes to the server before its local file is deleted.
+						r.ReportEx.origWordDocFileName = Path.GetFileName(r.WordDocumentFilename);
+						byte[] document = ZipUtil.compress(FileUtil.ReadFile(r.WordDocumentFilename));
+						if (r.SubmissionStatus == SuperReport.SubmissionStatuses.Complete)
+							TransWrapper.submitReportComplete(r.ReportEx, document);
+						else
+							TransWrapper.submitReportInComplete(r.ReportEx, document);
 						// The file is deleted from disk before the report leaves the voice and
 						// local collections. If the delete throws, the report stays listed and is
 						// retried on a later pass.

@@ -4,11 +4,8 @@ using System.Collections;
 
 using IxneLia.SharedCode2;
 using IxneLia.SharedCodeCS.Entity.Reports;
-using IxneLia.SharedCodeCS.Entity.Users;
 using IxneLia.SharedCodeCS.Entity.TransAccounts;
-using IxneLia.SharedCodeCS.Entity.Qaqc;
 using IxneLia.SharedCodeCS.Util;
-using IxneLia.SharedCodeCS.Entity.FlaggedRecords;
 
 
 namespace IxneLia.SharedCodeCS.Entity.Reports

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using IxneLia.SharedCodeCS.Entity.Voices;
-using IxneLia.SharedCodeCS.Entity.Users;
 
 namespace IxneLia.SharedCodeCS.Entity.Reports
 {

@@ -5,7 +5,6 @@ using IxneLia.SharedCodeCS.Entity.Downloads;
 using IxneLia.SharedCodeCS.Entity.Reports;
 using IxneLia.SharedCodeCS.Entity.TransAccounts;
 using IxneLia.SharedCode2;
-using Xceed.SmartUI.Controls.TaskDialog;
 using IxneLia.SharedCodeCS.Util;
 
 namespace IxneLia.SharedCodeCS.Entity.Reports

@@ -7,7 +7,6 @@ using IxneLia.SharedCode2;
 using IxneLia.SharedCodeCS.WebService;
 using IxneLia.SharedCodeCS.Util;
 using IxneLia.SharedCodeCS.Entity.TransAccounts;
-using IxneLia.SharedCodeCS.Entity.Local;
 using IxneLia.SharedCodeCS.Entity.Downloads;
 using IxneLia.SharedCodeCS.Entity.Voices;
 using IxneLia.SharedCodeCS.Entity.Voices.Statistics;
@@ -550,7 +549,7 @@ namespace IxneLia.SharedCodeCS.Entity.Voices
 			Grind(downloadBatch, false);
 		}
 
-		internal void Grind(DownloadBatch downloadBatch)
+		public void Grind(DownloadBatch downloadBatch)
 		{
 			Grind(downloadBatch, true);
 		}

@@ -4,9 +4,7 @@ using System.Threading;
 using NUnit.Framework;
 using IxneLia.SharedCodeCS.Util;
 using IxneLia.SharedCode2;
-using IxneLia.SharedCodeCS.Util.DB.Tests;
 using IxneLia.SharedCodeCS.WebService;
-using IxneLia.SharedCodeCS.Entity.Tests;
 
 
 namespace IxneLia.SharedCodeCS.Entity.Downloads.Tests
@@ -37,9 +35,9 @@ namespace IxneLia.SharedCodeCS.Entity.Downloads.Tests
 			al.DownloadInterval = new TimeSpan(0,0,60);
 			al.lastDownload = DateTime.Now.Subtract(new TimeSpan(0,0,50));
 			al.SetNextDownload(new TimeSpan(0,0,40));
-			// Both sides read DateTime.Now at different moments, so this equality depends on how
-			// closely they match.
-			Assert.AreEqual(DateTime.Now.Subtract(new TimeSpan(0,0,20)),al.lastDownload);
+			// Both sides read DateTime.Now at different moments, so the two are compared within a
+			// second.
+			Assert.IsTrue(al.AreClose(DateTime.Now.Subtract(new TimeSpan(0,0,20)),al.lastDownload,new TimeSpan(0,0,1)));
 		}
 
 		[Test]

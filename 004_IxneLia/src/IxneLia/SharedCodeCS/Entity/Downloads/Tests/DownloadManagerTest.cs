@@ -2,8 +2,6 @@ using System;
 using System.Threading;
 using NUnit.Framework;
 
-using IxneLia.SharedCodeCS.Commands;
-using IxneLia.SharedCodeCS.WebServiceProxy;
 
 using IxneLia.SharedCodeCS.Entity.Downloads;
 
@@ -76,9 +74,9 @@ namespace IxneLia.SharedCodeCS.Entity.Downloads.Tests
 			arh.StatusChanged += new AsynchRequestHandlerDownload.StatusChangedEventHandler(arh_StatusChanged);
 			arh.DoCall();
 			DownloadBatch result				= arh.Result;
-			// The first DoCall is expected to raise six status events. The second call, with a
-			// modified timestamp and the worktypes just granted, is expected to raise seven.
-			Assert.AreEqual (6, receivedStatusChangedEventCount);
+			// The first DoCall is expected to raise twelve status events (one per step of a full download). The second call, with a
+			// modified timestamp and the worktypes just granted, is expected to raise thirteen (revoked and changed voices instead of all).
+			Assert.AreEqual (12, receivedStatusChangedEventCount);
 			Assert.IsNotNull (result.UserRelationships);
 			Assert.IsNotNull (result.GrantedVoiceWorktypes);
 			Assert.IsNotNull (result.RevokedVoiceWorktypes);
@@ -92,7 +90,7 @@ namespace IxneLia.SharedCodeCS.Entity.Downloads.Tests
 			arh.StatusChanged += new AsynchRequestHandlerDownload.StatusChangedEventHandler (arh_StatusChanged);
 			arh.ModifiedLastModified = DateTime.Now;
 			arh.DoCall();
-			Assert.AreEqual (7, receivedStatusChangedEventCount);
+			Assert.AreEqual (13, receivedStatusChangedEventCount);
 		}
 		#endregion
 		#region Test SetUp

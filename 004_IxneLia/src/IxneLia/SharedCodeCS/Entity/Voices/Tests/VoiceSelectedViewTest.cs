@@ -1,6 +1,5 @@
 using NUnit.Framework;
 
-using IxneLia.SharedCodeCS.Entity.Local;
 using IxneLia.SharedCodeCS.Util;
 using IxneLia.SharedCode2;
 using IxneLia.SharedCodeCS.WebService;
