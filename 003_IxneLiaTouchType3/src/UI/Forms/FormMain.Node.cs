@@ -5,7 +5,6 @@ using Xceed.SmartUI.Controls.TreeView;
 using IxneLia.SharedCodeCS.Entity;
 using IxneLia.SharedCodeCS.Entity.Voices;
 using IxneLia.SharedCodeCS.Entity.Reports;
-using IxneLia.SharedCodeCS.Actions;
 using IxneLia.SharedCodeCS.Util;
 
 using IxneLia.SharedCodeUI.Voices;
@@ -15,7 +14,6 @@ using IxneLia.SharedCodeUI.QAReportsInbox;
 using IxneLia.SharedCodeUI.QAReportsOutbox;
 using IxneLia.SharedCodeUI.QAReportsManagement;
 
-using Xceed.SmartUI.Collections;
 
 namespace IxneLia.TouchType3.UI.Forms
 {
@@ -360,9 +358,9 @@ namespace IxneLia.TouchType3.UI.Forms
 					accountReport.Filter.StatusFilter.Clear();
 					accountReport.Filter.StatusFilter.Add(SuperReport.ReportStatusReviewing, SuperReport.ReportStatusReviewing);
 					accountReport.Filter.QAReviewerFilter.Clear();
-					// UserId is stored as a string key and value, matching the string codes used
+					// Managers.UserId is stored as a string key and value, matching the string codes used
 					// by the other filters.
-					accountReport.Filter.QAReviewerFilter.Add(UserId.ToString(), UserId.ToString());
+					accountReport.Filter.QAReviewerFilter.Add(Managers.UserId.ToString(), Managers.UserId.ToString());
 					Managers.ReportManager.QADynamicViews.RegisterDynamicView(accountReport, Managers.ReportManager.QAReviewerInBoxView);
 					SubscribeToReportGridEvents(reportGrid);
 
@@ -387,7 +385,7 @@ namespace IxneLia.TouchType3.UI.Forms
 					accountReport.Filter.StatusFilter.Clear();
 					accountReport.Filter.StatusFilter.Add(SuperReport.ReportStatusReviewing, SuperReport.ReportStatusReviewing);
 					accountReport.Filter.QAReviewerFilter.Clear();
-					accountReport.Filter.QAReviewerFilter.Add(UserId.ToString(), UserId.ToString());					
+					accountReport.Filter.QAReviewerFilter.Add(Managers.UserId.ToString(), Managers.UserId.ToString());					
 					Managers.ReportManager.QADynamicViews.RegisterDynamicView(accountReport, Managers.ReportManager.QAReviewerInBoxView);
 					SubscribeToReportGridEvents(reportGrid);
 
@@ -412,7 +410,7 @@ namespace IxneLia.TouchType3.UI.Forms
 					accountReport.Filter.StatusFilter.Clear();
 					accountReport.Filter.StatusFilter.Add(SuperReport.ReportStatusReviewed, SuperReport.ReportStatusReviewed);
 					accountReport.Filter.QAReviewerFilter.Clear();
-					accountReport.Filter.QAReviewerFilter.Add(UserId.ToString(), UserId.ToString());
+					accountReport.Filter.QAReviewerFilter.Add(Managers.UserId.ToString(), Managers.UserId.ToString());
 					Managers.ReportManager.QADynamicViews.RegisterDynamicView(accountReport, Managers.ReportManager.QAReviewerOutBoxView);
 					SubscribeToReportGridEvents(reportGrid);
 
@@ -437,7 +435,7 @@ namespace IxneLia.TouchType3.UI.Forms
 					accountReport.Filter.StatusFilter.Clear();
 					accountReport.Filter.StatusFilter.Add(SuperReport.ReportStatusReviewed, SuperReport.ReportStatusReviewed);
 					accountReport.Filter.QAReviewerFilter.Clear();
-					accountReport.Filter.QAReviewerFilter.Add(UserId.ToString(), UserId.ToString());
+					accountReport.Filter.QAReviewerFilter.Add(Managers.UserId.ToString(), Managers.UserId.ToString());
 					Managers.ReportManager.QADynamicViews.RegisterDynamicView(accountReport, Managers.ReportManager.QAReviewerOutBoxView);
 					SubscribeToReportGridEvents(reportGrid);
 

@@ -384,7 +384,7 @@ namespace IxneLia.TouchType5.UI.Forms
 					// so each reviewer's inbox lists only their own reports.
 					qaReviewerInboxViewAccount.Filter.QAReviewerFilter.Clear();
 					qaReviewerInboxViewAccount.Filter.QAReviewerFilter.Add(
-						UserId.ToString(), UserId.ToString());
+						Managers.UserId.ToString(), Managers.UserId.ToString());
 
 					// opening dynamic node
 					Managers.ReportManager.QADynamicViews.RegisterDynamicView(
@@ -413,7 +413,7 @@ namespace IxneLia.TouchType5.UI.Forms
 
 					qaReviewerInboxViewMT.Filter.QAReviewerFilter.Clear();
 					qaReviewerInboxViewMT.Filter.QAReviewerFilter.Add(
-						UserId.ToString(), UserId.ToString());
+						Managers.UserId.ToString(), Managers.UserId.ToString());
 
 					// opening dynamic node
 					Managers.ReportManager.QADynamicViews.RegisterDynamicView(
@@ -447,7 +447,7 @@ namespace IxneLia.TouchType5.UI.Forms
 					// reviewer's reports.
 					qaReviewerOutboxViewAccount.Filter.QAReviewerFilter.Clear();
 					qaReviewerOutboxViewAccount.Filter.QAReviewerFilter.Add(
-						UserId.ToString(), UserId.ToString());
+						Managers.UserId.ToString(), Managers.UserId.ToString());
 					
 					// opening dynamic node
 					Managers.ReportManager.QADynamicViews.RegisterDynamicView(
@@ -476,7 +476,7 @@ namespace IxneLia.TouchType5.UI.Forms
 
 					qaReviewerOutboxViewMT.Filter.QAReviewerFilter.Clear();
 					qaReviewerOutboxViewMT.Filter.QAReviewerFilter.Add(
-						UserId.ToString(), UserId.ToString());
+						Managers.UserId.ToString(), Managers.UserId.ToString());
 					
 					// opening dynamic node
 					Managers.ReportManager.QADynamicViews.RegisterDynamicView(

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using IxneLia.SharedCodeCS.Util;
 using IxneLia.SharedCodeCS.WebService;
+using IxneLia.SharedCodeCS.Entity.Reports;
 using IxneLia.SharedCodeCS.Entity.TransAccounts;
 
 namespace IxneLia.SharedCodeCS.Entity.Voices
