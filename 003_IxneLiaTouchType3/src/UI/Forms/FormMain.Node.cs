@@ -5,7 +5,6 @@ using Xceed.SmartUI.Controls.TreeView;
 using IxneLia.SharedCodeCS.Entity;
 using IxneLia.SharedCodeCS.Entity.Voices;
 using IxneLia.SharedCodeCS.Entity.Reports;
-using IxneLia.SharedCodeCS.Entity.Managers;
 using IxneLia.SharedCodeCS.Util;
 
 using IxneLia.SharedCodeUI.Voices;
@@ -52,14 +51,14 @@ namespace IxneLia.TouchType3.UI.Forms
 					// touches only this view and not the main pool node. For example, a node keyed
 					// "A1" leaves only A1 in AccountFilter, while every other criterion of the
 					// pool filter stays as it was.
-					VoiceView accountView = new VoiceView((VoiceViewFilter)VoiceManager.PoolView.Filter.Clone());
+					VoiceView accountView = new VoiceView((VoiceViewFilter)Managers.VoiceManager.PoolView.Filter.Clone());
 					// Clear comes before Add so the copied account list is replaced, not extended.
 					// The code is passed as both key and value.
 					accountView.Filter.AccountFilter.Clear();
 					accountView.Filter.AccountFilter.Add(accountCodeTx, accountCodeTx);
-					// Registered under VoiceManager.AllView, not PoolView, which the filter was
+					// Registered under Managers.VoiceManager.AllView, not PoolView, which the filter was
 					// cloned from.
-					VoiceManager.DynamicViews.RegisterDynamicView(accountView, VoiceManager.AllView);
+					Managers.VoiceManager.DynamicViews.RegisterDynamicView(accountView, Managers.VoiceManager.AllView);
 
 					voicePoolGrid.VoiceView = accountView;
 					// The view is assigned first so the statistics are filled for the narrowed
@@ -84,10 +83,10 @@ namespace IxneLia.TouchType3.UI.Forms
 					// the node key.
 					string accountCodeTx = GetNodeKey(node);
 
-					VoiceView accountView = new VoiceView((VoiceViewFilter)VoiceManager.PoolView.Filter.Clone());
+					VoiceView accountView = new VoiceView((VoiceViewFilter)Managers.VoiceManager.PoolView.Filter.Clone());
 					accountView.Filter.MDFilter.Clear();
 					accountView.Filter.MDFilter.Add(accountCodeTx, accountCodeTx);
-					VoiceManager.DynamicViews.RegisterDynamicView(accountView, VoiceManager.AllView);
+					Managers.VoiceManager.DynamicViews.RegisterDynamicView(accountView, Managers.VoiceManager.AllView);
 
 					voicePoolGrid.VoiceView = accountView;
 					voicePoolGrid.PopulateStatistics();
@@ -108,7 +107,7 @@ namespace IxneLia.TouchType3.UI.Forms
 					SubscribeToVoiceGridEvents(voicePoolGrid);
 					string accountCodeTx = GetNodeKey(node);
 
-					VoiceView accountView = new VoiceView((VoiceViewFilter)VoiceManager.DictationManagementView.Filter.Clone());
+					VoiceView accountView = new VoiceView((VoiceViewFilter)Managers.VoiceManager.DictationManagementView.Filter.Clone());
 					accountView.Filter.AccountFilter.Clear();
 					accountView.Filter.AccountFilter.Add(accountCodeTx, accountCodeTx);
 					// Registration, view assignment and AddControl are not done in this branch.
@@ -127,7 +126,7 @@ namespace IxneLia.TouchType3.UI.Forms
 					SubscribeToVoiceGridEvents(voicePoolGrid);
 					string accountCodeTx = GetNodeKey(node);
 
-					VoiceView accountView = new VoiceView((VoiceViewFilter)VoiceManager.DictationManagementView.Filter.Clone());
+					VoiceView accountView = new VoiceView((VoiceViewFilter)Managers.VoiceManager.DictationManagementView.Filter.Clone());
 					accountView.Filter.MDFilter.Clear();
 					// Only MDFilter is reset, so the account, transcriptionist and work-type lists
 					// from the base view still apply.
@@ -145,7 +144,7 @@ namespace IxneLia.TouchType3.UI.Forms
 					SubscribeToVoiceGridEvents(voicePoolGrid);
 					string accountCodeTx = GetNodeKey(node);
 
-					VoiceView accountView = new VoiceView((VoiceViewFilter)VoiceManager.DictationManagementView.Filter.Clone());
+					VoiceView accountView = new VoiceView((VoiceViewFilter)Managers.VoiceManager.DictationManagementView.Filter.Clone());
 					accountView.Filter.MTFilter.Clear();
 					// MTFilter is narrowed to the transcriptionist code taken from the node key.
 					accountView.Filter.MTFilter.Add(accountCodeTx, accountCodeTx);
@@ -162,7 +161,7 @@ namespace IxneLia.TouchType3.UI.Forms
 					SubscribeToVoiceGridEvents(voicePoolGrid);
 					string accountCodeTx = GetNodeKey(node);
 
-					VoiceView accountView = new VoiceView((VoiceViewFilter)VoiceManager.DictationManagementView.Filter.Clone());
+					VoiceView accountView = new VoiceView((VoiceViewFilter)Managers.VoiceManager.DictationManagementView.Filter.Clone());
 					accountView.Filter.WTFilter.Clear();
 					// WTFilter is narrowed to the work-type code taken from the node key.
 					accountView.Filter.WTFilter.Add(accountCodeTx, accountCodeTx);
@@ -180,10 +179,10 @@ namespace IxneLia.TouchType3.UI.Forms
 
 					// QA voice views start from a clone of QAView but are still registered under
 					// AllView.
-					VoiceView accountView = new VoiceView((VoiceViewFilter)VoiceManager.QAView.Filter.Clone());
+					VoiceView accountView = new VoiceView((VoiceViewFilter)Managers.VoiceManager.QAView.Filter.Clone());
 					accountView.Filter.AccountFilter.Clear();
 					accountView.Filter.AccountFilter.Add(accountCodeTx, accountCodeTx);
-					VoiceManager.DynamicViews.RegisterDynamicView(accountView, VoiceManager.AllView);
+					Managers.VoiceManager.DynamicViews.RegisterDynamicView(accountView, Managers.VoiceManager.AllView);
 
 					voicePoolGrid.VoiceView = accountView;
 					voicePoolGrid.PopulateStatistics();
@@ -202,10 +201,10 @@ namespace IxneLia.TouchType3.UI.Forms
 
 					string accountCodeTx = GetNodeKey(node);
 
-					VoiceView accountView = new VoiceView((VoiceViewFilter)VoiceManager.QAView.Filter.Clone());
+					VoiceView accountView = new VoiceView((VoiceViewFilter)Managers.VoiceManager.QAView.Filter.Clone());
 					accountView.Filter.MTFilter.Clear();
 					accountView.Filter.MTFilter.Add(accountCodeTx, accountCodeTx);
-					VoiceManager.DynamicViews.RegisterDynamicView(accountView, VoiceManager.AllView);
+					Managers.VoiceManager.DynamicViews.RegisterDynamicView(accountView, Managers.VoiceManager.AllView);
 
 					voicePoolGrid.VoiceView = accountView;
 					voicePoolGrid.PopulateStatistics();
@@ -224,10 +223,10 @@ namespace IxneLia.TouchType3.UI.Forms
 
 					// Rejected report views clone RejectedReportsView and are registered under
 					// that same view.
-					ReportView accountReport = new ReportView((ReportViewFilter)ReportManager.RejectedReportsView.Filter.Clone());
+					ReportView accountReport = new ReportView((ReportViewFilter)Managers.ReportManager.RejectedReportsView.Filter.Clone());
 					accountReport.Filter.AccountFilter.Clear();
 					accountReport.Filter.AccountFilter.Add(accountCodeTx, accountCodeTx);
-					ReportManager.DynamicViews.RegisterDynamicView(accountReport, ReportManager.RejectedReportsView);
+					Managers.ReportManager.DynamicViews.RegisterDynamicView(accountReport, Managers.ReportManager.RejectedReportsView);
 
 					// The rejected grids get no event subscription and no PopulateStatistics call;
 					// only the view is assigned before the grid is added.
@@ -244,10 +243,10 @@ namespace IxneLia.TouchType3.UI.Forms
 
 					string accountCodeTx = GetNodeKey(node);
 
-					ReportView accountReport = new ReportView((ReportViewFilter)ReportManager.RejectedReportsView.Filter.Clone());
+					ReportView accountReport = new ReportView((ReportViewFilter)Managers.ReportManager.RejectedReportsView.Filter.Clone());
 					accountReport.Filter.MDFilter.Clear();
 					accountReport.Filter.MDFilter.Add(accountCodeTx, accountCodeTx);
-					ReportManager.DynamicViews.RegisterDynamicView(accountReport, ReportManager.RejectedReportsView);
+					Managers.ReportManager.DynamicViews.RegisterDynamicView(accountReport, Managers.ReportManager.RejectedReportsView);
 
 					reportGrid.ReportView = accountReport;					
 					mdiForm.AddControl(reportGrid);
@@ -262,10 +261,10 @@ namespace IxneLia.TouchType3.UI.Forms
 
 					string accountCodeTx = GetNodeKey(node);
 
-					ReportView accountReport = new ReportView((ReportViewFilter)ReportManager.RejectedReportsView.Filter.Clone());
+					ReportView accountReport = new ReportView((ReportViewFilter)Managers.ReportManager.RejectedReportsView.Filter.Clone());
 					accountReport.Filter.MTFilter.Clear();
 					accountReport.Filter.MTFilter.Add(accountCodeTx, accountCodeTx);
-					ReportManager.DynamicViews.RegisterDynamicView(accountReport, ReportManager.RejectedReportsView);
+					Managers.ReportManager.DynamicViews.RegisterDynamicView(accountReport, Managers.ReportManager.RejectedReportsView);
 
 					reportGrid.ReportView = accountReport;					
 					mdiForm.AddControl(reportGrid);
@@ -281,15 +280,15 @@ namespace IxneLia.TouchType3.UI.Forms
 					string accountCodeTx = GetNodeKey(node);
 
 					// QA pool views start from a clone of QAPoolReportView and go to
-					// ReportManager.QADynamicViews, not DynamicViews.
-					ReportView accountReport = new ReportView((ReportViewFilter)ReportManager.QAPoolReportView.Filter.Clone());
+					// Managers.ReportManager.QADynamicViews, not DynamicViews.
+					ReportView accountReport = new ReportView((ReportViewFilter)Managers.ReportManager.QAPoolReportView.Filter.Clone());
 					accountReport.Filter.AccountFilter.Clear();
 					accountReport.Filter.AccountFilter.Add(accountCodeTx, accountCodeTx);
 					// Whatever statuses the base filter held are replaced with ReportStatusReview
 					// alone, so only reports awaiting review appear.
 					accountReport.Filter.StatusFilter.Clear();
 					accountReport.Filter.StatusFilter.Add(SuperReport.ReportStatusReview, SuperReport.ReportStatusReview);					
-					ReportManager.QADynamicViews.RegisterDynamicView(accountReport, ReportManager.QAPoolReportView);
+					Managers.ReportManager.QADynamicViews.RegisterDynamicView(accountReport, Managers.ReportManager.QAPoolReportView);
 					// Subscribed before ReportView is assigned.
 					SubscribeToReportGridEvents(reportGrid);
 
@@ -307,12 +306,12 @@ namespace IxneLia.TouchType3.UI.Forms
 					string accountCodeTx = GetNodeKey(node);
 
 					// Same as the account case, with MTFilter narrowed in place of AccountFilter.
-					ReportView accountReport = new ReportView((ReportViewFilter)ReportManager.QAPoolReportView.Filter.Clone());					
+					ReportView accountReport = new ReportView((ReportViewFilter)Managers.ReportManager.QAPoolReportView.Filter.Clone());					
 					accountReport.Filter.MTFilter.Clear();
 					accountReport.Filter.MTFilter.Add(accountCodeTx, accountCodeTx);
 					accountReport.Filter.StatusFilter.Clear();
 					accountReport.Filter.StatusFilter.Add(SuperReport.ReportStatusReview, SuperReport.ReportStatusReview);
-					ReportManager.QADynamicViews.RegisterDynamicView(accountReport, ReportManager.QAPoolReportView);
+					Managers.ReportManager.QADynamicViews.RegisterDynamicView(accountReport, Managers.ReportManager.QAPoolReportView);
 					SubscribeToReportGridEvents(reportGrid);
 
 					reportGrid.ReportView = accountReport;
@@ -328,14 +327,14 @@ namespace IxneLia.TouchType3.UI.Forms
 
 					string accountCodeTx = GetNodeKey(node);
 
-					ReportView accountReport = new ReportView((ReportViewFilter)ReportManager.QAPoolReportView.Filter.Clone());					
+					ReportView accountReport = new ReportView((ReportViewFilter)Managers.ReportManager.QAPoolReportView.Filter.Clone());					
 					// The work-type code goes into ReportWorkTypeFilter. Status is still forced to
 					// Review.
 					accountReport.Filter.ReportWorkTypeFilter.Clear();
 					accountReport.Filter.ReportWorkTypeFilter.Add(accountCodeTx, accountCodeTx);
 					accountReport.Filter.StatusFilter.Clear();
 					accountReport.Filter.StatusFilter.Add(SuperReport.ReportStatusReview, SuperReport.ReportStatusReview);
-					ReportManager.QADynamicViews.RegisterDynamicView(accountReport, ReportManager.QAPoolReportView);
+					Managers.ReportManager.QADynamicViews.RegisterDynamicView(accountReport, Managers.ReportManager.QAPoolReportView);
 					SubscribeToReportGridEvents(reportGrid);
 
 					reportGrid.ReportView = accountReport;
@@ -353,7 +352,7 @@ namespace IxneLia.TouchType3.UI.Forms
 
 					// The inbox keeps only reports in ReportStatusReviewing that are assigned to
 					// the logged-in user.
-					ReportView accountReport = new ReportView((ReportViewFilter)ReportManager.QAReviewerInBoxView.Filter.Clone());
+					ReportView accountReport = new ReportView((ReportViewFilter)Managers.ReportManager.QAReviewerInBoxView.Filter.Clone());
 					accountReport.Filter.AccountFilter.Clear();
 					accountReport.Filter.AccountFilter.Add(accountCodeTx, accountCodeTx);
 					accountReport.Filter.StatusFilter.Clear();
@@ -362,7 +361,7 @@ namespace IxneLia.TouchType3.UI.Forms
 					// Managers.UserId is stored as a string key and value, matching the string codes used
 					// by the other filters.
 					accountReport.Filter.QAReviewerFilter.Add(Managers.UserId.ToString(), Managers.UserId.ToString());
-					ReportManager.QADynamicViews.RegisterDynamicView(accountReport, ReportManager.QAReviewerInBoxView);
+					Managers.ReportManager.QADynamicViews.RegisterDynamicView(accountReport, Managers.ReportManager.QAReviewerInBoxView);
 					SubscribeToReportGridEvents(reportGrid);
 
 					reportGrid.ReportView = accountReport;
@@ -380,14 +379,14 @@ namespace IxneLia.TouchType3.UI.Forms
 
 					// Same inbox rules as the account case, narrowed on transcriptionist instead
 					// of account.
-					ReportView accountReport = new ReportView((ReportViewFilter)ReportManager.QAReviewerInBoxView.Filter.Clone());
+					ReportView accountReport = new ReportView((ReportViewFilter)Managers.ReportManager.QAReviewerInBoxView.Filter.Clone());
 					accountReport.Filter.MTFilter.Clear();
 					accountReport.Filter.MTFilter.Add(accountCodeTx, accountCodeTx);
 					accountReport.Filter.StatusFilter.Clear();
 					accountReport.Filter.StatusFilter.Add(SuperReport.ReportStatusReviewing, SuperReport.ReportStatusReviewing);
 					accountReport.Filter.QAReviewerFilter.Clear();
 					accountReport.Filter.QAReviewerFilter.Add(Managers.UserId.ToString(), Managers.UserId.ToString());					
-					ReportManager.QADynamicViews.RegisterDynamicView(accountReport, ReportManager.QAReviewerInBoxView);
+					Managers.ReportManager.QADynamicViews.RegisterDynamicView(accountReport, Managers.ReportManager.QAReviewerInBoxView);
 					SubscribeToReportGridEvents(reportGrid);
 
 					reportGrid.ReportView = accountReport;
@@ -405,14 +404,14 @@ namespace IxneLia.TouchType3.UI.Forms
 
 					// The outbox uses ReportStatusReviewed together with the current user as
 					// reviewer.
-					ReportView accountReport = new ReportView((ReportViewFilter)ReportManager.QAReviewerOutBoxView.Filter.Clone());
+					ReportView accountReport = new ReportView((ReportViewFilter)Managers.ReportManager.QAReviewerOutBoxView.Filter.Clone());
 					accountReport.Filter.AccountFilter.Clear();
 					accountReport.Filter.AccountFilter.Add(accountCodeTx, accountCodeTx);
 					accountReport.Filter.StatusFilter.Clear();
 					accountReport.Filter.StatusFilter.Add(SuperReport.ReportStatusReviewed, SuperReport.ReportStatusReviewed);
 					accountReport.Filter.QAReviewerFilter.Clear();
 					accountReport.Filter.QAReviewerFilter.Add(Managers.UserId.ToString(), Managers.UserId.ToString());
-					ReportManager.QADynamicViews.RegisterDynamicView(accountReport, ReportManager.QAReviewerOutBoxView);
+					Managers.ReportManager.QADynamicViews.RegisterDynamicView(accountReport, Managers.ReportManager.QAReviewerOutBoxView);
 					SubscribeToReportGridEvents(reportGrid);
 
 					reportGrid.ReportView = accountReport;
@@ -430,14 +429,14 @@ namespace IxneLia.TouchType3.UI.Forms
 
 					// Same outbox rules as the account case, narrowed on transcriptionist instead
 					// of account.
-					ReportView accountReport = new ReportView((ReportViewFilter)ReportManager.QAReviewerOutBoxView.Filter.Clone());
+					ReportView accountReport = new ReportView((ReportViewFilter)Managers.ReportManager.QAReviewerOutBoxView.Filter.Clone());
 					accountReport.Filter.MTFilter.Clear();
 					accountReport.Filter.MTFilter.Add(accountCodeTx, accountCodeTx);
 					accountReport.Filter.StatusFilter.Clear();
 					accountReport.Filter.StatusFilter.Add(SuperReport.ReportStatusReviewed, SuperReport.ReportStatusReviewed);
 					accountReport.Filter.QAReviewerFilter.Clear();
 					accountReport.Filter.QAReviewerFilter.Add(Managers.UserId.ToString(), Managers.UserId.ToString());
-					ReportManager.QADynamicViews.RegisterDynamicView(accountReport, ReportManager.QAReviewerOutBoxView);
+					Managers.ReportManager.QADynamicViews.RegisterDynamicView(accountReport, Managers.ReportManager.QAReviewerOutBoxView);
 					SubscribeToReportGridEvents(reportGrid);
 
 					reportGrid.ReportView = accountReport;
@@ -455,10 +454,10 @@ namespace IxneLia.TouchType3.UI.Forms
 
 					// Management views keep the base status and reviewer lists and narrow only the
 					// one dimension named by the parent key.
-					ReportView accountReport = new ReportView((ReportViewFilter)ReportManager.QAManagementReportView.Filter.Clone());
+					ReportView accountReport = new ReportView((ReportViewFilter)Managers.ReportManager.QAManagementReportView.Filter.Clone());
 					accountReport.Filter.AccountFilter.Clear();
 					accountReport.Filter.AccountFilter.Add(accountCodeTx, accountCodeTx);
-					ReportManager.QADynamicViews.RegisterDynamicView(accountReport, ReportManager.QAManagementReportView);
+					Managers.ReportManager.QADynamicViews.RegisterDynamicView(accountReport, Managers.ReportManager.QAManagementReportView);
 					SubscribeToReportGridEvents(reportGrid);
 
 					reportGrid.ReportView = accountReport;
@@ -474,12 +473,12 @@ namespace IxneLia.TouchType3.UI.Forms
 
 					string accountCodeTx = GetNodeKey(node);
 
-					ReportView accountReport = new ReportView((ReportViewFilter)ReportManager.QAManagementReportView.Filter.Clone());
+					ReportView accountReport = new ReportView((ReportViewFilter)Managers.ReportManager.QAManagementReportView.Filter.Clone());
 					// Here the node key is a reviewer identifier and replaces the whole reviewer
 					// list.
 					accountReport.Filter.QAReviewerFilter.Clear();
 					accountReport.Filter.QAReviewerFilter.Add(accountCodeTx, accountCodeTx);
-					ReportManager.QADynamicViews.RegisterDynamicView(accountReport, ReportManager.QAManagementReportView);
+					Managers.ReportManager.QADynamicViews.RegisterDynamicView(accountReport, Managers.ReportManager.QAManagementReportView);
 					SubscribeToReportGridEvents(reportGrid);
 
 					reportGrid.ReportView = accountReport;
@@ -497,10 +496,10 @@ namespace IxneLia.TouchType3.UI.Forms
 
 					string accountCodeTx = GetNodeKey(node);
 
-					ReportView accountReport = new ReportView((ReportViewFilter)ReportManager.QAManagementReportView.Filter.Clone());
+					ReportView accountReport = new ReportView((ReportViewFilter)Managers.ReportManager.QAManagementReportView.Filter.Clone());
 					accountReport.Filter.MTFilter.Clear();
 					accountReport.Filter.MTFilter.Add(accountCodeTx, accountCodeTx);
-					ReportManager.QADynamicViews.RegisterDynamicView(accountReport, ReportManager.QAManagementReportView);
+					Managers.ReportManager.QADynamicViews.RegisterDynamicView(accountReport, Managers.ReportManager.QAManagementReportView);
 					SubscribeToReportGridEvents(reportGrid);
 
 					reportGrid.ReportView = accountReport;
@@ -516,12 +515,12 @@ namespace IxneLia.TouchType3.UI.Forms
 
 					string accountCodeTx = GetNodeKey(node);
 
-					ReportView accountReport = new ReportView((ReportViewFilter)ReportManager.QAManagementReportView.Filter.Clone());
+					ReportView accountReport = new ReportView((ReportViewFilter)Managers.ReportManager.QAManagementReportView.Filter.Clone());
 					// The work-type code goes into ReportWorkTypeFilter, the same filter the QA
 					// pool work-type case uses.
 					accountReport.Filter.ReportWorkTypeFilter.Clear();
 					accountReport.Filter.ReportWorkTypeFilter.Add(accountCodeTx, accountCodeTx);
-					ReportManager.QADynamicViews.RegisterDynamicView(accountReport, ReportManager.QAManagementReportView);
+					Managers.ReportManager.QADynamicViews.RegisterDynamicView(accountReport, Managers.ReportManager.QAManagementReportView);
 					SubscribeToReportGridEvents(reportGrid);
 
 					reportGrid.ReportView = accountReport;
