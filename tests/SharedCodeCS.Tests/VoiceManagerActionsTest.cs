@@ -107,6 +107,30 @@ namespace IxneLia.SharedCodeCS.Entity.Tests
 			Recycle(sv);
 		}
 
+		/// <summary>
+		/// A later download brings only what changed since the last one: a voice selected
+		/// elsewhere moves to the selected view, a voice returned upstream leaves the voices.
+		/// </summary>
+		[Test]
+		public void DeltaDownloadAppliesChangesAndRevocations()
+		{
+			SuperVoice changed = PoolVoice();
+			SuperVoice revoked = (SuperVoice)VoiceManager.PoolView[1];
+			WebService.TransWrapper elsewhere = new WebService.TransWrapper();
+			elsewhere.SelectVoices(new Voice[] { changed.Voice, revoked.Voice });
+			elsewhere.ReturnVoicesToTelsarix(new Voice[] { revoked.Voice });
+
+			Downloads.AsynchRequestHandlerDownload arh = Managers.DownloadManager.DownloadAsynch(true, VoiceManager.RevokedLastModified, VoiceManager.ModifiedLastModified, Managers.TransAccountManager.GetVoiceWorktypes());
+			arh.DoCall();
+			Assert.AreEqual(1, arh.Result.RevokedVoices.Count);
+			Managers.Grind(arh.Result);
+			Assert.IsTrue(VoiceManager.SelectedView.Contains(changed.VoiceId));
+			Assert.IsFalse(VoiceManager.Voices.Contains(revoked.VoiceId));
+			Assert.IsFalse(VoiceManager.PoolView.Contains(revoked.VoiceId));
+			Recycle(changed);
+			Recycle(revoked);
+		}
+
 		[Test]
 		public void AutoSelect()
 		{
