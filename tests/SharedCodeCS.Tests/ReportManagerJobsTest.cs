@@ -34,6 +34,59 @@ namespace IxneLia.SharedCodeCS.Entity.Tests
 			Assert.AreEqual(Download().QAManagementReports.Count, Managers.ReportManager.QAManagementReportView.Count);
 			Assert.IsTrue(Managers.ReportManager.QAManagementReportView.Count > 0);
 		}
+
+		/// <summary>
+		/// An account's preferences are saved to its folder and loaded back.
+		/// </summary>
+		[Test]
+		public void AccountsSavedAndLoaded()
+		{
+			string directory = System.IO.Path.Combine(TemporaryDirectory, "Accounts");
+			SuperTransAccount sta = Managers.TransAccountManager.GetTransAccount("GENHOSP");
+			sta.AlwaysSubmitAsIncomplete = true;
+			sta.Templates.DefaultTemplateFilename = "genhosp.dot";
+			Managers.TransAccountManager.SaveToPersistence(directory);
+			sta.AlwaysSubmitAsIncomplete = false;
+			sta.Templates.DefaultTemplateFilename = null;
+			Managers.TransAccountManager.LoadFromPersistence(directory);
+			Assert.IsTrue(sta.AlwaysSubmitAsIncomplete);
+			Assert.AreEqual("genhosp.dot", sta.Templates.DefaultTemplateFilename);
+		}
+
+		/// <summary>
+		/// The announcement manager tells its listeners of announcements new since the last
+		/// download only.
+		/// </summary>
+		[Test]
+		public void NewAnnouncements()
+		{
+			Announcements.AnnouncementManager manager = new Announcements.AnnouncementManager();
+			int raised = 0;
+			manager.NewAnnouncements += delegate { raised++; };
+			Downloads.DownloadBatch batch = Download();
+			Assert.IsTrue(batch.announcements.Length > 0);
+			manager.Grind(batch);
+			manager.Grind(batch);
+			Assert.AreEqual(1, raised);
+			Assert.AreEqual(batch.announcements.Length, manager.Announcements.Count);
+		}
+
+		/// <summary>
+		/// Orders to cancel are matched against the server and filed by outcome: in use by a report,
+		/// or not found.
+		/// </summary>
+		[Test]
+		public void CancelOrders()
+		{
+			global::SharedCodeCS.Entity.Orders.OrdersManager orders = Managers.OrdersManager;
+			orders.ListCustomCancelOrderData.Clear();
+			orders.ListCustomCancelOrderData.Add(new global::SharedCodeCS.Entity.Orders.CancelOrderData { FirstName = "Alan", LastName = "Grant", MRN = "100001", OrderDOS = "12/01/2026" });
+			orders.ListCustomCancelOrderData.Add(new global::SharedCodeCS.Entity.Orders.CancelOrderData { FirstName = "Alan", LastName = "Grant", MRN = "999999", OrderDOS = "12/01/2026" });
+			new global::SharedCodeCS.Entity.Orders.AsynchProcessCancelOrder { TransWrapper = new WebService.TransWrapper(), OrdersManager = orders }.DoCall();
+			// Order 3001 is used by a report of the seed.
+			Assert.AreEqual("3001", orders.listOrderInUseOrderData[orders.listOrderInUseOrderData.Count - 1].OrderId);
+			Assert.AreEqual("999999", orders.listNotFoundOrderData[orders.listNotFoundOrderData.Count - 1].MRN);
+		}
 	}
 
 	/// <summary>
