@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using IxneLia.SharedCodeUI.Patients;
 using IxneLia.SharedCodeCS.Entity;
 using IxneLia.SharedCodeCS.Entity.Downloads;
-using IxneLia.SharedCodeCS.Entity.Patients;
 using IxneLia.SharedCodeCS.Entity.Reports;
 using IxneLia.SharedCodeCS.Entity.TransAccounts;
 using IxneLia.SharedCodeCS.Entity.Voices;

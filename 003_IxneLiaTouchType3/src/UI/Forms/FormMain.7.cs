@@ -9,7 +9,6 @@ using IxneLia.SharedCodeCS.Util;
 using IxneLia.SharedCodeCS.Entity;
 using IxneLia.SharedCodeCS.Entity.Announcements;
 using IxneLia.SharedCodeCS.Entity.Reports;
-using IxneLia.SharedCodeCS.Entity.Users;
 using IxneLia.SharedCodeCS.Entity.Voices;
 using IxneLia.SharedCodeCS.WebService;
 using IxneLia.SharedCodeUI;
