@@ -92,7 +92,7 @@ namespace IxneLia.TouchType3.UI.Forms
         {
             get
             {
-                return this.nameOfLastWorkspace;
+                return nameOfLastWorkspace;
             }
         }
 

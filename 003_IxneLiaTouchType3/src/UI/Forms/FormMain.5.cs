@@ -20,7 +20,7 @@ namespace IxneLia.TouchType3.UI.Forms
         private void PopulateQAManagement()
         {
             //populate accounts, transcriptionists, reviewers, work types
-            foreach (SuperTransAccount acct in ReportManager.QAManagementReportView.GetAccounts())
+            foreach (SuperTransAccount acct in Managers.ReportManager.QAManagementReportView.GetAccounts())
             {
                 Xceed.SmartUI.Controls.TreeView.Node node = new Xceed.SmartUI.Controls.TreeView.Node(acct.ToString());
                 // Account nodes are keyed by the account's display text, while the other groups
@@ -30,7 +30,7 @@ namespace IxneLia.TouchType3.UI.Forms
                 AddDynamicNode(node, nodeQAManagementByAccount);
             }
 
-            foreach (SuperTranscriptionist transcriptionist in ReportManager.QAManagementReportView.GetTranscriptionists())
+            foreach (SuperTranscriptionist transcriptionist in Managers.ReportManager.QAManagementReportView.GetTranscriptionists())
             {
                 Xceed.SmartUI.Controls.TreeView.Node node = new Xceed.SmartUI.Controls.TreeView.Node(transcriptionist.ToString());
                 node.Key = MakeCompoundNodeKey(nodeQAManagementByTranscriptionist.Key, transcriptionist.Transcriptionist.id);
@@ -38,14 +38,14 @@ namespace IxneLia.TouchType3.UI.Forms
                 AddDynamicNode(node, nodeQAManagementByTranscriptionist);
             }
 
-            foreach (SuperQAReviewer reviewer in ReportManager.QAManagementReportView.GetQAReviewers())
+            foreach (SuperQAReviewer reviewer in Managers.ReportManager.QAManagementReportView.GetQAReviewers())
             {
                 Xceed.SmartUI.Controls.TreeView.Node node = new Xceed.SmartUI.Controls.TreeView.Node(reviewer.ToString());
                 node.Key = MakeCompoundNodeKey(nodeQAManagementByReviewer.Key, reviewer.QAReviewer.id);
 
                 AddDynamicNode(node, nodeQAManagementByReviewer);
             }
-            foreach (SuperReportWorktype worktype in ReportManager.QAManagementReportView.GetReportWorkTypes())
+            foreach (SuperReportWorktype worktype in Managers.ReportManager.QAManagementReportView.GetReportWorkTypes())
             {
                 Xceed.SmartUI.Controls.TreeView.Node node = new Xceed.SmartUI.Controls.TreeView.Node(worktype.ToString());
                 // Work type nodes use the global id as their key.
@@ -68,7 +68,7 @@ namespace IxneLia.TouchType3.UI.Forms
                 ShowNode(nodeQAReportsRoot);
 
                 //QA Management
-                KeyedList accounts = TransAccountManager.GetTransAccounts(TransAccounts.RoleFilter.QAAdminOnly);
+                KeyedList accounts = Managers.TransAccountManager.GetTransAccounts(RoleFilter.QAAdminOnly);
                 // The same QA-admin account check controls the QA Management and User Management
                 // roots.
                 if (accounts.Count == 0)
@@ -79,7 +79,7 @@ namespace IxneLia.TouchType3.UI.Forms
                 //QA Review Reports
 
                 //hide/show parent node
-                KeyedList qaReviewerTA = TransAccountManager.GetTransAccounts(TransAccounts.RoleFilter.QAReviewersOnly);
+                KeyedList qaReviewerTA = Managers.TransAccountManager.GetTransAccounts(RoleFilter.QAReviewersOnly);
                 // Having reviewer accounts shows the submissions and reviewed-report roots; the
                 // pool, inbox and outbox roots below depend on a separate filter.
                 if (qaReviewerTA.Count == 0)
@@ -95,7 +95,7 @@ namespace IxneLia.TouchType3.UI.Forms
                     ShowNode(nodeQAMyReviewedReportsroot);
                 }
 
-                KeyedList qaReviewerAcctsTranscrip = TransAccountManager.GetTransAccounts(TransAccounts.RoleFilter.QAReviewerAcctsTranscriptionists);
+                KeyedList qaReviewerAcctsTranscrip = Managers.TransAccountManager.GetTransAccounts(RoleFilter.QAReviewerAcctsTranscriptionists);
                 if (qaReviewerAcctsTranscrip.Count == 0)
                 {
                     HideNode(nodeQAPoolRoot);
@@ -113,7 +113,7 @@ namespace IxneLia.TouchType3.UI.Forms
 
         private void PopulateUserManagement()
         {
-            KeyedList accounts = TransAccountManager.GetTransAccounts(TransAccounts.RoleFilter.QAAdminOnly);
+            KeyedList accounts = Managers.TransAccountManager.GetTransAccounts(RoleFilter.QAAdminOnly);
             if (accounts.Count == 0)
                 HideNode(nodeUserManagementRoot);
             else

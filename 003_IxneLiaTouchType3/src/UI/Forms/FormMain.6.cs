@@ -650,7 +650,7 @@ namespace IxneLia.TouchType3.UI.Forms
             {
                 // Case-insensitive match, so a differently cased name of the startup workspace is
                 // still left out.
-                if (workspacename.ToLower() != this.nameOfLastWorkspace.ToLower())
+                if (workspacename.ToLower() != nameOfLastWorkspace.ToLower())
                     comboBoxToolWorkspace.Items.Add(workspacename);
             }
             _ignore_comboBoxToolWorkspace_SelectedChanged = false;

@@ -21,6 +21,7 @@ using IxneLia.SharedCodeUI.Announcements;
 using Xceed.SmartUI;
 using Xceed.SmartUI.Controls.TreeView;
 using Console = System.Console;
+using VoicePlayer = IxneLia.SharedCodeCS.Entity.VoicePlayer;
 using IxneLia.SharedCodeCS.UpdateAgentLib;
 using IxneLia.SharedCodeUI.Physicians;
 

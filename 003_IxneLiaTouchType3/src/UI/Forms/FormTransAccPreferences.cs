@@ -508,14 +508,14 @@ namespace IxneLia.TouchType3.UI.Forms
 		private void bttnDictPhysiciansPersonalList_Click(object sender, System.EventArgs e)
 		{
 			FormManagePersonalDictatings dialog = new FormManagePersonalDictatings();
-			dialog.superTransAccount = TransAccountManager.GetTransAccount(GetSelectedAccountName());
+			dialog.superTransAccount = Managers.TransAccountManager.GetTransAccount(GetSelectedAccountName());
             dialog.ShowDialog();
 		}
 
 		private void bttnManageReportWorktypesList_Click(object sender, System.EventArgs e)
 		{
 		    IxneLia.SharedCodeUI.Reports.FormManagePersonalWorktypes dialog = new IxneLia.SharedCodeUI.Reports.FormManagePersonalWorktypes();
-		    dialog.superTransAccount = TransAccountManager.GetTransAccount(GetSelectedAccountName());
+		    dialog.superTransAccount = Managers.TransAccountManager.GetTransAccount(GetSelectedAccountName());
 			dialog.ShowDialog();
 		}
 
@@ -562,13 +562,13 @@ namespace IxneLia.TouchType3.UI.Forms
 		// Gets the list of trans accounts available in the server for the dictating role
 		private KeyedList GetTransAccounts()
 		{
-			return TransAccountManager.GetTransAccounts(RoleFilter.FilterByDictatingRole);
+			return Managers.TransAccountManager.GetTransAccounts(RoleFilter.FilterByDictatingRole);
 		}
 
 		// Gets a single SuperTransAccount given its name
 		private SuperTransAccount GetTransAccount(string name)
 		{
-			return TransAccountManager.GetTransAccount(name);
+			return Managers.TransAccountManager.GetTransAccount(name);
 		}
 
 		/// <summary>
@@ -948,7 +948,7 @@ namespace IxneLia.TouchType3.UI.Forms
 				sta.AlwaysSubmitAsIncomplete = pref.AlwaysSubmitAsIncomplete;
 				sta.AllowsQASubmissionsOnly = pref.AllowsQASubmissionsOnly;
 			}
-			TransAccountManager.SaveToPersistence(TransAccountManager.PersistenceDirectory);
+			Managers.TransAccountManager.SaveToPersistence(Managers.TransAccountManager.PersistenceDirectory);
 		}
 
 		private void bttnOK_Click(object sender, System.EventArgs e)
