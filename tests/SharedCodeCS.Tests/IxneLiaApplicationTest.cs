@@ -60,5 +60,25 @@ namespace IxneLia.SharedCodeCS.Util.Tests
 			Assert.AreEqual(new string[] { "Initialize", "getMainForm", "Destroy" }, client.Calls.ToArray());
 			Assert.IsNull(IxneLiaApplication.MainForm);
 		}
+
+		/// <summary>
+		/// A running conflicting application is told once, not at every check; one that does not
+		/// run is not told.
+		/// </summary>
+		[Test]
+		public void ConflictToldOncePerRunningApplication()
+		{
+			ArrayList names = new ArrayList();
+			names.Add(System.Diagnostics.Process.GetCurrentProcess().ProcessName);
+			names.Add("NoSuchProgramRunning");
+			ArrayList told = new ArrayList();
+			ConflictingApplicationChecker checker = new ConflictingApplicationChecker(names);
+			checker.ApplicationConflict += delegate(object sender, ApplicationConflictEventArgs e) { told.Add(e.ApplicationName); };
+
+			checker.Check();
+			checker.Check();
+
+			Assert.AreEqual(new object[] { names[0] }, told.ToArray());
+		}
 	}
 }
