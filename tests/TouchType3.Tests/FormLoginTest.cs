@@ -86,6 +86,27 @@ namespace IxneLia.TouchType3.UI.Forms.Tests
 		}
 
 		/// <summary>
+		/// autologon.txt beside the program fills in the user and the password.
+		/// </summary>
+		[Test]
+		public void AutologonFillsTheFields()
+		{
+			string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "autologon.txt");
+			File.WriteAllLines(file, new string[] { "[login]", "username=" + UserNameManager, "password=" + PasswordManager });
+			try
+			{
+				FormLogin prefilled = new FormLogin();
+				Assert.AreEqual(UserNameManager, prefilled.Username);
+				Assert.AreEqual(PasswordManager, prefilled.Password);
+				prefilled.Dispose();
+			}
+			finally
+			{
+				File.Delete(file);
+			}
+		}
+
+		/// <summary>
 		/// A wrong password shows the error, clears the password and leaves the window open.
 		/// </summary>
 		[Test]
