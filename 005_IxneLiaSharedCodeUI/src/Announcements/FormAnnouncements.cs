@@ -5,7 +5,6 @@ namespace IxneLia.SharedCodeUI.Announcements
 	using System.ComponentModel;
 	using System.Windows.Forms;
 
-	using Xceed.Utils.Collections;
 	using Xceed.UI;
 	using Xceed.Grid;
 

@@ -10,7 +10,7 @@ namespace IxneLia.SharedCodeUI.Announcements
 	{
 		private System.Windows.Forms.RichTextBox rtbAnnoucementText;
 		private Xceed.Editors.WinPanel winPanelGrid;
-		private IxneLia.SharedCodeUI.WebBrowser.UsrCtrlMiniBrowser miniBrowser;
+		private IxneLia.SharedCodeUI.WebBrowser.UsrCtrlMiniBrowser2 miniBrowser;
 		/// <summary> 
 		/// Required designer variable.
 		/// </summary>
@@ -48,7 +48,7 @@ namespace IxneLia.SharedCodeUI.Announcements
 		{
 			this.rtbAnnoucementText = new System.Windows.Forms.RichTextBox();
 			this.winPanelGrid = new Xceed.Editors.WinPanel();
-			this.miniBrowser = new IxneLia.SharedCodeUI.WebBrowser.UsrCtrlMiniBrowser();
+			this.miniBrowser = new IxneLia.SharedCodeUI.WebBrowser.UsrCtrlMiniBrowser2();
 			this.winPanelGrid.SuspendLayout();
 			this.SuspendLayout();
 			// 

@@ -95,6 +95,17 @@ namespace IxneLia.SharedCodeUI.WebBrowser
 				SetBrowserHtml( value );
 			}
 		}
+		/// <summary>
+		/// Shows the page at this address (a file:// URL for a page written to disk).
+		/// </summary>
+		public string Url
+		{
+			set
+			{
+				object zeValue = System.Reflection.Missing.Value;
+				webBrowser.Navigate(value, ref zeValue, ref zeValue, ref zeValue, ref zeValue);
+			}
+		}
 		#endregion
 
 		#region public methods
