@@ -42,23 +42,23 @@ namespace IxneLia.TouchType5.UI.Forms
 			for (int i = 0; i < boxes.Length; i++)
 			{
 				boxes[i].Location = new System.Drawing.Point(12, 12 + 24 * i);
-				boxes[i].Size = new System.Drawing.Size(376, 20);
+				boxes[i].Size = new System.Drawing.Size(436, 20);
 				boxes[i].Name = "chk" + i;
 				boxes[i].TabIndex = i;
 				boxes[i].Text = texts[i];
 				this.Controls.Add(boxes[i]);
 			}
-			this.bttnOK.Location = new System.Drawing.Point(232, 162);
+			this.bttnOK.Location = new System.Drawing.Point(292, 162);
 			this.bttnOK.Name = "bttnOK";
 			this.bttnOK.Text = "OK";
 			this.bttnOK.Click += new EventHandler(this.bttnOK_Click);
 			this.bttnCancel.DialogResult = DialogResult.Cancel;
-			this.bttnCancel.Location = new System.Drawing.Point(313, 162);
+			this.bttnCancel.Location = new System.Drawing.Point(373, 162);
 			this.bttnCancel.Name = "bttnCancel";
 			this.bttnCancel.Text = "Cancel";
 			this.AcceptButton = this.bttnOK;
 			this.CancelButton = this.bttnCancel;
-			this.ClientSize = new System.Drawing.Size(400, 196);
+			this.ClientSize = new System.Drawing.Size(460, 196);
 			this.Controls.Add(this.bttnOK);
 			this.Controls.Add(this.bttnCancel);
 			this.FormBorderStyle = FormBorderStyle.FixedDialog;
