@@ -30,11 +30,11 @@ namespace IxneLia.TouchType3.UI.Forms
 			this.bttnCancel = new Button();
 			this.SuspendLayout();
 			this.lblName.Location = new System.Drawing.Point(12, 15);
-			this.lblName.Size = new System.Drawing.Size(100, 20);
+			this.lblName.Size = new System.Drawing.Size(110, 20);
 			this.lblName.Name = "lblName";
 			this.lblName.Text = "Workspace &name:";
-			this.comboName.Location = new System.Drawing.Point(112, 12);
-			this.comboName.Size = new System.Drawing.Size(196, 21);
+			this.comboName.Location = new System.Drawing.Point(124, 12);
+			this.comboName.Size = new System.Drawing.Size(184, 21);
 			this.comboName.Name = "comboName";
 			this.bttnOK.Location = new System.Drawing.Point(152, 46);
 			this.bttnOK.Name = "bttnOK";
@@ -88,8 +88,8 @@ namespace IxneLia.TouchType3.UI.Forms
 			if (workspaceManager.Exists(WorkspaceName)
 				&& MessageBox.Show(this, "The workspace \"" + WorkspaceName + "\" already exists. Do you want to replace it?", this.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
 				return;
+			// A modal dialog closes once its DialogResult is set.
 			this.DialogResult = DialogResult.OK;
-			this.Close();
 		}
 	}
 }
