@@ -8,10 +8,6 @@ namespace IxneLia.SharedCodeCS.Util
 	/// </summary>
 	public class LoggedException : ApplicationException
 	{
-		public LoggedException() : this("An error occurred.")
-		{
-		}
-
 		public LoggedException(string message) : base(message)
 		{
 			Log.logEvent("LoggedException: " + message);

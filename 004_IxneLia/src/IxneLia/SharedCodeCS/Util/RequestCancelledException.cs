@@ -10,9 +10,5 @@ namespace IxneLia.SharedCodeCS.Util
 		public RequestCancelledException() : base("The request was cancelled.")
 		{
 		}
-
-		public RequestCancelledException(string message) : base(message)
-		{
-		}
 	}
 }
