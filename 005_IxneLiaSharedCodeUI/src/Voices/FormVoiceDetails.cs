@@ -79,6 +79,7 @@ namespace IxneLia.SharedCodeUI.Voices {
 			
 			this.Closing += new System.ComponentModel.CancelEventHandler(FormVoiceDetails_Closing);
 			rtbCreateNote.Enter += new System.EventHandler(rtbCreateNote_Enter);
+			tabControlVoices.SelectedIndexChanged += new System.EventHandler(tabControlVoices_SelectedIndexChanged);
 		}
 
 		/// <summary>

@@ -9,15 +9,12 @@ using Xceed.Editors;
 using Xceed.Grid.Editors;
 using Xceed.Grid.Collections;
 
-using IxneLia.SharedCodeCS.Local;
 
 using static IxneLia.SharedCodeCS.Entity.Managers;
-using IxneLia.SharedCodeCS.Entity.Users;
 using IxneLia.SharedCodeCS.Entity.Voices;
 using IxneLia.SharedCodeCS.Entity;
 using IxneLia.SharedCodeCS.Util;
 
-using IxneLia.SharedCodeCS.ListHandlerClasses;
 
 namespace IxneLia.SharedCodeUI.Voices
 {
@@ -270,7 +267,7 @@ namespace IxneLia.SharedCodeUI.Voices
             // This subscribes on every call, and Refresh calls this method each time. Repeated
             // refreshes therefore add repeated handlers to the shared preference event.
             IxneLia.SharedCodeUI.Preferences.SharedPreferences.Preferences.ShowStatisticsForDictManagementChanged +=
-                new IxneLia.SharedCodeUI.Preferences.Preferences.ShowStatisticsForDictManagementChangedEventHandler(Preferences_ShowStatisticsForForDictManagementChanged);
+                new IxneLia.SharedCodeUI.Preferences.SharedPreferences.Preferences.ShowStatisticsForDictManagementChangedEventHandler(Preferences_ShowStatisticsForForDictManagementChanged);
         }
         #endregion "Router"
 

@@ -22,6 +22,8 @@ using Image = System.Drawing.Image;
 
 namespace IxneLia.SharedCodeUI.Voices
 {
+	using Preferences = IxneLia.SharedCodeUI.Preferences.SharedPreferences.Preferences;
+
 	/// <summary>
 	/// Summary description for UsrCtrlVoicePool.
 	/// </summary>
@@ -107,7 +109,7 @@ namespace IxneLia.SharedCodeUI.Voices
 			{
 				// Only the first statistics entry supplies the minutes, while the count comes from
 				// the view itself. An empty statistics result leaves both totals at zero.
-				ArrayList statsCollection = Managers.VoiceManager.CalculateStatistics(_voiceView, VoiceStatisticsBuilder.GroupBy.Priority);
+				ArrayList statsCollection = Managers.VoiceManager.CalculateStatistics(_voiceView, VoiceStatisticsBuilder.GroupBy.None);
 				if ( statsCollection.Count > 0 )
 				{
 					VoiceStatistics statistics = (VoiceStatistics)statsCollection[0];
