@@ -51,6 +51,7 @@ namespace IxneLia.SharedCodeCS.Entity.TransAccounts
 	{
 		public SuperTransAccount TransAccount;
 		public ReportWorktype DefaultWorktype;
+		public KeyedList LocalWorktypes = new KeyedList();
 
 		public override AsynchRequestHandler GetList()
 		{
