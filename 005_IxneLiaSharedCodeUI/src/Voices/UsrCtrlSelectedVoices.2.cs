@@ -4,7 +4,6 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Xceed.SmartUI;
-using Xceed.SmartUI.Controls.Button;
 using Xceed.SmartUI.Controls.ToolBar;
 
 using Xceed.Grid;
@@ -12,18 +11,12 @@ using Xceed.Grid.Editors;
 
 using Xceed.Editors;
 using Xceed.UI;
-using Xceed.Grid.OutlookBar;
 
 using IxneLia.SharedCodeCS.Entity.Voices;
-using IxneLia.SharedCodeCS.Entity.Users;
 using IxneLia.SharedCodeCS.Entity.Reports;
 
-using IxneLia.SharedCodeCS.Constant;
 using IxneLia.SharedCodeCS.Util;
 using IxneLia.WordController2;
-using IxneLia.SharedCodeUI.Utilities;
-using IxneLia.SharedCodeUI.Constants;
-using IxneLia.SharedCodeUI.Text;
 #endregion
 
 namespace IxneLia.SharedCodeUI.Voices {
@@ -473,8 +466,6 @@ namespace IxneLia.SharedCodeUI.Voices {
 			// 
 			this.imageListVoiceIcons.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageListVoiceIcons.ImageStream")));
 			this.imageListVoiceIcons.TransparentColor = System.Drawing.Color.Magenta;
-			this.imageListVoiceIcons.Images.SetKeyName(0, "");
-			this.imageListVoiceIcons.Images.SetKeyName(1, "");
 			// 
 			// pictureBoxLoudspeaker
 			// 

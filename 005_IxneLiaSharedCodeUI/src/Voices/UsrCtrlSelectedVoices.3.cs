@@ -15,53 +15,26 @@ using Xceed.Grid.Collections;
 using Xceed.Grid.Editors;
 
 using IxneLia.SharedCodeCS;
-using IxneLia.SharedCodeCS.Converters;
 using IxneLia.SharedCodeCS.Entity;
 using static IxneLia.SharedCodeCS.Entity.Managers;
-using IxneLia.SharedCodeCS.Entity.Messages;
-using IxneLia.SharedCodeCS.Entity.Users;
 using IxneLia.SharedCodeCS.Entity.Reports;
-using IxneLia.SharedCodeCS.Entity.ReportTemplates;
 using IxneLia.SharedCodeCS.Entity.Voices;
-using IxneLia.SharedCodeCS.Entity.VoiceTemplates;
-using IxneLia.SharedCode2.Util.DL;
-using IxneLia.SharedCode2.Util.BL;
 
-using IxneLia.SharedCodeCS.ext.Org.System;
 
-using IxneLia.SharedCodeCS.Forms;
-using IxneLia.SharedCodeCS.ListHandlerClasses;
 using IxneLia.SharedCodeCS.WebService;
 
 using IxneLia.SharedCodeCS.Util;
 
-using IxneLia.Voice.BL;
-using IxneLia.MdiPlayer.BL;
 
 using IxneLia.SharedCode2.ErrorHandling;
-using IxneLia.SharedCode2.FormControllers.Voice;
-using IxneLia.SharedCode2.Profiler;
-using IxneLia.SharedCode2.Temp;
-using IxneLia.SharedCode2.UserLogin;
 
-using IxneLia.SharedCodeUI.Communication;
-using IxneLia.SharedCodeUI.Dictation;
 using IxneLia.SharedCodeUI.Preferences.SharedPreferences;
-using IxneLia.SharedCodeUI.DataBindingControls;
-using IxneLia.SharedCodeUI.Graphics;
-using IxneLia.SharedCodeUI.Users;
-using IxneLia.SharedCodeUI.Voices.VoiceActionForms;
 
-using L = IxneLia.SharedCodeCS.Local;
-using LM = IxneLia.SharedCodeCS.Local.Managers;
-using MDL = IxneLia.SharedCodeCS.Local.Managers;
-using SM = IxneLia.SharedCode2.Util.DL.SchemaManager;
 
 using IxneLia.SharedCodeUI.Reports;
 
 using Hashtable = System.Collections.Hashtable;
 using Color = System.Drawing.Color;
-using ErrorMessages = IxneLia.SharedCodeCS.Entity.Messages.Messages;
 
 namespace IxneLia.SharedCodeUI.Voices
 {

@@ -1,16 +1,8 @@
 namespace IxneLia.SharedCodeUI.Voices {
-    using IxneLia.SharedCodeCS.Entity.Collections;
-    using IxneLia.SharedCodeCS.Entity.FormFactors;
     using static IxneLia.SharedCodeCS.Entity.Managers;
     using IxneLia.SharedCodeCS.Entity.Reports;
     using IxneLia.SharedCodeCS.Entity.Voices;
-    using IxneLia.SharedCodeUI.Action;
-    using IxneLia.SharedCodeUI.Action.Report;
-    using IxneLia.SharedCodeUI.Session;
     using IxneLia.SharedCodeUI.Util;
-    using IxneLia.SharedCodeUI.Voices.Accuracy;
-    using IxneLia.SharedCodeUI.Voices.Notes;
-    using IxneLia.Utils.SharedCode;
     using System;
     using System.Collections;
     using System.ComponentModel;
@@ -93,7 +85,7 @@ namespace IxneLia.SharedCodeUI.Voices {
         /// <summary>
         /// Starts on the local reports view until another one is assigned.
         /// </summary>
-        private ReportView _reportView = ReportManager.LocalReports;
+        private ReportView _reportView = IxneLia.SharedCodeCS.Entity.Managers.ReportManager.LocalReports;
         private SuperVoice _selectedSuperVoicetoPlay = null;
         private HighlightColumnType highlightColunm;
         private bool _useHiddenFlag = false;
