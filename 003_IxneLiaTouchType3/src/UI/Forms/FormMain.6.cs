@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using IxneLia.SharedCodeUI.Patients;
 using IxneLia.SharedCodeCS.Entity;
 using IxneLia.SharedCodeCS.Entity.Downloads;
-using IxneLia.SharedCodeCS.Entity.Patients;
 using IxneLia.SharedCodeCS.Entity.Reports;
 using IxneLia.SharedCodeCS.Entity.TransAccounts;
 using IxneLia.SharedCodeCS.Entity.Voices;
@@ -651,7 +650,7 @@ namespace IxneLia.TouchType3.UI.Forms
             {
                 // Case-insensitive match, so a differently cased name of the startup workspace is
                 // still left out.
-                if (workspacename.ToLower() != this.nameOfLastWorkspace.ToLower())
+                if (workspacename.ToLower() != nameOfLastWorkspace.ToLower())
                     comboBoxToolWorkspace.Items.Add(workspacename);
             }
             _ignore_comboBoxToolWorkspace_SelectedChanged = false;
