@@ -7,6 +7,7 @@ using NUnit.Framework;
 using IxneLia.SharedCode;
 using IxneLia.SharedCodeCS.Util;
 using IxneLiaTest = IxneLia.SharedCode2.IxneLiaTest;
+using FileUtil = IxneLia.SharedCode2.FileUtil;
 using IxneLia.TouchType3.UI.Forms;
 
 #endregion Using Directives
