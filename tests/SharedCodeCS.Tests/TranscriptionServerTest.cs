@@ -1,0 +1,248 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Net;
+using System.Security.Cryptography;
+using System.Text;
+using System.Web.Services;
+using System.Web.Services.Protocols;
+using IxneLia.SharedCode2;
+using IxneLia.SharedCodeCS.Util;
+using NUnit.Framework;
+
+namespace IxneLia.SharedCodeCS.WebService.Tests
+{
+	/// <summary>
+	/// The jobs of the transcription server stand-in (stubs/TranscriptionServer, seed.xml) through TransWrapper:
+	/// sign-in, download, voices, reports, QA, accounts, patients, orders, billing, and the faults the client translates.
+	/// Each test leaves the server's data as it found it where it changes shared records.
+	/// </summary>
+	[TestFixture]
+	public class TranscriptionServerTest
+	{
+		/// <summary>The voice actions have no TransWrapper member yet (their handlers come later): this client sends them.</summary>
+		[WebServiceBinding(Name = "TranscriptionServiceSoap", Namespace = "http://com.test/TranscriptionEndpoint")]
+		private class VoiceActions : TranscriptionService
+		{
+			[SoapRpcMethod]
+			public VoiceRequestStatus[] SelectVoices(Voice[] voices) { return (VoiceRequestStatus[])Invoke("SelectVoices", new object[] { voices })[0]; }
+			[SoapRpcMethod]
+			public VoiceRequestStatus[] ReturnVoicesToPool(Voice[] voices) { return (VoiceRequestStatus[])Invoke("ReturnVoicesToPool", new object[] { voices })[0]; }
+		}
+
+		/// <summary>Other fixtures point Config at their own files; these tests need the shipped settings.</summary>
+		[TestFixtureSetUp]
+		public void UseShippedSettings()
+		{
+			Config.setFilename(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "IxneLia.ini"));
+		}
+
+		private TransWrapper signIn(string user, string password)
+		{
+			TransWrapper tw = new TransWrapper();
+			Assert.Greater(tw.Authenticate(user, password, null), 0);
+			return tw;
+		}
+
+		private static ReportEx find(IEnumerable reports, string id)
+		{
+			foreach (ReportEx r in reports)
+				if (r.id == id)
+					return r;
+			return null;
+		}
+
+		[Test]
+		public void SignIn()
+		{
+			TransWrapper tw = new TransWrapper();
+			Assert.AreEqual(101, tw.Authenticate("mt", "mt123", null));
+			UserRelationships ur = tw.GetUserRelationships();
+			Assert.AreEqual("GENHOSP", ur.transcriptionistUR.transAccounts[0].name);
+			Assert.AreEqual(1, ur.transcriptionistUR.transAccounts[0].isScoringEnabled);
+			Assert.AreEqual(-101, tw.Authenticate("newmt", "welcome", null));
+		}
+
+		[Test][ExpectedException(typeof(UnauthenticatedException))]
+		public void WrongPasswordLeavesNoSession()
+		{
+			TransWrapper tw = signIn("mt", "mt123");
+			Assert.AreEqual(-1, tw.Authenticate("mt", "wrong", null));
+			tw.GetVoices(null);
+		}
+
+		[Test]
+		public void DownloadHoldsThePoolOfTheUsersWorktypes()
+		{
+			TransWrapper tw = signIn("mt", "mt123");
+			KeyedList voices = tw.GetVoices(null);
+			Assert.AreEqual(voices.Count, tw.GetVoicesCount(null));
+			Assert.AreEqual(1, ((Voice)voices["1"]).status);
+			Assert.IsFalse(voices.Contains("8"), "worktype OP is not granted to mt");
+			Assert.IsTrue(signIn("manager", "tm123").GetVoices(null).Contains("8"));
+		}
+
+		[Test]
+		public void SelectedVoiceIsInProgressOnTheNextDownload()
+		{
+			TransWrapper tw = signIn("mt", "mt123");
+			string since = DateUtil.MakeOracleDateString(DateTime.Now.AddSeconds(-1));
+			VoiceActions actions = new VoiceActions();
+			actions.Url = tw.ServerUrl;
+			actions.CookieContainer = new CookieContainer();
+			actions.Authenticate("mt", "mt123", null);
+			Voice v = new Voice();
+			v.voiceId = "2";
+			VoiceRequestStatus[] s = actions.SelectVoices(new Voice[] { v });
+			try
+			{
+				Assert.AreEqual(s[0].SUCCESS, s[0].status);
+				Voice after = (Voice)tw.GetVoices(since)["2"];
+				Assert.AreEqual(5, after.status);
+				Assert.AreEqual("101", after.transcriptionist.id);
+				Assert.AreEqual("Selected", after.voiceHistory[after.voiceHistory.Length - 1].action);
+				Voice notGranted = new Voice();
+				notGranted.voiceId = "8";
+				Assert.AreEqual(s[0].FAILURE, actions.SelectVoices(new Voice[] { notGranted })[0].status);
+			}
+			finally
+			{
+				actions.ReturnVoicesToPool(new Voice[] { v });
+			}
+			Assert.AreEqual(1, ((Voice)tw.GetVoices(null)["2"]).status);
+		}
+
+		[Test]
+		public void SubmittedReportKeepsItsDocument()
+		{
+			TransWrapper tw = signIn("mt", "mt123");
+			byte[] doc = Encoding.ASCII.GetBytes("{\\rtf1 Report of " + Guid.NewGuid() + "}");
+			ReportEx r = new ReportEx();
+			r.transAccount = "CITYCLINIC";
+			r.tag = Guid.NewGuid().ToString();
+			r.voice = new Voice();
+			r.voice.voiceId = "6";
+			r.patient = new Patient();
+			r.patient.mrn = "200001";
+			tw.submitReportComplete(r, ZipUtil.compress(doc));
+			ReportEx stored = null;
+			foreach (ReportEx x in tw.getReportsExVoiceIdWithAllStatus("6"))
+				if (x.tag == r.tag)
+					stored = x;
+			Assert.AreEqual("Complete", stored.status);
+			Assert.AreEqual("Peter", stored.patient.firstName);
+			Assert.AreEqual(doc, tw.getReportFile(Convert.ToInt32(stored.id), "CITYCLINIC", 0));
+		}
+
+		[Test]
+		public void QAReviewerTakesAReportFromThePool()
+		{
+			TransWrapper tw = signIn("qa", "qa123");
+			ReportEx r = find(tw.getQAReports(), "5002");
+			Assert.AreEqual("Review", r.status);
+			tw.selectReportForQA(r, 103);
+			ReportEx taken = find(tw.getQAReports(), "5002");
+			Assert.AreEqual("Reviewing", taken.status);
+			Assert.AreEqual("103", taken.currentQAReviewer.id);
+			tw.ReturnToQAPool(taken);
+			Assert.AreEqual("Review", find(tw.getQAReports(), "5002").status);
+			Assert.IsNull(find(signIn("mt", "mt123").getQAReports(), "5002"), "not in the transcriptionist's QA list");
+		}
+
+		[Test]
+		public void TemplateComesWithItsHash()
+		{
+			TransWrapper tw = signIn("mt", "mt123");
+			Assert.AreEqual("1000", ((TransAccountSetting)tw.getTransAccountSettings("GENHOSP")[0]).settingValue);
+			Template listed = tw.getTemplates("GENHOSP", false)[0];
+			Assert.IsNull(listed.bytes);
+			Template t = tw.getTemplate("GENHOSP", listed.filename, true);
+			Assert.AreEqual(listed.hashCode, BitConverter.ToString(MD5.Create().ComputeHash(t.bytes)).Replace("-", "").ToLower());
+		}
+
+		[Test]
+		public void CreatedPatientIsFoundByItsGeneratedMrn()
+		{
+			TransWrapper tw = signIn("mt", "mt123");
+			Patient p = new Patient();
+			p.transAccount = "GENHOSP";
+			p.lastName = "Created";
+			Patient created = tw.createPatient(p, true);
+			Assert.IsNotNull(created.mrn);
+			Assert.AreEqual("Created", tw.getPatient(created).lastName);
+		}
+
+		[Test][ExpectedException(typeof(IdDoesNotExistException))]
+		public void UnknownMrnIsAnUnknownId()
+		{
+			Patient p = new Patient();
+			p.mrn = "no-such-mrn";
+			signIn("mt", "mt123").getPatient(p);
+		}
+
+		[Test][ExpectedException(typeof(NotEnoughInformationException))]
+		public void PatientWithoutNameIsMissingInformation()
+		{
+			Patient p = new Patient();
+			p.transAccount = "GENHOSP";
+			signIn("mt", "mt123").createPatient(p, true);
+		}
+
+		[Test][ExpectedException(typeof(InvalidPermissionsException))]
+		public void TranscriptionistMayNotRejectReports()
+		{
+			Report r = new Report();
+			r.id = "5003";
+			signIn("mt", "mt123").RejectReport(r, "wrong patient");
+		}
+
+		[Test]
+		public void CancelOrderMatchTellsWhetherAReportUsesTheOrder()
+		{
+			TransWrapper tw = signIn("manager", "tm123");
+			Patient p = new Patient();
+			p.transAccount = "GENHOSP";
+			p.lastName = "Ordered";
+			Order o = new Order();
+			o.transAccount = "GENHOSP";
+			o.patient = tw.createPatient(p, true);
+			o.orderingPhysician = new Physician();
+			o.orderingPhysician.id = "D1002";
+			o.dateOfService = "2026-12-05 00:00:00";
+			o = tw.createOrder(o);
+			RoutingSlip slip = new RoutingSlip();
+			slip.physician = new Physician();
+			slip.physician.id = "R2001";
+			tw.createOrderRoutingSlips(new RoutingSlip[] { slip }, o);
+			Assert.AreEqual("Hammond", ((RoutingSlip)tw.getOrderRoutingSlips(o)[0]).physician.lastName);
+
+			OrderEx request = new OrderEx();
+			request.patient = new Patient();
+			request.patient.mrn = o.patient.mrn;
+			request.physicianFirstName = "Ellie";
+			request.physicianLastName = "Sattler";
+			request.dateOfService = "12/05/2026";
+			request.requestAction = "MATCH";
+			OrderEx[] match = tw.ProcessCancelOrder(request);
+			Assert.AreEqual("Success", match[0].responseStatus);
+			Assert.AreEqual(o.id, match[0].telsarixGlobalOrderId);
+
+			request.patient.mrn = "100001";
+			request.physicianFirstName = "Alan";
+			request.physicianLastName = "Grant";
+			request.dateOfService = "12/01/2026";
+			Assert.AreEqual("Associated", tw.ProcessCancelOrder(request)[0].responseStatus);
+		}
+
+		[Test]
+		public void ManagerSeesThePayRatesOfHisTranscriptionists()
+		{
+			TransWrapper tw = signIn("manager", "tm123");
+			Transcriptionist[] all = tw.GetManagedTranscriptionistsPayRates();
+			Assert.AreEqual(2, all.Length);
+			Transcriptionist[] cityClinic = tw.GetManagedTranscriptionistsPayRatesEx("N", "CITYCLINIC", "N", "N");
+			Assert.AreEqual(1, cityClinic.Length);
+			Assert.AreEqual("Thompson", cityClinic[0].lastName);
+		}
+	}
+}
