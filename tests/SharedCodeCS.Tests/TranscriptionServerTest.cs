@@ -77,7 +77,8 @@ namespace IxneLia.SharedCodeCS.WebService.Tests
 			TransWrapper tw = signIn("mt", "mt123");
 			KeyedList voices = tw.GetVoices(null);
 			Assert.AreEqual(voices.Count, tw.GetVoicesCount(null));
-			Assert.AreEqual(1, ((Voice)voices["1"]).status);
+			foreach (Voice v in voices)
+				Assert.IsTrue(v.status == 1 || v.transcriptionist.id == "101", "the pool or mt's own voices");
 			Assert.IsFalse(voices.Contains("8"), "worktype OP is not granted to mt");
 			Assert.IsTrue(signIn("manager", "tm123").GetVoices(null).Contains("8"));
 		}
@@ -91,13 +92,15 @@ namespace IxneLia.SharedCodeCS.WebService.Tests
 			actions.Url = tw.ServerUrl;
 			actions.CookieContainer = new CookieContainer();
 			actions.Authenticate("mt", "mt123", null);
-			Voice v = new Voice();
-			v.voiceId = "2";
+			Voice v = null;
+			foreach (Voice pool in tw.GetVoices(null))
+				if (pool.status == 1)
+					v = pool;
 			VoiceRequestStatus[] s = actions.SelectVoices(new Voice[] { v });
 			try
 			{
 				Assert.AreEqual(s[0].SUCCESS, s[0].status);
-				Voice after = (Voice)tw.GetVoices(since)["2"];
+				Voice after = (Voice)tw.GetVoices(since)[v.voiceId];
 				Assert.AreEqual(5, after.status);
 				Assert.AreEqual("101", after.transcriptionist.id);
 				Assert.AreEqual("Selected", after.voiceHistory[after.voiceHistory.Length - 1].action);
@@ -109,7 +112,7 @@ namespace IxneLia.SharedCodeCS.WebService.Tests
 			{
 				actions.ReturnVoicesToPool(new Voice[] { v });
 			}
-			Assert.AreEqual(1, ((Voice)tw.GetVoices(null)["2"]).status);
+			Assert.AreEqual(1, ((Voice)tw.GetVoices(null)[v.voiceId]).status);
 		}
 
 		[Test]
@@ -137,16 +140,30 @@ namespace IxneLia.SharedCodeCS.WebService.Tests
 		[Test]
 		public void QAReviewerTakesAReportFromThePool()
 		{
-			TransWrapper tw = signIn("qa", "qa123");
-			ReportEx r = find(tw.getQAReports(), "5002");
-			Assert.AreEqual("Review", r.status);
-			tw.selectReportForQA(r, 103);
-			ReportEx taken = find(tw.getQAReports(), "5002");
+			TransWrapper mt = signIn("mt", "mt123");
+			ReportEx r = new ReportEx();
+			r.transAccount = "CITYCLINIC";
+			r.tag = Guid.NewGuid().ToString();
+			r.voice = new Voice();
+			r.voice.voiceId = "6";
+			mt.submitReportforQA(r, ZipUtil.compress(Encoding.ASCII.GetBytes("{\\rtf1 QA}")), 0);
+			ReportEx sent = null;
+			foreach (ReportEx x in mt.getReportsExVoiceIdWithAllStatus("6"))
+				if (x.tag == r.tag)
+					sent = x;
+			Assert.IsNull(find(mt.getQAReports(), sent.id), "not in the transcriptionist's QA list");
+
+			TransWrapper qa = signIn("qa", "qa123");
+			Assert.AreEqual("Review", find(qa.getQAReports(), sent.id).status);
+			qa.selectReportForQA(sent, 103);
+			ReportEx taken = find(qa.getQAReports(), sent.id);
 			Assert.AreEqual("Reviewing", taken.status);
 			Assert.AreEqual("103", taken.currentQAReviewer.id);
-			tw.ReturnToQAPool(taken);
-			Assert.AreEqual("Review", find(tw.getQAReports(), "5002").status);
-			Assert.IsNull(find(signIn("mt", "mt123").getQAReports(), "5002"), "not in the transcriptionist's QA list");
+			qa.ReturnToQAPool(taken);
+			Assert.AreEqual("Review", find(qa.getQAReports(), sent.id).status);
+			qa.sendReportComplete(taken);
+			Assert.IsNull(find(qa.getQAReports(), sent.id));
+			Assert.AreEqual(7, qa.getReportInformationEx(taken).voice.status);
 		}
 
 		[Test]
