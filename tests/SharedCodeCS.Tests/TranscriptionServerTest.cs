@@ -1,12 +1,10 @@
 using System;
 using System.Collections;
 using System.IO;
-using System.Net;
 using System.Security.Cryptography;
 using System.Text;
-using System.Web.Services;
-using System.Web.Services.Protocols;
 using IxneLia.SharedCode2;
+using IxneLia.SharedCodeCS.Entity.Reports;
 using IxneLia.SharedCodeCS.Util;
 using NUnit.Framework;
 
@@ -20,16 +18,6 @@ namespace IxneLia.SharedCodeCS.WebService.Tests
 	[TestFixture]
 	public class TranscriptionServerTest
 	{
-		/// <summary>The voice actions have no TransWrapper member yet (their handlers come later): this client sends them.</summary>
-		[WebServiceBinding(Name = "TranscriptionServiceSoap", Namespace = "http://com.test/TranscriptionEndpoint")]
-		private class VoiceActions : TranscriptionService
-		{
-			[SoapRpcMethod]
-			public VoiceRequestStatus[] SelectVoices(Voice[] voices) { return (VoiceRequestStatus[])Invoke("SelectVoices", new object[] { voices })[0]; }
-			[SoapRpcMethod]
-			public VoiceRequestStatus[] ReturnVoicesToPool(Voice[] voices) { return (VoiceRequestStatus[])Invoke("ReturnVoicesToPool", new object[] { voices })[0]; }
-		}
-
 		/// <summary>Other fixtures point Config at their own files; these tests need the shipped settings.</summary>
 		[TestFixtureSetUp]
 		public void UseShippedSettings()
@@ -44,12 +32,11 @@ namespace IxneLia.SharedCodeCS.WebService.Tests
 			return tw;
 		}
 
-		private static ReportEx find(IEnumerable reports, string id)
+		/// <summary>The report of a download list (SuperReports keyed by global report id), or null.</summary>
+		private static ReportEx find(KeyedList reports, string id)
 		{
-			foreach (ReportEx r in reports)
-				if (r.id == id)
-					return r;
-			return null;
+			SuperReport sr = (SuperReport)reports[id];
+			return sr == null ? null : sr.ReportEx;
 		}
 
 		[Test]
@@ -88,15 +75,11 @@ namespace IxneLia.SharedCodeCS.WebService.Tests
 		{
 			TransWrapper tw = signIn("mt", "mt123");
 			string since = DateUtil.MakeOracleDateString(DateTime.Now.AddSeconds(-1));
-			VoiceActions actions = new VoiceActions();
-			actions.Url = tw.ServerUrl;
-			actions.CookieContainer = new CookieContainer();
-			actions.Authenticate("mt", "mt123", null);
 			Voice v = null;
 			foreach (Voice pool in tw.GetVoices(null))
 				if (pool.status == 1)
 					v = pool;
-			VoiceRequestStatus[] s = actions.SelectVoices(new Voice[] { v });
+			VoiceRequestStatus[] s = tw.SelectVoices(new Voice[] { v });
 			try
 			{
 				Assert.AreEqual(s[0].SUCCESS, s[0].status);
@@ -106,11 +89,11 @@ namespace IxneLia.SharedCodeCS.WebService.Tests
 				Assert.AreEqual("Selected", after.voiceHistory[after.voiceHistory.Length - 1].action);
 				Voice notGranted = new Voice();
 				notGranted.voiceId = "8";
-				Assert.AreEqual(s[0].FAILURE, actions.SelectVoices(new Voice[] { notGranted })[0].status);
+				Assert.AreEqual(s[0].FAILURE, tw.SelectVoices(new Voice[] { notGranted })[0].status);
 			}
 			finally
 			{
-				actions.ReturnVoicesToPool(new Voice[] { v });
+				tw.ReturnVoicesToPool(new Voice[] { v });
 			}
 			Assert.AreEqual(1, ((Voice)tw.GetVoices(null)[v.voiceId]).status);
 		}
