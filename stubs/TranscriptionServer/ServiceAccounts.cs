@@ -91,11 +91,13 @@ namespace TranscriptionServer
 		#endregion
 
 		#region Accounts
+		/// <summary>A copy of a user's account without the password.</summary>
 		private static Account Public(Account a)
 		{
 			Account c = new Account();
 			c.accountId = a.accountId; c.username = a.username; c.title = a.title; c.firstName = a.firstName; c.middleName = a.middleName;
 			c.lastName = a.lastName; c.comment = a.comment; c.fax = a.fax; c.pager = a.pager; c.email = a.email; c.active = a.active;
+			c.changePasswordNextLogon = a.changePasswordNextLogon; c.lastLoginDate = a.lastLoginDate;
 			return c;
 		}
 

@@ -60,11 +60,7 @@ namespace TranscriptionServer
 		{
 			lock (Store.Sync)
 			{
-				Account a = Store.Me().account, copy = new Account();
-				copy.accountId = a.accountId; copy.username = a.username; copy.title = a.title; copy.firstName = a.firstName;
-				copy.middleName = a.middleName; copy.lastName = a.lastName; copy.email = a.email; copy.active = a.active;
-				copy.changePasswordNextLogon = a.changePasswordNextLogon; copy.lastLoginDate = a.lastLoginDate;
-				return copy;
+				return Public(Store.Me().account);
 			}
 		}
 
