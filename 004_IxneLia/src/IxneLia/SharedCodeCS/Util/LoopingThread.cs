@@ -5,7 +5,7 @@ using IxneLia.SharedCode2;
 namespace IxneLia.SharedCodeCS.Util
 {
 	/// <summary>
-	/// A background thread that calls DoLoop, sleeps SleepMilliseconds, and again, until Stop.
+	/// A background thread that sleeps SleepMilliseconds, calls DoLoop, and again, until Stop.
 	/// State is Executing while DoLoop runs, Running between passes and Stopped otherwise.
 	/// </summary>
 	public abstract class LoopingThread
@@ -89,9 +89,20 @@ namespace IxneLia.SharedCodeCS.Util
 		{
 			try
 			{
-				while (!stopRequested)
+				while (true)
 				{
-					state = States.Executing;
+					lock (signal)
+					{
+						if (!stopRequested)
+						{
+							Monitor.Wait(signal, sleepMilliseconds);
+						}
+						if (stopRequested)
+						{
+							break;
+						}
+						state = States.Executing;
+					}
 					try
 					{
 						if (!DoLoop())
@@ -103,14 +114,7 @@ namespace IxneLia.SharedCodeCS.Util
 					{
 						Log.logEvent(name + ": " + e.ToString());
 					}
-					lock (signal)
-					{
-						state = States.Running;
-						if (!stopRequested)
-						{
-							Monitor.Wait(signal, sleepMilliseconds);
-						}
-					}
+					state = States.Running;
 				}
 			}
 			finally
