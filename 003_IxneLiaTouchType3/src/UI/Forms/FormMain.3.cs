@@ -458,7 +458,7 @@ namespace IxneLia.TouchType3.UI.Forms
 
 		private void DisplayWelcomeScreen()
 		{
-			FormWelcomeScreen fws = new FormWelcomeScreen();
+			IxneLia.SharedCodeUI.Util.FormWelcomeScreen fws = new IxneLia.SharedCodeUI.Util.FormWelcomeScreen();
 			fws.Owner = this;
 			fws.ShowDialog();
 		}
