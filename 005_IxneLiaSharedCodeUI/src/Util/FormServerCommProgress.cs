@@ -103,6 +103,8 @@ namespace IxneLia.SharedCodeUI.Util
 		private void _arh_Ended(object sender, EventArgs e)
 		{
 			// The request ends on its worker thread; a window its caller closed already is left.
+			if (this.IsDisposed || !this.IsHandleCreated)
+				return;
 			if (this.InvokeRequired)
 			{
 				this.BeginInvoke(new EventHandler(_arh_Ended), new object[] { sender, e });
