@@ -1,0 +1,244 @@
+using System;
+using System.Collections;
+using System.Drawing;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Microsoft.Win32;
+using NUnit.Framework;
+using Xceed.Grid;
+using IxneLia.SharedCodeCS.Entity;
+using IxneLia.SharedCodeCS.Entity.Tests;
+using IxneLia.SharedCodeCS.Entity.Voices;
+using IxneLia.SharedCodeUI.Voices;
+
+namespace IxneLia.SharedCodeUI.Tests
+{
+	/// <summary>
+	/// The voice lists as TouchType3 opens them, against the server stand-in: each voice action
+	/// through the list's own handler, the menu rules, the statistics and the highlighting.
+	/// </summary>
+	[TestFixture]
+	public class VoiceListsTest : EntityServerTest
+	{
+		private Form form;
+		private UsrCtrlSelectedVoices selected;
+
+		protected override bool ReportsNeeded
+		{
+			get { return true; }
+		}
+
+		[SetUp]
+		public void SetUp()
+		{
+			Managers.ReportManager.LocalReports.ReportDirectory = Path.Combine(TemporaryDirectory, "LocalReports");
+			form = new Form();
+			form.Size = new Size(1000, 500);
+			selected = new UsrCtrlSelectedVoices();
+			selected.VoiceView = Managers.VoiceManager.SelectedView;
+			form.Controls.Add(selected);
+			form.Show();
+		}
+
+		[TearDown]
+		public void TearDown()
+		{
+			selected.DestroyControl();
+			form.Close();
+			foreach (SuperVoice sv in new ArrayList(VoiceManager.SelectedView.GetArrayList()))
+				Recycle(sv);
+		}
+
+		private static void WaitFor(Func<bool> condition)
+		{
+			for (int i = 0; i < 300 && !condition(); i++)
+			{
+				Application.DoEvents();
+				Thread.Sleep(50);
+			}
+			Assert.IsTrue(condition(), "timed out");
+		}
+
+		private static bool Shows(GridControl grid, string voiceId)
+		{
+			foreach (DataRow row in grid.DataRows)
+			{
+				SuperVoice sv = row.Cells["Object"].Value as SuperVoice;
+				if (sv != null && sv.VoiceId == voiceId)
+					return true;
+			}
+			return false;
+		}
+
+		private static GridControl GridOf(Control list)
+		{
+			return (GridControl)list.GetType().GetMethod("getGrid", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, null);
+		}
+
+		/// <summary>
+		/// A pool voice taken by the user, shown and selected in the Selected list.
+		/// </summary>
+		private SuperVoice SelectedRow()
+		{
+			SuperVoice sv = SelectedVoice();
+			WaitFor(() => selected.SelectRow(sv.VoiceId) != null);
+			return sv;
+		}
+
+		[Test]
+		public void SelectFromPool()
+		{
+			UsrCtrlVoicePool pool = new UsrCtrlVoicePool();
+			pool.VoiceView = VoiceManager.PoolView;
+			form.Controls.Add(pool);
+			SuperVoice toSelected = null;
+			pool.VoiceChangedToSelected += delegate(object s, UsrCtrlVoiceGrid.VoiceChangedToSelectedArgs e) { toSelected = e.SuperVoice; };
+			SuperVoice sv = (SuperVoice)VoiceManager.PoolView[0];
+			pool.SelectRow(sv.VoiceId);
+
+			pool.PutInProgress();
+			WaitFor(() => toSelected != null);
+			Assert.AreEqual(sv.VoiceId, toSelected.VoiceId);
+			Assert.IsFalse(Shows(GridOf(pool), sv.VoiceId));
+			Assert.IsTrue(Shows(GridOf(selected), sv.VoiceId));
+			pool.DestroyControl();
+		}
+
+		[Test]
+		public void Suspend()
+		{
+			SuperVoice sv = SelectedRow();
+			selected.Suspend();
+			WaitFor(() => sv.Status == SuperVoice.Statuses.Suspended);
+			selected.SelectRow(sv.VoiceId);
+			Assert.IsTrue(selected.IsSelectMenuVisible());
+			Assert.IsFalse(selected.IsSuspendMenuVisible());
+		}
+
+		[Test]
+		public void Complete()
+		{
+			SuperVoice sv = SelectedRow();
+			selected.Complete();
+			WaitFor(() => !Shows(GridOf(selected), sv.VoiceId));
+			Assert.AreEqual(SuperVoice.Statuses.Completed, ((SuperVoice)VoiceManager.Voices[sv.VoiceId]).Status);
+		}
+
+		[Test]
+		public void SendToQA()
+		{
+			SuperVoice sv = SelectedRow();
+			selected.SendVoiceQA();
+			WaitFor(() => !Shows(GridOf(selected), sv.VoiceId));
+			Assert.IsTrue(VoiceManager.QAView.Contains(sv.VoiceId));
+		}
+
+		[Test]
+		public void ReturnToPool()
+		{
+			SuperVoice sv = SelectedRow();
+			selected.ReturnToPool();
+			WaitFor(() => !Shows(GridOf(selected), sv.VoiceId));
+			Assert.IsTrue(VoiceManager.PoolView.Contains(sv.VoiceId));
+		}
+
+		[Test]
+		public void ReturnUpstream()
+		{
+			SuperVoice sv = SelectedRow();
+			selected.ReturnToTelsarix();
+			WaitFor(() => !Shows(GridOf(selected), sv.VoiceId));
+			Assert.AreEqual(SuperVoice.Statuses.Locked, ((SuperVoice)VoiceManager.Voices[sv.VoiceId]).Status);
+			Recycle(sv);
+		}
+
+		[Test]
+		public void MarkIncompleteWithNote()
+		{
+			SuperVoice sv = SelectedRow();
+			System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer();
+			answer.Interval = 200;
+			answer.Tick += delegate
+			{
+				Form prompt = Application.OpenForms[Application.OpenForms.Count - 1];
+				foreach (Control c in prompt.Controls)
+					if (c is TextBox)
+						c.Text = "Inaudible";
+				answer.Stop();
+				prompt.AcceptButton.PerformClick();
+			};
+			answer.Start();
+			selected.ShowMarkIncomplete();
+			WaitFor(() => !Shows(GridOf(selected), sv.VoiceId));
+			Assert.IsTrue(((SuperVoice)VoiceManager.Voices[sv.VoiceId]).Voice.incompleted);
+		}
+
+		[Test]
+		public void AutoSelectAfterComplete()
+		{
+			SuperVoice sv = SelectedRow();
+			SuperVoice next = null;
+			selected.VoiceChangedToSelected += delegate(object s, UsrCtrlSelectedVoices.VoiceChangedToSelectedArgs e) { next = e.SuperVoice; };
+			selected.AutoSelect = true;
+			selected.Complete();
+			WaitFor(() => next != null && Shows(GridOf(selected), next.VoiceId));
+			Assert.AreEqual(SuperVoice.Statuses.InProgress, next.Status);
+		}
+
+		[Test]
+		public void Play()
+		{
+			string log = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "StartStopV9.log");
+			using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\App Paths\StartStopV9.exe"))
+				key.SetValue("Path", AppDomain.CurrentDomain.BaseDirectory);
+			File.Delete(log);
+			VoiceManager.VoicePlayer.SetPlayerFilename("");
+			SelectedRow();
+			selected.Play();
+			WaitFor(() => File.Exists(log));
+		}
+
+		/// <summary>
+		/// Which voice actions the menus offer for which status.
+		/// </summary>
+		[Test]
+		public void MenuRules()
+		{
+			UsrCtrlVoicePool pool = new UsrCtrlVoicePool();
+			pool.VoiceView = VoiceManager.PoolView;
+			form.Controls.Add(pool);
+			pool.SelectRow(((SuperVoice)VoiceManager.PoolView[0]).VoiceId);
+			Assert.IsTrue(pool.IsSelectMenuVisible());
+			Assert.IsFalse(pool.IsCompleteMenuVisible() || pool.IsSuspendMenuVisible() || pool.IsReturnToPoolMenuVisible());
+			pool.DestroyControl();
+
+			SelectedRow();
+			Assert.IsFalse(selected.IsSelectMenuVisible());
+			Assert.IsTrue(selected.IsSuspendMenuVisible() && selected.IsCompleteMenuVisible() && selected.IsSendVoiceQAMenuVisible()
+				&& selected.IsMarkIncompleteMenuVisible() && selected.IsReturnToPoolMenuVisible() && selected.IsReturnToTelsarixMenuVisible());
+			Assert.IsFalse(selected.IsCompleteAndSubmitMenuVisible(), "no report to submit");
+			Assert.IsTrue(selected.isDataOfTypeVoice());
+			Assert.IsFalse(selected.isDataOfTypeReport());
+		}
+
+		[Test]
+		public void StatisticsAndHighlighting()
+		{
+			UsrCtrlReservedVoices list = new UsrCtrlReservedVoices();
+			list.VoiceView = VoiceManager.PoolView;
+			form.Controls.Add(list);
+			list.HighlighColumn = UsrCtrlVoiceGrid.HighlightColumnType.audioHighlightMDColumn;
+			list.PopulateStatistics();
+			Label total = (Label)typeof(UsrCtrlVoiceGridWithMinStats).GetField("lblTotal", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(list);
+			Assert.AreEqual(VoiceManager.PoolView.Count.ToString(), total.Text);
+
+			DataRow row = GridOf(list).DataRows[0];
+			Assert.AreNotEqual(Color.Empty, row.Cells["Physician"].BackColor);
+			Assert.AreEqual(Color.Empty, row.Cells["Account"].BackColor);
+			Assert.AreEqual(UsrCtrlVoiceGrid.HighlightColumnType.Status, UsrCtrlVoiceGrid.HighlightColumnType.STAT);
+			list.DestroyControl();
+		}
+	}
+}
