@@ -24,6 +24,7 @@ namespace IxneLia.SharedCodeUI.Tests
 	{
 		private Form form;
 		private UsrCtrlSelectedVoices selected;
+		private ArrayList touched = new ArrayList();
 
 		protected override bool ReportsNeeded
 		{
@@ -48,7 +49,14 @@ namespace IxneLia.SharedCodeUI.Tests
 			selected.DestroyControl();
 			form.Close();
 			foreach (SuperVoice sv in new ArrayList(VoiceManager.SelectedView.GetArrayList()))
-				Recycle(sv);
+				touched.Add(sv.VoiceId);
+			foreach (string voiceId in touched)
+			{
+				SuperVoice sv = (SuperVoice)VoiceManager.Voices[voiceId];
+				if (sv.Status != SuperVoice.Statuses.Available)
+					Recycle(sv);
+			}
+			touched.Clear();
 		}
 
 		private static void WaitFor(Func<bool> condition)
@@ -83,6 +91,7 @@ namespace IxneLia.SharedCodeUI.Tests
 		private SuperVoice SelectedRow()
 		{
 			SuperVoice sv = SelectedVoice();
+			touched.Add(sv.VoiceId);
 			WaitFor(() => selected.SelectRow(sv.VoiceId) != null);
 			return sv;
 		}
@@ -151,7 +160,6 @@ namespace IxneLia.SharedCodeUI.Tests
 			selected.ReturnToTelsarix();
 			WaitFor(() => !Shows(GridOf(selected), sv.VoiceId));
 			Assert.AreEqual(SuperVoice.Statuses.Locked, ((SuperVoice)VoiceManager.Voices[sv.VoiceId]).Status);
-			Recycle(sv);
 		}
 
 		[Test]
