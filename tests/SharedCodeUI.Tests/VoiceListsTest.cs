@@ -9,6 +9,7 @@ using Microsoft.Win32;
 using NUnit.Framework;
 using Xceed.Grid;
 using IxneLia.SharedCodeCS.Entity;
+using IxneLia.SharedCodeCS.Entity.Physicians;
 using IxneLia.SharedCodeCS.Entity.Tests;
 using IxneLia.SharedCodeCS.Entity.Voices;
 using IxneLia.SharedCodeUI.Voices;
@@ -247,6 +248,24 @@ namespace IxneLia.SharedCodeUI.Tests
 			Assert.AreEqual(Color.Empty, row.Cells["Account"].BackColor);
 			Assert.AreEqual(UsrCtrlVoiceGrid.HighlightColumnType.Status, UsrCtrlVoiceGrid.HighlightColumnType.STAT);
 			list.DestroyControl();
+		}
+
+		[Test]
+		public void SectionSummaryOpensItem()
+		{
+			UsrCtrlSectionSummary summary = new UsrCtrlSectionSummary();
+			summary.VoiceView = VoiceManager.PoolView;
+			summary.ItemType = UsrCtrlSectionSummary.TypeOfItem.Physician;
+			form.Controls.Add(summary);
+			summary.PopulateItems();
+			UsrCtrlSectionSummary.ItemOpeningEventArgs opened = null;
+			summary.ItemOpening += delegate(object s, UsrCtrlSectionSummary.ItemOpeningEventArgs e) { opened = e; };
+			LinkLabel link = null;
+			foreach (Control c in summary.Controls[0].Controls)
+				link = link ?? c as LinkLabel;
+			typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) });
+			Assert.AreEqual(UsrCtrlSectionSummary.TypeOfItem.Physician, opened.ItemType);
+			Assert.AreEqual(((SuperPhysician)VoiceManager.PoolView.GetDictatingPhysicians().GetArrayList()[0]).Physician.id, opened.Id);
 		}
 	}
 }
