@@ -9,7 +9,6 @@ using IxneLia.SharedCodeCS.Util;
 using IxneLia.SharedCodeCS.Entity;
 using IxneLia.SharedCodeCS.Entity.Announcements;
 using IxneLia.SharedCodeCS.Entity.Reports;
-using IxneLia.SharedCodeCS.Entity.Users;
 using IxneLia.SharedCodeCS.Entity.Voices;
 using IxneLia.SharedCodeCS.WebService;
 using IxneLia.SharedCodeUI;
@@ -22,6 +21,7 @@ using IxneLia.SharedCodeUI.Announcements;
 using Xceed.SmartUI;
 using Xceed.SmartUI.Controls.TreeView;
 using Console = System.Console;
+using VoicePlayer = IxneLia.SharedCodeCS.Entity.VoicePlayer;
 using IxneLia.SharedCodeCS.UpdateAgentLib;
 using IxneLia.SharedCodeUI.Physicians;
 
