@@ -69,8 +69,6 @@ namespace IxneLia.SharedCodeUI.Reports
 
 		private void FormDownloadingTemplates_Load(object sender, System.EventArgs e)
 		{
-			// Downloaded again each time the dialog opens, so changed server templates arrive.
-			_superTransAcc.Templates.ResetRemoteList();
 			_arh = (AsynchRequestHandlerGetTemplates)_superTransAcc.Templates.GetList();
 			_arh.Update += new AsynchRequestHandlerGetTemplates.UpdateEventHandler(_arh_Update);
 			_arh.Completed += new AsynchRequestHandler.CompletedEventHandler(_arh_Completed);

@@ -523,7 +523,7 @@ namespace IxneLia.SharedCodeUI.Reports
         {
             foreach (SuperReport sr in list)
             {
-                SuperPatient pat = new SuperPatient(sr.report.patient);
+                SuperPatient pat = new SuperPatient(sr.Report.patient);
                 this.Text = "Previous Reports: " + pat.Patient.mrn + " - " + pat.ToString();
                 // once we have one, are done
                 break;

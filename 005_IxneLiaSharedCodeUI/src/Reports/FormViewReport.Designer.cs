@@ -3,13 +3,8 @@ namespace IxneLia.SharedCodeUI.Reports
     using System;
     using System.Windows.Forms;
     using IxneLia.SharedCodeUI;
-    using IxneLia.SharedCodeUI.UIExtensions;
-    using Xceed.Grid.DataCards;
-    using Xceed.Grid.ViewConfiguration;
-    using IxneLia.SharedCode.WordClasses;
     using Xceed.Grid;
     using Xceed.Grid.Editors;
-    using Xceed.Grid.Printing;
 
 
     partial class FormViewReport

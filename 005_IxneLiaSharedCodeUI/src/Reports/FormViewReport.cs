@@ -5,26 +5,12 @@ using System.Windows.Forms;
 using Xceed.SmartUI.Controls.MenuBar;
 using Xceed.SmartUI.Controls.TabStrip;
 using Xceed.SmartUI.Controls.ToolBar;
-using IxneLia.SharedCodeCS.Entity.VoiceTypistServices;
 using IxneLia.SharedCodeCS.Entity.Voices;
 using Xceed.Editors;
 using Xceed.Grid;
 using IxneLia.SharedCodeUI.Util;
-using IxneLia.SharedCodeCS.Entity.VoicesCorrectionsServices;
-using IxneLia.SharedCodeCS.Entity.VoiceAudioServices;
-using IxneLia.SharedCodeCS.Entity.VoiceFilesCorrectionServices;
-using IxneLia.SharedCodeCS.Entity.VoicesDownServices;
-using IxneLia.SharedCodeCS.ServicesCalls.Proxies;
-using IxneLia.SharedCodeUI.Reports.DlgRepVoiceCorrNotes;
-using IxneLia.SharedCodeUI.Reports.DlgRepVoiceCorrection;
-using IxneLia.SharedCodeUI.Reports.DlgRepVoiceCorrSendToMT;
-using IxneLia.SharedCodeUI.Editors;
-using IxneLia.SharedCodeUI.Security;
 using IxneLia.SharedCodeCS.Util;
-using IxneLia.SharedCodeUI.Tracking;
-using IxneLia.SharedCodeCS.Entity.ReportServices;
 using IxneLia.SharedCodeCS.Entity.Reports;
-using IxneLia.SharedCodeCS.Entity.Patients;
 using IxneLia.SharedCodeUI.Voices;
 
 namespace IxneLia.SharedCodeUI.Reports

@@ -4,25 +4,14 @@ namespace IxneLia.SharedCodeUI.Reports
     using System.Data;
     using System.Runtime;
     using System.Windows.Forms;
-    using IxneLia.SharedCodeCS.Base;
-    using IxneLia.SharedCodeCS.Entity.Common;
-    using IxneLia.SharedCodeCS.Entity.Mapping;
-    using IxneLia.SharedCodeCS.Entity.Patients;
     using IxneLia.SharedCodeCS.Entity.Reports;
-    using IxneLia.SharedCodeCS.Entity.Users;
-    using IxneLia.SharedCodeCS.Entity.Visits;
     using IxneLia.SharedCodeCS.Entity.Voices;
-    using IxneLia.SharedCodeCS.Integration;
     using IxneLia.SharedCodeCS.Util;
     using IxneLia.SharedCodeUI;
     using IxneLia.SharedCodeUI.Util;
-    using IxneLia.WebResources;
     using IxneLia.WordController2;
-    using IxneLia.WordController.REST;
     using Xceed.Grid;
     using Xceed.SmartUI;
-    using Xceed.SmartUI.Util;
-    using Xceed.Utils.Math;
     using System.Collections.Concurrent;
 
 
@@ -68,7 +57,6 @@ namespace IxneLia.SharedCodeUI.Reports
         private MenuItem mnItemEditContentsForQA;
         private MenuItem mnItemReportGetVoice;
         private MenuItem mnItemSeparatorHighlightAll;
-        private IContainer components;
         private MenuItem mnItemVoiceDetails;
         private PictureBox pictureBoxLoudspeaker;
         private PictureBox pictureBoxLoudspeakerSelected;

@@ -50,12 +50,22 @@ namespace IxneLia.SharedCodeUI.Util
 			this.ResumeLayout(false);
 		}
 
-		protected virtual ICollection LoadItems()
+		private ICollection _itemsToSelect = new ArrayList();
+		/// <summary>
+		/// The items to pick from, unless a subclass loads its own.
+		/// </summary>
+		public ICollection ItemsToSelect
 		{
-			return new ArrayList();
+			get { return _itemsToSelect; }
+			set { _itemsToSelect = value; }
 		}
 
-		protected object SelectedItem
+		protected virtual ICollection LoadItems()
+		{
+			return _itemsToSelect;
+		}
+
+		public object SelectedItem
 		{
 			get { return listBoxItems.SelectedItem; }
 		}

@@ -9,7 +9,7 @@ namespace IxneLia.SharedCodeCS.Entity.Reports
 	/// The reports typed on this PC and not yet submitted: their Word documents in
 	/// ReportDirectory, keyed by document file name.
 	/// </summary>
-	public class LocalReports : View
+	public class LocalReports : ReportView
 	{
 		public WordController2.WordController2 wordController;
 		private string reportDirectory = SuperReport.LocalReportsDirectory;
