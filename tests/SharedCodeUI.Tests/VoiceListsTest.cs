@@ -219,12 +219,14 @@ namespace IxneLia.SharedCodeUI.Tests
 			pool.VoiceView = VoiceManager.PoolView;
 			form.Controls.Add(pool);
 			pool.SelectRow(((SuperVoice)VoiceManager.PoolView[0]).VoiceId);
-			Assert.IsTrue(pool.IsSelectMenuVisible());
+			Assert.IsTrue(pool.IsSelectMenuVisible() && pool.IsSelectAndCreateMenuVisible());
+			Assert.IsFalse(pool.IsCreateReportMenuVisible());
 			Assert.IsFalse(pool.IsCompleteMenuVisible() || pool.IsSuspendMenuVisible() || pool.IsReturnToPoolMenuVisible());
 			pool.DestroyControl();
 
 			SelectedRow();
-			Assert.IsFalse(selected.IsSelectMenuVisible());
+			Assert.IsFalse(selected.IsSelectMenuVisible() || selected.IsSelectAndCreateMenuVisible());
+			Assert.IsTrue(selected.IsCreateReportMenuVisible());
 			Assert.IsTrue(selected.IsSuspendMenuVisible() && selected.IsCompleteMenuVisible() && selected.IsSendVoiceQAMenuVisible()
 				&& selected.IsMarkIncompleteMenuVisible() && selected.IsReturnToPoolMenuVisible() && selected.IsReturnToTelsarixMenuVisible());
 			Assert.IsFalse(selected.IsCompleteAndSubmitMenuVisible(), "no report to submit");

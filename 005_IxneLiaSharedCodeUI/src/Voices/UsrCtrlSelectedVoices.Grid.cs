@@ -360,7 +360,7 @@ namespace IxneLia.SharedCodeUI.Voices
 		#endregion
 
 		#region Menu handlers
-		private void mnItemCreateReport_Click(object sender, System.EventArgs e) { }
+		private void mnItemCreateReport_Click(object sender, System.EventArgs e) { if (IsCreateReportMenuVisible()) voiceActions.CreateReport(GetFirstSelectedSuperVoice()); }
 		private void mnItemSelect_Click(object sender, System.EventArgs e) { PutInProgress(); }
 		private void mnItemSelectAndCreate_Click(object sender, System.EventArgs e) { PutInProgressAndCreateReport(); }
 		private void mnItemSuspend_Click(object sender, System.EventArgs e) { Suspend(); }
@@ -488,7 +488,7 @@ namespace IxneLia.SharedCodeUI.Voices
 		public void ShowMarkIncomplete() { voiceActions.ShowMarkIncomplete(GetSelectedSuperVoices()); }
 		public void Play() { if (GetFirstSelectedSuperVoice() != null) voiceActions.Play(GetFirstSelectedSuperVoice()); }
 		public void PutInProgress() { if (GetFirstSelectedSuperVoice() != null) voiceActions.Select(GetFirstSelectedSuperVoice()); }
-		public void PutInProgressAndCreateReport() { _createReportAfterSelect = true; PutInProgress(); }
+		public void PutInProgressAndCreateReport() { if (GetFirstSelectedSuperVoice() != null) voiceActions.SelectAndCreateReport(GetFirstSelectedSuperVoice()); }
 		public void ReserveToTranscriptionist(SuperTranscriptionist st) { voiceActions.Reserve(GetSelectedSuperVoices(), st); }
 		public void Suspend() { voiceActions.Suspend(GetSelectedSuperVoices()); }
 		public void ReturnToPool() { voiceActions.ReturnToPool(GetSelectedSuperVoices()); }
@@ -505,9 +505,9 @@ namespace IxneLia.SharedCodeUI.Voices
 		public void SendVoiceAndSubmitReportToQA() { BeginSendAndSubmitToQASync(); }
 		public void RefreshVoice() { if (GetFirstSelectedSuperVoice() != null) voiceActions.Refresh(GetFirstSelectedSuperVoice()); }
 
-		public bool IsCreateReportMenuVisible() { return false; }
+		public bool IsCreateReportMenuVisible() { return VoiceActions.IsCreateReportVisible(GetSelectedSuperVoices()); }
 		public bool IsSelectMenuVisible() { return VoiceActions.IsSelectVisible(GetSelectedSuperVoices()); }
-		public bool IsSelectAndCreateMenuVisible() { return false; }
+		public bool IsSelectAndCreateMenuVisible() { return VoiceActions.IsSelectVisible(GetSelectedSuperVoices()); }
 		public bool IsSuspendMenuVisible() { return VoiceActions.IsInProgressActionVisible(GetSelectedSuperVoices()); }
 		public bool IsCompleteMenuVisible() { return VoiceActions.IsInProgressActionVisible(GetSelectedSuperVoices()); }
 		public bool IsCompleteAndSubmitMenuVisible() { return VoiceActions.IsSubmitActionVisible(GetSelectedSuperVoices()); }

@@ -340,7 +340,7 @@ namespace IxneLia.SharedCodeUI.Voices
 		public void ShowMarkIncomplete() { voiceActions.ShowMarkIncomplete(GetSelectedSuperVoices()); }
 		public void Play() { if (FirstSelected != null) voiceActions.Play(FirstSelected); }
 		public void PutInProgress() { if (FirstSelected != null) voiceActions.Select(FirstSelected); }
-		public void PutInProgressAndCreateReport() { PutInProgress(); }
+		public void PutInProgressAndCreateReport() { if (FirstSelected != null) voiceActions.SelectAndCreateReport(FirstSelected); }
 		public void ReserveToTranscriptionist(SuperTranscriptionist st) { voiceActions.Reserve(GetSelectedSuperVoices(), st); }
 		public void Suspend() { voiceActions.Suspend(GetSelectedSuperVoices()); }
 		public void ReturnToPool() { voiceActions.ReturnToPool(GetSelectedSuperVoices()); }
@@ -353,9 +353,9 @@ namespace IxneLia.SharedCodeUI.Voices
 		public void SendVoiceAndSubmitReportToQA() { SendVoiceQA(); }
 		public void RefreshVoice() { if (FirstSelected != null) voiceActions.Refresh(FirstSelected); }
 
-		public bool IsCreateReportMenuVisible() { return false; }
+		public bool IsCreateReportMenuVisible() { return VoiceActions.IsCreateReportVisible(GetSelectedSuperVoices()); }
 		public bool IsSelectMenuVisible() { return VoiceActions.IsSelectVisible(GetSelectedSuperVoices()); }
-		public bool IsSelectAndCreateMenuVisible() { return false; }
+		public bool IsSelectAndCreateMenuVisible() { return VoiceActions.IsSelectVisible(GetSelectedSuperVoices()); }
 		public bool IsSuspendMenuVisible() { return VoiceActions.IsInProgressActionVisible(GetSelectedSuperVoices()); }
 		public bool IsCompleteMenuVisible() { return VoiceActions.IsInProgressActionVisible(GetSelectedSuperVoices()); }
 		public bool IsCompleteAndSubmitMenuVisible() { return false; }

@@ -34,6 +34,7 @@ namespace IxneLia.SharedCodeUI.Voices
 		private int autoSelectFailures = 0;
 		private int autoSelectMaxTries = 10;
 		private bool _autoSelectAfterAction = false;
+		private bool _createReportAfterSelect = false;
 
 		public VoiceActions(Control owner)
 		{
@@ -131,6 +132,26 @@ namespace IxneLia.SharedCodeUI.Voices
 		public void Select(SuperVoice sv)
 		{
 			Begin("Selecting Voice File...", Managers.VoiceManager.Select(sv), new EventHandler(arhSelect_Completed));
+		}
+
+		/// <summary>
+		/// Selects the voice, then opens New Report for it.
+		/// </summary>
+		public void SelectAndCreateReport(SuperVoice sv)
+		{
+			_createReportAfterSelect = true;
+			Select(sv);
+		}
+
+		/// <summary>
+		/// New Report for a voice in progress, from one of its account's templates.
+		/// </summary>
+		public void CreateReport(SuperVoice sv)
+		{
+			IxneLia.SharedCodeUI.Reports.FormCreateReport fcr = new IxneLia.SharedCodeUI.Reports.FormCreateReport();
+			fcr.VoiceId = sv.Voice.voiceId;
+			fcr.SelectedSuperTransAcc = Managers.TransAccountManager.GetTransAccount(sv.Voice.transAccount);
+			fcr.ShowDialog(_owner.FindForm());
 		}
 
 		public void Suspend(ArrayList svs)
@@ -310,8 +331,15 @@ namespace IxneLia.SharedCodeUI.Voices
 		{
 			AsynchRequestHandlerSelect arh = (AsynchRequestHandlerSelect)sender;
 			SuperVoice sv = (SuperVoice)Managers.VoiceManager.Voices[arh.voice.Voice.voiceId];
-			if (sv != null && sv.Status == SuperVoice.Statuses.InProgress && VoiceSelected != null)
-				VoiceSelected(sv);
+			bool createReport = _createReportAfterSelect;
+			_createReportAfterSelect = false;
+			if (sv != null && sv.Status == SuperVoice.Statuses.InProgress)
+			{
+				if (VoiceSelected != null)
+					VoiceSelected(sv);
+				if (createReport)
+					CreateReport(sv);
+			}
 		}
 
 		private void arhLeftUser_Completed(object sender, EventArgs e)
