@@ -209,6 +209,68 @@ namespace IxneLia.SharedCodeUI.Tests
 			WaitFor(() => File.Exists(log));
 		}
 
+		private static T Open<T>() where T : Form
+		{
+			foreach (Form f in Application.OpenForms)
+				if (f is T)
+					return (T)f;
+			return null;
+		}
+
+		private static object Field(object o, string name)
+		{
+			return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
+		}
+
+		[Test]
+		public void Edit()
+		{
+			SuperVoice sv = SelectedRow();
+			System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer();
+			answer.Interval = 200;
+			answer.Tick += delegate
+			{
+				FormEditVoice edit = Open<FormEditVoice>();
+				if (edit == null)
+					return;
+				answer.Stop();
+				((TextBox)Field(edit, "txtMRN")).Text = "999002";
+				edit.AcceptButton.PerformClick();
+			};
+			answer.Start();
+			selected.Edit();
+			Assert.AreEqual("999002", ((SuperVoice)VoiceManager.Voices[sv.VoiceId]).Voice.mrn);
+		}
+
+		[Test]
+		public void DetailsAndNotes()
+		{
+			SuperVoice sv = SelectedRow();
+			VoiceManager.AddVoiceNote(sv.Voice, new VoiceNote { noteText = "Check the MRN" }).DoCall();
+			selected.ShowVoiceDetails();
+			FormVoiceDetails details = Open<FormVoiceDetails>();
+			Assert.AreEqual(sv.VoiceId, ((Label)Field(details, "lblVoiceId")).Text);
+			details.Close();
+
+			selected.ShowVoiceNotes();
+			details = Open<FormVoiceDetails>();
+			Control notes = (Control)Field(details, "voiceNotesPanel");
+			WaitFor(() => notes.Controls[0].Text.Contains("Check the MRN"));
+			details.Close();
+		}
+
+		[Test]
+		public void RefreshVoice()
+		{
+			SuperVoice sv = SelectedRow();
+			VoiceManager.AddVoiceNote(sv.Voice, new VoiceNote { noteText = "Refresh me" }).DoCall();
+			SuperVoice held = (SuperVoice)VoiceManager.Voices[sv.VoiceId];
+			int notes = held.Voice.noteCount;
+			held.Voice.noteCount = 0;
+			selected.RefreshVoice();
+			WaitFor(() => ((SuperVoice)VoiceManager.Voices[sv.VoiceId]).Voice.noteCount == notes);
+		}
+
 		/// <summary>
 		/// Which voice actions the menus offer for which status.
 		/// </summary>

@@ -202,11 +202,11 @@ namespace IxneLia.SharedCodeUI.Voices
 		}
 
 		/// <summary>
-		/// Downloads the voice again, with its notes and history.
+		/// Downloads the voice again, with its notes and history, into the voice the lists show.
 		/// </summary>
 		public void Refresh(SuperVoice sv)
 		{
-			Begin("Refreshing Voice File...", Managers.VoiceManager.GetNotesAndHistory(sv.Voice), null);
+			Begin("Refreshing Voice File...", Managers.VoiceManager.GetNotesAndHistory(sv.Voice), new EventHandler(arhRefresh_Completed));
 		}
 
 		public void Play(SuperVoice sv)
@@ -339,6 +339,17 @@ namespace IxneLia.SharedCodeUI.Voices
 					VoiceSelected(sv);
 				if (createReport)
 					CreateReport(sv);
+			}
+		}
+
+		private void arhRefresh_Completed(object sender, EventArgs e)
+		{
+			SuperVoice result = ((AsynchRequestHandlerGetNotesAndHistory)sender).Result;
+			SuperVoice sv = (SuperVoice)Managers.VoiceManager.Voices[result.Voice.voiceId];
+			if (sv != null)
+			{
+				sv.Voice = result.Voice;
+				sv.OnChanged(EventArgs.Empty);
 			}
 		}
 
