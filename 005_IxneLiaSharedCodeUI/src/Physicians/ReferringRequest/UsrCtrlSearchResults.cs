@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Data;
 using System.Windows.Forms;
 using Xceed.SmartUI;
-using Xceed.SmartUI.Controls.ButtonLike;
 using Xceed.Grid;
 
 namespace IxneLia.SharedCodeUI.Physicians.ReferringRequest 

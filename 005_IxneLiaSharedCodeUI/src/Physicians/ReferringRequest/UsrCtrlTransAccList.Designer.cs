@@ -1,6 +1,6 @@
 namespace IxneLia.SharedCodeUI.Physicians.ReferringRequest
 {
-    public class UsrCtrlTransAccList : System.Windows.Forms.UserControl
+    public partial class UsrCtrlTransAccList : System.Windows.Forms.UserControl
     {
         /// <summary> 
         /// Required designer variable.
@@ -114,6 +114,7 @@ namespace IxneLia.SharedCodeUI.Physicians.ReferringRequest
             this.bttnSelectAll.Name = "bttnSelectAll";
             this.bttnSelectAll.TabIndex = 1;
             this.bttnSelectAll.Text = "Select All";
+            this.bttnSelectAll.Click += new System.EventHandler(this.bttnSelectAll_Click);
             // 
             // button1
             // 
@@ -123,6 +124,7 @@ namespace IxneLia.SharedCodeUI.Physicians.ReferringRequest
             this.button1.Name = "button1";
             this.button1.TabIndex = 2;
             this.button1.Text = "Clear All";
+            this.button1.Click += new System.EventHandler(this.button1_Click);
             // 
             // UsrCtrlTransAccList
             // 
