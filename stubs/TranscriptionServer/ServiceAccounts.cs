@@ -506,13 +506,14 @@ namespace TranscriptionServer
 			return u;
 		}
 
-		/// <summary>Stores the names the client sends for a managed transcriptionist (the record carries no rate field).</summary>
+		/// <summary>Stores the pay rate the client sends for a managed transcriptionist.</summary>
 		[WebMethod(EnableSession = true)][SoapRpcMethod]
 		public void UpdateManagedTranscriptionistsPayRates(Transcriptionist transcriptionist)
 		{
 			lock (Store.Sync)
 			{
 				User u = ManagedUser(((Transcriptionist)Store.Required(transcriptionist, "Transcriptionist")).id, IsMT);
+				u.account.MTRate = transcriptionist.MTRate;
 				u.account.lastUpdateDate = Store.Now();
 			}
 		}
@@ -526,6 +527,7 @@ namespace TranscriptionServer
 			lock (Store.Sync)
 			{
 				User u = ManagedUser(((QAReviewer)Store.Required(qaReviewer, "QA reviewer")).id, IsQA);
+				u.account.QARate = qaReviewer.QARate;
 				u.account.lastUpdateDate = Store.Now();
 			}
 		}

@@ -174,7 +174,7 @@ namespace TranscriptionServer
 		{
 			if (u == null) return null;
 			Transcriptionist t = new Transcriptionist();
-			t.id = u.Id.ToString(); t.firstName = u.account.firstName; t.lastName = u.account.lastName; t.middleName = u.account.middleName;
+			t.id = u.Id.ToString(); t.firstName = u.account.firstName; t.lastName = u.account.lastName; t.middleName = u.account.middleName; t.MTRate = u.account.MTRate;
 			return t;
 		}
 
@@ -182,7 +182,7 @@ namespace TranscriptionServer
 		{
 			if (u == null) return null;
 			QAReviewer t = new QAReviewer();
-			t.id = u.Id.ToString(); t.firstName = u.account.firstName; t.lastName = u.account.lastName; t.middleName = u.account.middleName;
+			t.id = u.Id.ToString(); t.firstName = u.account.firstName; t.lastName = u.account.lastName; t.middleName = u.account.middleName; t.QARate = u.account.QARate;
 			return t;
 		}
 

@@ -3,10 +3,7 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using IxneLia.SharedCode2.ErrorHandling;
-using IxneLia.SharedCodeCS.General;
 using IxneLia.SharedCodeCS.WebService;
-using IxneLia.SharedCodeCS.WebService.HTTP;
-using IxneLia.SharedCodeCS.Security;
 using IxneLia.SharedCodeCS.Entity.InterceptThreshold;
 
 namespace IxneLia.SharedCodeUI.InterceptThreshold

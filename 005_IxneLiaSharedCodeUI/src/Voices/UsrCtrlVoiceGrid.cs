@@ -59,6 +59,7 @@ namespace IxneLia.SharedCodeUI.Voices
 		{
 			public KeyedList SuperReports = null;
 			public ReportSearchCriteria ReportSearchCriteria = null;
+			public IxneLia.SharedCodeUI.Reports.FormSearchReports.SearchType SearchType = IxneLia.SharedCodeUI.Reports.FormSearchReports.SearchType.VoiceID;
 		}
 		public delegate void ReportsForVoiceFoundHandler(object sender, ReportsForVoiceFoundArgs e);
 

@@ -5,6 +5,7 @@ namespace IxneLia{
 	/// </summary>
 	[System.Xml.Serialization.SoapType("QAReviewer", "http://com.test/types/TranscriptionEndpoint")]
 	public class QAReviewer{
+		public double QARate;
 		public string firstName;
 		public string id;
 		public string lastName;

@@ -5,6 +5,7 @@ namespace IxneLia{
 	/// </summary>
 	[System.Xml.Serialization.SoapType("Transcriptionist", "http://com.test/types/TranscriptionEndpoint")]
 	public class Transcriptionist{
+		public double MTRate;
 		public string firstName;
 		public string id;
 		public string lastName;
