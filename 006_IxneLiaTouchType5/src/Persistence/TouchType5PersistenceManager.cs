@@ -36,11 +36,11 @@ namespace IxneLia.TouchType5.Persistence
 
 		/// <summary>
 		/// Writes one entry per tab group host, in TabGroupHosts order, holding its dimension and
-		/// the node keys of the documents it hosts. The result goes to a binary file in a fixed
-		/// directory under "tabManagerPersistence".
+		/// the node keys of the documents it hosts. The result goes to a binary file in the
+		/// persistence folder under "tabManagerPersistence".
 		/// </summary>
 		public void persistTabGroups(Syncfusion.Windows.Forms.Tools.TabbedMDIManager tabManager) {
-			string directory="d:/temp/TouchType5Persistence";
+			string directory=System.IO.Path.Combine(this.Directory, "TouchType5Persistence");
 			AppStateSerializer serializer=new AppStateSerializer(SerializeMode.BinaryFile,directory);
 
 			int dimension=0;
@@ -94,7 +94,7 @@ namespace IxneLia.TouchType5.Persistence
 		/// horizontal or vertical group is created right after that group's first document opens.
 		/// </summary>
 		public void dePersistTabGroups( FormMain formMain, Syncfusion.Windows.Forms.Tools.TabbedMDIManager tabManager) {
-			string directory="d:/temp/TouchType5Persistence";
+			string directory=System.IO.Path.Combine(this.Directory, "TouchType5Persistence");
 			AppStateSerializer serializer=new AppStateSerializer(SerializeMode.BinaryFile,directory);
 			TabManagerPersistence tmp = serializer.DeserializeObject("tabManagerPersistence") as TabManagerPersistence;
 			if ( tmp != null ) {

@@ -2,18 +2,13 @@
 
 using IxneLia.SharedCodeCS;
 using IxneLia.SharedCodeCS.Entity.Downloads;
-using IxneLia.SharedCodeCS.Entity.Productivity;
 using IxneLia.SharedCodeCS.Entity.Reports;
-using IxneLia.SharedCodeCS.Entity.Security;
-using IxneLia.SharedCodeCS.Entity.Voice;
-using IxneLia.SharedCodeCS.Entity.Workflow;
 using IxneLia.SharedCodeCS.Util;
 using IxneLia.SharedCodeUI;
 
 // General
 using Syncfusion.Windows.Forms.Tools;
 using Xceed.Grid;
-using TreeNode = Syncfusion.Windows.Forms.Tools.TreeNodeAdv;
 
 #endregion SharedCode
 

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 
 using IxneLia.SharedCode2;
 using IxneLia.SharedCode2.ErrorHandling;
-using IxneLia.SharedCode2.Printing;
 using IxneLia.SharedCodeUI;
 using IxneLia.SharedCodeUI.Util;
 using IxneLia.SharedCodeCS.Entity;
@@ -17,9 +16,6 @@ using IxneLia.SharedCodeCS.Entity.Reports;
 using IxneLia.SharedCodeCS.Util;
 using IxneLia.SharedCodeCS.WebService;
 using Xceed.SmartUI;
-using Xceed.SmartUI.Controls.OfficeNavigationBar;
-using IxneLia.SharedCodeCS.Util.ServerEvents;
-using IxneLia.TouchType5.Util;
 
 namespace IxneLia.TouchType5.UI.Forms
 {
@@ -249,8 +245,6 @@ namespace IxneLia.TouchType5.UI.Forms
             Log.logEvent("Scheduled Download Started");
         }
 
-        private delegate void arh_CompletedDel(object sender, EventArgs e);
-
         private void arh_Completed(object sender, EventArgs e)
 		{
 			// Download events arrive on a worker thread. The call is marshalled to the UI thread
@@ -353,8 +347,6 @@ namespace IxneLia.TouchType5.UI.Forms
                 Log.logEvent(ToString() + " -- " + "Did NOT STOP the autodownloader. State is " + Managers.DownloadManager.AutoDownloader.State);
             }
         }
-
-        private delegate void arh_FailedDel(object sender, EventArgs e);
 
         /// <summary>
         /// This mirrors arh_Completed: the call is marshalled to the UI thread and the background
@@ -546,8 +538,6 @@ namespace IxneLia.TouchType5.UI.Forms
             form.ShowDialog();
 		}
 
-        private delegate void ShowNavPanelDel();
-
         private void ShowNavPanel()
 		{
 			// Callers may be on worker threads, so the visibility change is marshalled to the UI
@@ -563,8 +553,6 @@ namespace IxneLia.TouchType5.UI.Forms
 				panelNavBar.Visible = true;
 			}
 		}
-
-        private delegate void HideNavPanelDel();
 
         private void HideNavPanel()
 		{

@@ -1,33 +1,16 @@
 using System.Windows.Forms;
 using System.Threading;
-using IxneLia.SharedCode2.DTO;
 using IxneLia.SharedCodeCS.Util;
 using IxneLia.SharedCodeUI;
 using Microsoft.VisualBasic;
-using Syncfusion.Windows.Forms.Grid.Grouping;
 using Xceed.Grid;
 using Xceed.SmartUI;
-using Xceed.SmartUI.Controls.FilterEditor;
-using IxneLia.SharedCode2.Security;
-using IxneLia.SharedCodeUI.Misc.WordController;
 using IxneLia.WordController2;
 using Word = IxneLia.WordController2;
-using IxneLia.SharedCodeUI.Splash;
 using Xceed.Grid.Editors;
-using Xceed.Grid.Serialization;
-using Xceed.SmartUI.Controls.GroupBy;
-using Xceed.SmartUI.Util;
 using MenuItem = System.Windows.Forms.MenuItem;
-using MenuItemCptEditor = IxneLia.SharedCodeUI.Misc.CPTEditor.MenuItemCptEditor;
-using SpecialtyWordsEditor = IxneLia.SharedCodeUI.Misc.SpecialtyWordsEditor.SpecialtyWordsEditor;
 using SystemInformation = System.Windows.Forms.SystemInformation;
 using Timer = System.Windows.Forms.Timer;
-using DataDictioary = IxneLia.SharedCode2.DB.DataDictioary;
-using TimeLine = IxneLia.SharedCodeUI.TimeLine.TimeLine;
-using IxneLia.SharedCodeUI.RecordingPlayback.DialogControlNew;
-using IxneLia.SharedCode2.RecordingPlaybackNew;
-using IxneLia.WordController2.MisC;
-using IxneLia.SharedCodeUI.VoiceManagement;
 
 
 

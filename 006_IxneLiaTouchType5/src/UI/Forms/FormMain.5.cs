@@ -2,8 +2,6 @@ using System;
 using System.Windows.Forms;
 using Xceed.SmartUI;
 using Xceed.SmartUI.Controls.TreeView;
-using Xceed.SmartUI.Controls.ButtonBar;
-using Xceed.SmartUI.Util;
 using IxneLia.SharedCodeCS.Entity;
 using IxneLia.SharedCodeCS.Entity.Voices;
 using IxneLia.SharedCodeCS.Entity.Reports;
@@ -11,21 +9,10 @@ using IxneLia.SharedCodeCS.Util;
 using IxneLia.SharedCodeUI;
 using IxneLia.SharedCodeUI.Voices;
 using IxneLia.SharedCodeUI.Reports;
-using IxneLia.SharedCodeUI.Agent;
-using IxneLia.SharedCodeUI.Authentication;
-using IxneLia.SharedCodeUI.Tests;
-using IxneLia.SharedCodeUI.CTL;
-using IxneLia.SharedCodeUI.Profiles;
-using IxneLia.SharedCodeUI.PermissionManager;
-using IxneLia.SharedCodeUI.VoiceManagement;
 using IxneLia.SharedCodeUI.QAPool;
 using IxneLia.SharedCodeUI.QAReportsInbox;
 using IxneLia.SharedCodeUI.QAReportsOutbox;
 using IxneLia.SharedCodeUI.QAReportsManagement;
-using IxneLia.WordController;
-using IxneLia.SharedCodeCS.Util.UpdateAgent;
-using IxneLia.SharedCodeCS.Util.UpdateAgent.Requests;
-using IxneLia.SharedCodeUI.DictationPulse;
 namespace IxneLia.TouchType5.UI.Forms
 {
 	public partial class FormMain : Form , IUpdateAgentInvoker

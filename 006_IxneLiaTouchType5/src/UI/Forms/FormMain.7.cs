@@ -10,48 +10,24 @@ using IxneLia.SharedCodeCS.Entity.Reports;
 using IxneLia.SharedCodeCS.Entity.Downloads;
 using IxneLia.SharedCodeCS.Entity.TransAccounts;
 using IxneLia.SharedCodeCS.WebService;
-using IxneLia.SharedCodeCS.Authentication;
 using IxneLia.SharedCodeCS.Util;
 using IxneLia.SharedCodeUI;
 using IxneLia.SharedCodeUI.Reports;
-using IxneLia.SharedCodeUI.Print;
 using IxneLia.SharedCodeUI.Util;
 using IxneLia.SharedCodeUI.Voices;
 using Xceed.SmartUI;
 using Xceed.SmartUI.Controls;
-using Xceed.SmartUI.Controls.GroupBar;
 using Xceed.SmartUI.Controls.TreeView;
-using Xceed.SmartUI.Controls.Wizard;
 using Xceed.SmartUI.Controls.StatusBar;
-using Xceed.SmartUI.Controls.ExplorerBar;
 using ErrorHandling = IxneLia.SharedCode2.ErrorHandling;
-using IxneLia.SharedCodeUI.Accounts;
-using Xceed.SmartUI.CommandBars;
 using IxneLia.SharedCodeUI.TransAccounts;
-using IxneLia.SharedCodeUI.Workspaces;
-using IxneLia.TouchType5.UI.Controls;
 using System.Timers;
-using IxneLia.SharedCodeCS.Entity.Voices.Variances;
-using IxneLia.SharedCodeUI.Entity.Voices;
-using IxneLia.SharedCodeUI.DictationTools;
 
 
 namespace IxneLia.TouchType5.UI.Forms
 {
 	public partial class FormMain : System.Windows.Forms.Form, IUpdateAgentInvoker
 	{
-		#region MergeMenuType
-		/// <summary>
-		/// Which kind of data the merge menu acts on, set from the current grid selection.
-		/// </summary>
-		internal enum MergeMenuDataType
-		{
-			Voice = 0,
-			Report = 1,
-			Other = 2
-		}
-		#endregion
-
 		#region Report Related Events and Methods
 
 		/// <summary>
@@ -169,8 +145,6 @@ namespace IxneLia.TouchType5.UI.Forms
 			frmDocs.ShowDialog();
 		}
 
-		private delegate void arhLocalReportsLoad_CorruptReportsDel(object sender, CorruptReportsEventArgs e);
-
 		private void arhLocalReportsLoad_CorruptReports(object sender, CorruptReportsEventArgs e)
 		{
 			if (this.InvokeRequired)
@@ -191,8 +165,6 @@ namespace IxneLia.TouchType5.UI.Forms
         
         #region Local Reports Load
         
-        private delegate void arhLocalReportsLoad_CompletedDel(object sender, EventArgs e);
-
 		/// <summary>
 		/// The completion event can come from a worker thread, so the call is marshalled to the UI
 		/// thread with Invoke before any control is touched. The order below matters: VoiceManager
@@ -249,8 +221,6 @@ namespace IxneLia.TouchType5.UI.Forms
 				}
 			}
 		}
-
-		private delegate void arhLocalReportsLoad_FailedDel(object sender, EventArgs e);
 
 		/// <summary>
 		/// Only reports the failure; the voice manager and auto downloader are not started on this
@@ -408,8 +378,6 @@ namespace IxneLia.TouchType5.UI.Forms
         }
 
 
-        private delegate void AutoDownloader_DownloadStartDel(object sender, EventArgs e);
-
         private void AutoDownloader_DownloadStart(object sender, EventArgs e)
         {
             if (this.InvokeRequired)
@@ -447,8 +415,6 @@ namespace IxneLia.TouchType5.UI.Forms
             
         }
 
-        private delegate void arhAutoDownload_StatusChangedDel(object sender, DownloadStatusChangedEventArgs e);
-
         private void arhAutoDownload_StatusChanged(object sender, DownloadStatusChangedEventArgs e)
         {
             if (this.InvokeRequired)
@@ -461,8 +427,6 @@ namespace IxneLia.TouchType5.UI.Forms
                 this.statusBarPanelDownloadIcon.ToolTipText = e.Status;
             }
         }
-
-        private delegate void arhAutoDownload_CompletedDel(object sender, EventArgs e);
 
         private void arhAutoDownload_Completed(object sender, EventArgs e)
         {
@@ -604,8 +568,6 @@ namespace IxneLia.TouchType5.UI.Forms
 
         #region VoiceManager_ActionCompleted Handling
 		
-        private delegate void VoiceManager_ActionCompletedDel(object sender, EventArgs e);
-
         private void VoiceManager_ActionCompleted(object sender, EventArgs e)
         {
             if (this.InvokeRequired)
@@ -625,8 +587,6 @@ namespace IxneLia.TouchType5.UI.Forms
 
         #region ReportManager_ActionCompleted Handling
 
-        private delegate void ReportManager_ActionCompletedDel(object sender, EventArgs e);
-
         private void ReportManager_ActionCompleted(object sender, EventArgs e)
         {
             if (this.InvokeRequired)
@@ -644,8 +604,6 @@ namespace IxneLia.TouchType5.UI.Forms
         #endregion
 		#region Local Reports Event Handlers
 
-		private delegate void LocalReports_RowDeletedDel(object sender, ViewEventArgs e);
-
 		private void LocalReports_RowDeleted(object sender, ViewEventArgs e)
 		{
 			if (this.InvokeRequired)
@@ -659,8 +617,6 @@ namespace IxneLia.TouchType5.UI.Forms
 				nodeLocalReportsRoot.Text = "Unsubmitted Reports (" + Managers.ReportManager.LocalReports.Count + ")";
 			}
 		}
-
-		private delegate void LocalReports_RowInsertedDel(object sender, ViewEventArgs e);
 
 		private void LocalReports_RowInserted(object sender, ViewEventArgs e)
 		{

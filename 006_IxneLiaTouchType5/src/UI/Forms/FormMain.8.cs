@@ -8,32 +8,14 @@ using IxneLia.SharedCodeUI.Voices;
 using IxneLia.SharedCodeCS.Util;
 using IxneLia.SharedCodeCS.Entity.Voices;
 using IxneLia.SharedCodeCS.Entity;
-using IxneLia.SharedCodeCS.Entity.Facilities;
 using IxneLia.SharedCodeCS.Entity.Reports;
-using IxneLia.SharedCodeCS.Entity.Transcriptionists;
-using IxneLia.SharedCodeCS.Entity.Patients;
 using IxneLia.SharedCode2.ErrorHandling;
-using IxneLia.SharedCode2.WebService.Facilities;
-using IxneLia.SharedCode2.WebService.Voices;
-using IxneLia.SharedCode2.WebService.Reports;
-using IxneLia.SharedCode2.WebService.Transcriptionists;
 using IxneLia.SharedCode2;
-using IxneLia.SharedCode2.Config;
-using IxneLia.SharedCode2.Agent;
-using IxneLia.SharedCodeUI.Voices.UsrCtrlTranscriptionSummary;
-using IxneLia.SharedCodeUI.Voices.UsrCtrlDictManagementFrontDoor;
-using IxneLia.SharedCodeUI.Voices.UsrCtrlVoiceGrid;
 using IxneLia.SharedCodeCS.WebService;
-using IxneLia.SharedCodeCS.Util.Http;
-using IxneLia.SharedCodeCS.Util.Secure;
-using IxneLia.SharedCodeCS.WebService.General;
-using IxneLia.SharedCodeCS.Voices.ParameterObjects;
-using IxneLia.SharedCodeCS.Entity.Persistence;
 using IxneLia.SharedCodeUI.Patients;
-using IxneLia.SharedCodeUI.Patients.UsrCtrlPatientMgntFrontDoor;
 using Xceed.SmartUI.Controls.TreeView;
-using IxneLia.SharedCodeCS.Util.AsyncWebRequests;
 using IxneLia.TouchType5.Persistence;
+using static IxneLia.SharedCodeUI.Voices.UsrCtrlVoiceGrid;
 
 
 

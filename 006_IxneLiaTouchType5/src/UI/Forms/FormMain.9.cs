@@ -4,10 +4,8 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using IxneLia.SharedCode2;
 using IxneLia.SharedCode2.ErrorHandling;
-using IxneLia.SharedCode2.DataAccess;
 using IxneLia.SharedCodeCS.Entity.Voices;
 using IxneLia.SharedCodeCS.Entity.Announcements;
-using IxneLia.SharedCodeCS.Entity.Websites;
 using IxneLia.SharedCodeCS.UpdateAgentLib;
 using IxneLia.SharedCodeCS.Util;
 using IxneLia.SharedCodeCS.WebService;
@@ -19,22 +17,13 @@ using IxneLia.SharedCodeUI.Reports;
 using IxneLia.SharedCodeUI.UserManagementSectionSummary;
 using IxneLia.SharedCodeUI.Util;
 using IxneLia.SharedCodeUI.Voices;
-using IxneLia.TouchType5.UI.Controls;
 using Syncfusion.Windows.Forms;
 using Xceed.Grid;
 using Xceed.SmartUI;
-using Xceed.SmartUI.Controls.ButtonBar;
-using Xceed.SmartUI.Controls.GradientLabel;
-using Xceed.SmartUI.Controls.OutlookBar;
-using Xceed.SmartUI.Controls.QuickBar;
 using Xceed.SmartUI.Controls.StatusBar;
-using Xceed.SmartUI.Controls.TabControl;
-using Xceed.SmartUI.Controls.TaskPane;
 using Xceed.SmartUI.Controls.TreeView;
-using Xceed.SmartUI.Layout.CommandBar;
 using Managers = IxneLia.SharedCodeCS.Entity.Managers;
 using MessageBox = System.Windows.Forms.MessageBox;
-using PermissionNames = IxneLia.SharedCodeCS.Entity.Websites.WebsiteManager.PermissionNames;
 
 namespace IxneLia.TouchType5.UI.Forms
 {

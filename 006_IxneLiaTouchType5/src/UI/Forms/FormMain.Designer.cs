@@ -1,6 +1,5 @@
 using System;
 using IxneLia.SharedCodeCS.Util;
-using IxneLia.SharedCodeCS.Interface;
 using Xceed.SmartUI.Controls.MenuBar;
 using Xceed.SmartUI;
 

@@ -4,37 +4,20 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Xceed.SmartUI.Controls.TreeView;
 using Xceed.SmartUI.Controls.MenuBar;
-using StatusCode = IxneLia.TouchType5.BO.StatusCode;
 using Xceed.Grid;
 using System.Threading;
 using Xceed.Editors;
 using Xceed.SmartUI.Controls.StatusBar;
-using TT5BO = IxneLia.TouchType5.BO;
-using IxneLia.TouchType5.BO;
 using IxneLia.SharedCodeCS.Util;
 using IxneLia.SharedCodeUI.Util;
 using IxneLia.SharedCodeUI.Reports;
-using IxneLia.TouchType5.UI.DataXchange;
-using IxneLia.TouchType5.UI.Forms.Lookup;
-using IxneLia.TouchType5.UI.Forms.CompositeReports;
 using System.Data.SqlClient;
-using IxneLia.Bus.DA;
-using IxneLia.Bus.BN;
 using IxneLia.SharedCodeUI.Announcements;
-using IxneLia.TouchType5.UI.Util;
-using IxneLia.SharedCodeUI.Search;
-using IxneLia.StatusClassification;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using Xceed.SmartUI.Controls.ExplorerTaskPane;
-using IxneLia.SharedCodeUI.Logs;
 using Syncfusion.Windows.Forms.Tools;
-using IxneLia.VoicesReportsManagement.BO;
 using Xceed.SmartUI.Controls.TabStrip;
-using IxneLia.TouchType5.UI.Wizards.CloseOutWizard;
-using IxneLia.StatusClassification.BO;
-using IxneLia.TT5.BN.Utils;
-using IxneLia.WordController;
 
 namespace IxneLia.TouchType5.UI.Forms
 {
