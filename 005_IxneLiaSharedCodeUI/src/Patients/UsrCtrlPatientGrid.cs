@@ -20,6 +20,7 @@ namespace IxneLia.SharedCodeUI.Patients
 		{
 			public KeyedList SuperReports = null;
 			public ReportSearchCriteria ReportSearchCriteria = null;
+			public IxneLia.SharedCodeUI.Reports.FormSearchReports.SearchType SearchType = IxneLia.SharedCodeUI.Reports.FormSearchReports.SearchType.Patient;
 		}
 		public delegate void ReportsFoundHandler(object sender, ReportsFoundArgs e);
 		public event ReportsFoundHandler ReportsFound;

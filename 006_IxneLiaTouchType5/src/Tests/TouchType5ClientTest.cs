@@ -2,7 +2,6 @@ using NUnit;
 using NUnit.Framework;
 
 using IxneLia.TouchType5;
-using IxneLia.TouchType5.Client;
 
 namespace IxneLia.TouchType5.Tests
 {
