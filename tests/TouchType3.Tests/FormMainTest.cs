@@ -1,0 +1,85 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using NUnit.Framework;
+using IxneLia.SharedCode2;
+using IxneLia.SharedCodeCS.Entity;
+using IxneLia.SharedCodeCS.Util;
+using Node = Xceed.SmartUI.Controls.TreeView.Node;
+
+namespace IxneLia.TouchType3.UI.Forms.Tests
+{
+	/// <summary>
+	/// TouchType3 started as its Main starts it, signed in as the transcriptionist: the first
+	/// download fills the navigation tree, and the window's size comes back on the next start.
+	/// </summary>
+	[TestFixture]
+	public class FormMainTest : IxneLiaTest
+	{
+		private class Client : TouchType3Client
+		{
+			public Size Size;
+			public string PoolText;
+			public int PoolAccounts;
+			public Size RestoredSize;
+
+			public override Form getMainForm()
+			{
+				Managers.Authenticate("mt", "mt123");
+				FormMain main = new FormMain();
+				Timer poll = new Timer();
+				poll.Interval = 200;
+				DateTime end = DateTime.Now.AddSeconds(60);
+				poll.Tick += delegate
+				{
+					// The welcome screen opens once the first download is in; it is closed as
+					// the user would.
+					foreach (Form form in Application.OpenForms)
+					{
+						if (form != main && form.Modal)
+						{
+							form.Close();
+							return;
+						}
+					}
+					Node pool = (Node)Field(main, "nodePoolRoot");
+					if (!pool.Text.StartsWith("Pool (") && DateTime.Now < end)
+						return;
+					poll.Stop();
+					PoolText = pool.Text;
+					PoolAccounts = ((Node)Field(main, "nodePoolByAccount")).Items.Count;
+					RestoredSize = main.ClientSize;
+					main.ClientSize = Size;
+					main.Close();
+				};
+				main.Shown += delegate { poll.Start(); };
+				return main;
+			}
+		}
+
+		private static object Field(object target, string name)
+		{
+			return target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
+		}
+
+		[Test]
+		public void DownloadFillsTreeAndWindowSizeComesBack()
+		{
+			Client first = new Client();
+			first.Size = new Size(820, 610);
+			IxneLiaApplication.InitializeApplication(first);
+
+			Assert.AreEqual("Pool (" + Managers.VoiceManager.PoolView.Count + ")", first.PoolText);
+			Assert.Greater(Managers.VoiceManager.PoolView.Count, 0);
+			Assert.Greater(first.PoolAccounts, 0);
+
+			Client second = new Client();
+			second.Size = new Size(800, 600);
+			IxneLiaApplication.InitializeApplication(second);
+
+			Assert.AreEqual(first.Size, second.RestoredSize);
+		}
+	}
+}
