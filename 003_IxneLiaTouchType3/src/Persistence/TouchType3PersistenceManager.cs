@@ -10,13 +10,14 @@ namespace IxneLia.TouchType3.Persistence
 {
 	/// <summary>
 	/// Keeps the tab groups of the main window (the Util menu's Test Code and Load Tabs) in the
-	/// persistence folder that IxneLiaApplication gives it.
+	/// program's persistence folder, which IxneLiaApplication sets up (the menu makes a new
+	/// manager each time).
 	/// </summary>
 	public class TouchType3PersistenceManager : PersistenceManager
 	{
 		private string TabGroupsFile
 		{
-			get { return Path.Combine(this.Directory, "TouchType3Persistence"); }
+			get { return Path.Combine(IxneLiaApplication.PersistenceManager.Directory, "TouchType3Persistence"); }
 		}
 
 		/// <summary>
