@@ -1,0 +1,166 @@
+using System;
+using System.Drawing;
+using System.Text;
+using System.Windows.Forms;
+using NUnit.Framework;
+using Xceed.Grid;
+using IxneLia.SharedCode2;
+using IxneLia.SharedCodeCS.Entity;
+using IxneLia.SharedCodeCS.Entity.Reports;
+using IxneLia.SharedCodeCS.Entity.Tests;
+using IxneLia.SharedCodeCS.Util;
+using IxneLia.SharedCodeCS.WebService;
+using IxneLia.SharedCodeUI.MTPayRates;
+using IxneLia.SharedCodeUI.QAPool;
+using IxneLia.SharedCodeUI.QAReportsInbox;
+using IxneLia.SharedCodeUI.Reports;
+
+namespace IxneLia.SharedCodeUI.Tests
+{
+	/// <summary>
+	/// The QA report lists and the pay rates against the server stand-in, each job through the
+	/// control the tree opens, as the Report menu calls it.
+	/// </summary>
+	[TestFixture]
+	public class QAReportsAndUserManagementTest : EntityServerTest
+	{
+		protected override bool ReportsNeeded
+		{
+			get { return true; }
+		}
+
+		private Form document;
+
+		/// <summary>
+		/// As the document window does, lets the control leave the views it follows.
+		/// </summary>
+		private void CloseDocument()
+		{
+			if (document == null)
+				return;
+			foreach (Control c in document.Controls)
+				if (c is IDestroyableControl)
+					((IDestroyableControl)c).DestroyControl();
+			document.Close();
+			document = null;
+		}
+
+		[TearDown]
+		public void TearDown()
+		{
+			CloseDocument();
+			SignIn(UserNameIxnelia, PasswordIxnelia);
+		}
+
+		private T Show<T>(T control) where T : Control
+		{
+			CloseDocument();
+			document = new Form();
+			document.Size = new Size(900, 400);
+			document.Controls.Add(control);
+			document.Show();
+			return control;
+		}
+
+		/// <summary>
+		/// The transcriptionist sends a new report of voice 6 to the QA pool; the QA reviewer
+		/// finds it in his pool list and takes it (Select for QA) into his inbox list.
+		/// </summary>
+		private SuperReport InInbox()
+		{
+			ReportEx r = new ReportEx();
+			r.transAccount = "CITYCLINIC";
+			r.tag = Guid.NewGuid().ToString();
+			r.voice = new Voice();
+			r.voice.voiceId = "6";
+			new TransWrapper().submitReportforQA(r, ZipUtil.compress(Encoding.ASCII.GetBytes("{\\rtf1 QA}")), 0);
+			SignIn("qa", "qa123");
+			SuperReport pooled = null;
+			foreach (SuperReport sr in Managers.ReportManager.QAPoolReportView)
+				if (sr.ReportEx.tag == r.tag)
+					pooled = sr;
+			Assert.IsNotNull(pooled, "not in the QA pool");
+
+			UsrCtrlQAPoolRoot pool = Show(new UsrCtrlQAPoolRoot());
+			pool.ReportView = Managers.ReportManager.QAPoolReportView;
+			Assert.IsTrue(pool.HighlightRow(pooled));
+			Assert.IsTrue(pool.IsSelectQAMenuVisible());
+			pool.SelectQA();
+			Assert.IsFalse(pool.HighlightRow(pooled));
+			string id = pooled.Report.globalTelsarixReportId;
+			Assert.IsTrue(Managers.ReportManager.QAReviewerInBoxView.Contains(id));
+			return (SuperReport)Managers.ReportManager.QAReviewerInBoxView[id];
+		}
+
+		private string ServerStatus(SuperReport sr)
+		{
+			AsynchRequestHandlerGetReportInformation arh = Managers.ReportManager.GetReportInformation(sr);
+			arh.DoCall();
+			return arh.Result.ReportEx.status;
+		}
+
+		private UsrCtrlQAReportsInboxRoot Inbox(SuperReport sr)
+		{
+			UsrCtrlQAReportsInboxRoot inbox = Show(new UsrCtrlQAReportsInboxRoot());
+			inbox.ReportView = Managers.ReportManager.QAReviewerInBoxView;
+			Assert.IsTrue(inbox.HighlightRow(sr));
+			return inbox;
+		}
+
+		[Test]
+		public void FromThePoolToTheInboxAndComplete()
+		{
+			SuperReport sr = InInbox();
+			UsrCtrlQAReportsInboxRoot inbox = Inbox(sr);
+			Assert.IsTrue(inbox.IsMarkCompleteMenuVisible());
+			inbox.MarkComplete();
+			Assert.IsFalse(inbox.HighlightRow(sr));
+			Assert.IsFalse(Managers.ReportManager.QAReviewerInBoxView.Contains(sr.Report.globalTelsarixReportId));
+			Assert.AreEqual("Complete", ServerStatus(sr));
+		}
+
+		[Test]
+		public void FromThePoolToTheInboxAndBackToTheMT()
+		{
+			SuperReport sr = InInbox();
+			UsrCtrlQAReportsInboxRoot inbox = Inbox(sr);
+			Assert.IsTrue(inbox.IsSendMTMenuVisible());
+			using (new MessageBoxAnswer(DialogResult.Yes))
+				inbox.SendMT();
+			Assert.IsFalse(Managers.ReportManager.QAReviewerInBoxView.Contains(sr.Report.globalTelsarixReportId));
+			Assert.AreEqual(SuperReport.ReportStatusReviewed, ServerStatus(sr));
+		}
+
+		private DataRow RowOf(GridControl grid, string id)
+		{
+			foreach (DataRow row in grid.DataRows)
+				if ((string)row.Cells["Id"].Value == id)
+					return row;
+			return null;
+		}
+
+		/// <summary>
+		/// The manager changes a transcriptionist's pay rate and saves it; a new list reads it back.
+		/// </summary>
+		[Test]
+		public void PayRateChangedAndReadBack()
+		{
+			SignIn(UserNameManager, PasswordManager);
+			UsrCtrlMTPayRates rates = Show(new UsrCtrlMTPayRates());
+			GridControl grid = SummariesAndSearchesTest.GridOf(rates);
+			Assert.AreEqual(0.08, RowOf(grid, "101").Cells["Rate"].Value);
+			RowOf(grid, "101").Cells["Rate"].Value = 0.09;
+			((Button)rates.Controls[1].Controls["bttnSave"]).PerformClick();
+			try
+			{
+				rates = Show(new UsrCtrlMTPayRates());
+				Assert.AreEqual(0.09, RowOf(SummariesAndSearchesTest.GridOf(rates), "101").Cells["Rate"].Value);
+			}
+			finally
+			{
+				RowOf(SummariesAndSearchesTest.GridOf(rates), "101").Cells["Rate"].Value = 0.08;
+				((Button)rates.Controls[1].Controls["bttnSave"]).PerformClick();
+			}
+		}
+	}
+}
