@@ -105,7 +105,8 @@ namespace IxneLia.SharedCodeUI.Util
 			// The request ends on its worker thread; a window its caller closed already is left.
 			if (this.InvokeRequired)
 			{
-				this.BeginInvoke(new EventHandler(_arh_Ended), new object[] { sender, e });
+				if (this.IsHandleCreated)
+					this.BeginInvoke(new EventHandler(_arh_Ended), new object[] { sender, e });
 				return;
 			}
 			this.UnSubscribeFromArhEvents();
