@@ -107,7 +107,8 @@ namespace IxneLia.SharedCodeUI.Util
 				return;
 			if (this.InvokeRequired)
 			{
-				this.BeginInvoke(new EventHandler(_arh_Ended), new object[] { sender, e });
+				if (this.IsHandleCreated)
+					this.BeginInvoke(new EventHandler(_arh_Ended), new object[] { sender, e });
 				return;
 			}
 			this.UnSubscribeFromArhEvents();
