@@ -332,6 +332,8 @@ namespace TranscriptionServer
 		{
 			return EachVoice(voices, delegate (Dictation d, User me)
 			{
+				// A voice its report already took along (completed or sent to QA) counts as moved.
+				if (Holder(d, me) && d.voice.status == to) return true;
 				if (!Holder(d, me) || (from != 0 && d.voice.status != from)) return false;
 				if (to == Store.Completed || to == Store.QA) d.voice.endDate = Store.Now();
 				if (to == Store.Available) d.voice.transcriptionist = null;

@@ -6,6 +6,9 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Win32;
+using IxneLia.WordController2;
+using IxneLia.SharedCodeCS.Entity.Reports;
+using IxneLia.SharedCodeCS.Entity.TransAccounts;
 using NUnit.Framework;
 using Xceed.Grid;
 using IxneLia.SharedCodeCS.Entity;
@@ -32,10 +35,19 @@ namespace IxneLia.SharedCodeUI.Tests
 			get { return true; }
 		}
 
+		[TestFixtureSetUp]
+		public override void TestFixtureSetUp()
+		{
+			base.TestFixtureSetUp();
+			Managers.ReportManager.LocalReports.ReportDirectory = Path.Combine(TemporaryDirectory, "LocalReports");
+			Managers.ReportManager.WordController = WordControllerFactory.getWordController();
+			Managers.TransAccountManager.Start();
+			Managers.ReportManager.Start();
+		}
+
 		[SetUp]
 		public void SetUp()
 		{
-			Managers.ReportManager.LocalReports.ReportDirectory = Path.Combine(TemporaryDirectory, "LocalReports");
 			form = new Form();
 			form.Size = new Size(1000, 500);
 			selected = new UsrCtrlSelectedVoices();
@@ -269,6 +281,44 @@ namespace IxneLia.SharedCodeUI.Tests
 			held.Voice.noteCount = 0;
 			selected.RefreshVoice();
 			WaitFor(() => ((SuperVoice)VoiceManager.Voices[sv.VoiceId]).Voice.noteCount == notes);
+		}
+
+		/// <summary>
+		/// A voice in progress with a new local report, from the first template of its account.
+		/// </summary>
+		private SuperReport WithLocalReport(SuperVoice sv)
+		{
+			SuperTransAccount sta = Managers.TransAccountManager.GetTransAccount(sv.Voice.transAccount);
+			AsynchRequestHandlerGetTemplates templates = (AsynchRequestHandlerGetTemplates)sta.Templates.GetList();
+			templates.DoCall();
+			SuperReport sr = new SuperReport(new ReportEx { transAccount = sv.Voice.transAccount, voice = sv.Voice, dictating = sv.Voice.dictatingPhysician, patient = new Patient { mrn = sv.Voice.mrn } });
+			Managers.ReportManager.CreateLocalReport(null, ((Template)templates.Result[0]).filename, sr, sv, false, true, true).DoCall();
+			WaitFor(() => selected.SelectRow(sv.VoiceId) != null && GridOf(selected).DataRows.Count > VoiceManager.SelectedView.Count);
+			return sr;
+		}
+
+		[Test]
+		public void CompleteAndSubmit()
+		{
+			SuperVoice sv = SelectedRow();
+			SuperReport sr = WithLocalReport(sv);
+			Assert.IsTrue(selected.IsCompleteAndSubmitMenuVisible());
+			selected.CompleteAndSubmitReports();
+			WaitFor(() => !Shows(GridOf(selected), sv.VoiceId));
+			Assert.IsFalse(Managers.ReportManager.LocalReports.Contains(sr));
+			Assert.AreEqual(SuperVoice.Statuses.Completed, ((SuperVoice)VoiceManager.Voices[sv.VoiceId]).Status);
+		}
+
+		[Test]
+		public void SendToQAAndSubmit()
+		{
+			SuperVoice sv = SelectedRow();
+			SuperReport sr = WithLocalReport(sv);
+			Assert.IsTrue(selected.IsSendVoiceAndSubmitReportToQAMenuVisible());
+			selected.SendVoiceAndSubmitReportToQA();
+			WaitFor(() => !Shows(GridOf(selected), sv.VoiceId));
+			Assert.IsFalse(Managers.ReportManager.LocalReports.Contains(sr));
+			Assert.IsTrue(VoiceManager.QAView.Contains(sv.VoiceId));
 		}
 
 		/// <summary>
