@@ -52,6 +52,15 @@ namespace IxneLia.SharedCodeUI.Voices
 		#region Rows
 		protected void ClearGrid()
 		{
+			foreach (DataRow row in grid.DataRows)
+			{
+				SuperVoice sv = row.Cells["Object"].Value as SuperVoice;
+				if (sv != null)
+				{
+					sv.Changed -= new SuperVoice.ChangedEventHandler(sv_Changed);
+					sv.Deleted -= new SuperVoice.DeletedEventHandler(sv_Deleted);
+				}
+			}
 			grid.DataRows.Clear();
 			rowIndex.Clear();
 		}
@@ -255,12 +264,8 @@ namespace IxneLia.SharedCodeUI.Voices
 			{
 				_voiceView.RowInserted -= new IxneLia.SharedCodeCS.Util.View.RowInsertedEventHandler(_voiceView_RowInserted);
 				_voiceView.RowDeleted -= new IxneLia.SharedCodeCS.Util.View.RowDeletedEventHandler(_voiceView_RowDeleted);
-				foreach (SuperVoice sv in _voiceView)
-				{
-					sv.Changed -= new SuperVoice.ChangedEventHandler(sv_Changed);
-					sv.Deleted -= new SuperVoice.DeletedEventHandler(sv_Deleted);
-				}
 			}
+			ClearGrid();
 			if (_reportView != null)
 			{
 				_reportView.RowInserted -= new IxneLia.SharedCodeCS.Util.View.RowInsertedEventHandler(_reportView_RowInserted);

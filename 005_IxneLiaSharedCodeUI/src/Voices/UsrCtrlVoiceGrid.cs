@@ -297,6 +297,13 @@ namespace IxneLia.SharedCodeUI.Voices
 		{
 			UnsubscribeFromVoiceView();
 		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+				UnsubscribeFromVoiceView();
+			base.Dispose(disposing);
+		}
 		#endregion
 
 		#region Action results
