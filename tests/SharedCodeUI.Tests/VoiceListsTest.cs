@@ -5,7 +5,6 @@ using System.IO;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
-using Microsoft.Win32;
 using IxneLia.WordController2;
 using IxneLia.SharedCodeCS.Entity.Reports;
 using IxneLia.SharedCodeCS.Entity.TransAccounts;
@@ -212,10 +211,8 @@ namespace IxneLia.SharedCodeUI.Tests
 		public void Play()
 		{
 			string log = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "StartStopV9.log");
-			using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\App Paths\StartStopV9.exe"))
-				key.SetValue("Path", AppDomain.CurrentDomain.BaseDirectory);
 			File.Delete(log);
-			VoiceManager.VoicePlayer.SetPlayerFilename("");
+			VoiceManager.VoicePlayer.SetPlayerFilename(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "StartStopV9.exe"));
 			SelectedRow();
 			selected.Play();
 			WaitFor(() => File.Exists(log));
