@@ -89,10 +89,12 @@ namespace IxneLia.SharedCodeUI.Voices
 			foreach (SuperReport sr in superVoice.LocalSuperReports)
 			{
 				DataRow reportRow = grid.DataRows.AddNew();
+				reportRow.Cells["Received"].Value = row.Cells["Received"].Value;
 				reportRow.Cells["Object"].Value = sr;
-				reportRow.Cells["VoiceId"].Value = "    " + sr.ToString();
+				reportRow.Cells["VoiceId"].Value = "    " + System.IO.Path.GetFileName(sr.WordDocumentFilename);
 				reportRow.Cells["Status"].Value = sr.SubmissionState.ToString();
 				reportRow.Cells["Account"].Value = sr.Report.transAccount;
+				reportRow.Cells["MRN"].Value = sr.Report.patient == null ? "" : sr.Report.patient.mrn;
 				reportRow.BackColor = sr.SubmissionFailureCount > 0 ? _warningColor : Color.Empty;
 				reportRow.EndEdit();
 			}
