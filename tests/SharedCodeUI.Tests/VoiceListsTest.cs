@@ -378,5 +378,29 @@ namespace IxneLia.SharedCodeUI.Tests
 			Assert.AreEqual(UsrCtrlSectionSummary.TypeOfItem.Physician, opened.ItemType);
 			Assert.AreEqual(((SuperPhysician)VoiceManager.PoolView.GetDictatingPhysicians().GetArrayList()[0]).Physician.id, opened.Id);
 		}
+
+		/// <summary>
+		/// A list's column layout is kept in the persistence folder when the list leaves its
+		/// window, and the next list of its kind is laid out from it.
+		/// </summary>
+		[Test]
+		public void GridLayoutKept()
+		{
+			IxneLia.SharedCodeCS.Util.PersistenceManager persistence = new IxneLia.SharedCodeCS.Util.PersistenceManager();
+			persistence.Directory = Path.Combine(TemporaryDirectory, "Persistence");
+			UsrCtrlQAVoices first = new UsrCtrlQAVoices();
+			first.PersistenceManager = persistence;
+			form.Controls.Add(first);
+			GridOf(first).Columns["MRN"].Width = 222;
+			GridOf(first).Columns["MRN"].VisibleIndex = 0;
+			GridOf(first).Columns["VoiceId"].VisibleIndex = 4;
+			form.Controls.Remove(first);
+
+			UsrCtrlQAVoices next = new UsrCtrlQAVoices();
+			next.PersistenceManager = persistence;
+			next.LoadGridFromPersistence();
+			Assert.AreEqual(222, GridOf(next).Columns["MRN"].Width);
+			Assert.AreEqual(0, GridOf(next).Columns["MRN"].VisibleIndex);
+		}
 	}
 }

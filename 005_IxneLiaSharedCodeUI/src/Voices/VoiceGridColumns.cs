@@ -25,6 +25,7 @@ namespace IxneLia.SharedCodeUI.Voices
 			grid.RowSelectorPane.Visible = false;
 			Column objectColumn = new Column("Object", typeof(object));
 			objectColumn.Visible = false;
+			objectColumn.VisibleIndex = columns.GetLength(0);
 			grid.Columns.Add(objectColumn);
 			for (int i = 0; i < columns.GetLength(0); i++)
 			{
