@@ -92,6 +92,7 @@ namespace IxneLia.SharedCodeUI.Reports
 			this.labelMrn.Location = new System.Drawing.Point(8, 92);
 			this.labelMrn.Size = new System.Drawing.Size(100, 16);
 			this.labelMrn.Text = "Patient MRN:";
+			this.txtMrn.Name = "txtMrn";
 			this.txtMrn.Location = new System.Drawing.Point(112, 90);
 			this.txtMrn.Size = new System.Drawing.Size(120, 20);
 			this.labelPatient.Location = new System.Drawing.Point(8, 120);

@@ -1,0 +1,248 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Windows.Forms;
+using NUnit.Framework;
+using IxneLia.WordController2;
+using IxneLia.SharedCodeCS.Entity;
+using IxneLia.SharedCodeCS.Entity.Reports;
+using IxneLia.SharedCodeCS.Entity.TransAccounts;
+using IxneLia.SharedCodeCS.Entity.Voices;
+using IxneLia.SharedCodeCS.Entity.Tests;
+using IxneLia.SharedCodeUI.Reports;
+
+namespace IxneLia.SharedCodeUI.Tests
+{
+	/// <summary>
+	/// The report jobs of the report list and its dialogs, against the transcription server and
+	/// Word stand-ins: the dialogs run modally, and the test answers them as a user would.
+	/// </summary>
+	[TestFixture]
+	public class ReportListJobsTest : EntityServerTest
+	{
+		private Form window;
+		private UsrCtrlReportsGridLocalReports unsubmitted;
+
+		protected override bool ReportsNeeded
+		{
+			get { return true; }
+		}
+
+		private ReportManager ReportManager
+		{
+			get { return Managers.ReportManager; }
+		}
+
+		[TestFixtureSetUp]
+		public override void TestFixtureSetUp()
+		{
+			base.TestFixtureSetUp();
+			ReportManager.LocalReports.ReportDirectory = Path.Combine(TemporaryDirectory, "LocalReports");
+			ReportManager.WordController = WordControllerFactory.getWordController();
+			ReportManager.LocalReports.wordController = ReportManager.WordController;
+			Managers.TransAccountManager.Start();
+			ReportManager.Start();
+		}
+
+		[SetUp]
+		public void ShowUnsubmitted()
+		{
+			SignIn(UserNameIxnelia, PasswordIxnelia);
+			unsubmitted = new UsrCtrlReportsGridLocalReports();
+			unsubmitted.ReportView = ReportManager.LocalReports;
+			window = new Form();
+			window.Size = new System.Drawing.Size(1000, 400);
+			unsubmitted.Dock = DockStyle.Fill;
+			window.Controls.Add(unsubmitted);
+			window.Show();
+			Application.DoEvents();
+		}
+
+		[TearDown]
+		public void CloseUnsubmitted()
+		{
+			unsubmitted.DestroyControl();
+			foreach (Form f in new ArrayList(Application.OpenForms))
+				f.Close();
+			foreach (SuperReport sr in ReportManager.LocalReports)
+			{
+				if (ReportManager.WordController.documentOpen(sr.WordDocumentFilename))
+					ReportManager.WordController.closeDocument(sr.WordDocumentFilename);
+				File.Delete(sr.WordDocumentFilename);
+			}
+			ReportManager.LocalReports.Clear();
+		}
+
+		/// <summary>
+		/// File, New Report for a selected voice: FormCreateReport checks the voice, downloads
+		/// the account's templates and makes the local report, which shows in Unsubmitted.
+		/// </summary>
+		private SuperReport CreateReport(SuperVoice sv)
+		{
+			FormCreateReport form = new FormCreateReport();
+			form.VoiceId = sv.Voice.voiceId;
+			form.SelectedSuperTransAcc = Managers.TransAccountManager.GetTransAccount(sv.Voice.transAccount);
+			UserAnswers.OnShown<FormCreateReport>(delegate(FormCreateReport f) { f.AcceptButton.PerformClick(); });
+			Assert.AreEqual(DialogResult.OK, form.ShowDialog());
+			Application.DoEvents();
+			Assert.AreSame(sv, form.SuperVoice);
+			return form.SuperReport;
+		}
+
+		private SuperReport ServerReport(SuperVoice sv)
+		{
+			AsynchRequestHandlerGetReportsByVoiceId arh = ReportManager.GetReportsByVoiceId(sv.VoiceId);
+			arh.DoCall();
+			SuperReport newest = null;
+			foreach (SuperReport sr in arh.Result)
+				if (newest == null || Convert.ToInt32(sr.ReportEx.id) > Convert.ToInt32(newest.ReportEx.id))
+					newest = sr;
+			return newest;
+		}
+
+		private bool InUnsubmitted(SuperReport sr)
+		{
+			Application.DoEvents();
+			return unsubmitted.HighlightRow(sr);
+		}
+
+		[Test]
+		public void CreateReportAppearsInUnsubmitted()
+		{
+			SuperVoice sv = SelectedVoice();
+			SuperReport sr = CreateReport(sv);
+			Assert.IsTrue(File.Exists(sr.WordDocumentFilename));
+			Assert.IsTrue(ReportManager.LocalReports.Contains(sr));
+			Assert.IsTrue(sv.LocalSuperReports.Contains(sr));
+			Assert.IsTrue(InUnsubmitted(sr));
+			Assert.AreSame(sr, unsubmitted.GetSelected());
+			Recycle(sv);
+		}
+
+		[Test]
+		public void SubmitLeavesUnsubmittedAndReachesServer()
+		{
+			SuperVoice sv = SelectedVoice();
+			SuperReport sr = CreateReport(sv);
+			Assert.IsTrue(InUnsubmitted(sr));
+			unsubmitted.Submit();
+			Assert.IsFalse(InUnsubmitted(sr));
+			Assert.IsFalse(File.Exists(sr.WordDocumentFilename));
+			Assert.AreEqual("Complete", ServerReport(sv).ReportEx.status);
+			Recycle(sv);
+		}
+
+		[Test]
+		public void SubmitQASendsToQAPool()
+		{
+			SuperVoice sv = SelectedVoice();
+			SuperReport sr = CreateReport(sv);
+			Assert.IsTrue(InUnsubmitted(sr));
+			unsubmitted.SubmitQA();
+			Assert.IsFalse(InUnsubmitted(sr));
+			Assert.AreEqual(SuperReport.ReportStatusReview, ServerReport(sv).ReportEx.status);
+			Recycle(sv);
+		}
+
+		[Test]
+		public void DeleteLocalAsksFirst()
+		{
+			SuperVoice sv = SelectedVoice();
+			SuperReport sr = CreateReport(sv);
+			Assert.IsTrue(InUnsubmitted(sr));
+			UserAnswers.MessageBox(DialogResult.No);
+			unsubmitted.DeleteLocal();
+			Assert.IsTrue(File.Exists(sr.WordDocumentFilename));
+			Assert.IsTrue(InUnsubmitted(sr));
+
+			UserAnswers.MessageBox(DialogResult.Yes);
+			unsubmitted.DeleteLocal();
+			Assert.IsFalse(File.Exists(sr.WordDocumentFilename));
+			Assert.IsFalse(ReportManager.LocalReports.Contains(sr));
+			Assert.IsFalse(sv.LocalSuperReports.Contains(sr));
+			Assert.IsFalse(InUnsubmitted(sr));
+			Recycle(sv);
+		}
+
+		[Test]
+		public void EditTextOpensTheDocumentInWord()
+		{
+			SuperVoice sv = SelectedVoice();
+			SuperReport sr = CreateReport(sv);
+			ReportManager.WordController.closeDocument(sr.WordDocumentFilename);
+			Assert.IsTrue(InUnsubmitted(sr));
+			unsubmitted.EditText();
+			Assert.IsTrue(ReportManager.WordController.documentOpen(sr.WordDocumentFilename));
+			Recycle(sv);
+		}
+
+		/// <summary>
+		/// The properties typed in FormCreateReport travel in the document: loading the
+		/// unsubmitted reports again finds them.
+		/// </summary>
+		[Test]
+		public void EditPropertiesWritesThemIntoTheDocument()
+		{
+			SuperVoice sv = SelectedVoice();
+			SuperReport sr = CreateReport(sv);
+			Assert.IsTrue(InUnsubmitted(sr));
+			UserAnswers.OnShown<FormCreateReport>(delegate(FormCreateReport f)
+			{
+				((TextBox)f.Controls.Find("txtMrn", true)[0]).Text = "MRN-EDITED";
+				f.AcceptButton.PerformClick();
+			});
+			unsubmitted.EditProperties();
+			ReportManager.WordController.closeDocument(sr.WordDocumentFilename);
+
+			ReportManager.LocalReports.Clear();
+			ReportManager.LocalReports.Load().DoCall();
+			SuperReport loaded = (SuperReport)ReportManager.LocalReports[sr.WordDocumentFilename];
+			Assert.AreEqual("MRN-EDITED", loaded.ReportEx.patient.mrn);
+			Recycle(sv);
+		}
+
+		/// <summary>
+		/// The menu follows the report: an unsubmitted report is edited and submitted, a report in
+		/// the QA pool is only taken for QA by a reviewer, and an account that takes QA
+		/// submissions only hides the plain submit.
+		/// </summary>
+		[Test]
+		public void MenuRulesByReportStatus()
+		{
+			SuperVoice sv = SelectedVoice();
+			SuperReport sr = CreateReport(sv);
+			Assert.IsTrue(InUnsubmitted(sr));
+			Assert.IsTrue(unsubmitted.IsSubmitMenuVisible());
+			Assert.IsTrue(unsubmitted.IsEditTextMenuVisible());
+			Assert.IsTrue(unsubmitted.IsDeleteLocalVisible());
+			Assert.IsFalse(unsubmitted.IsSelectQAMenuVisible());
+			Assert.IsFalse(unsubmitted.IsDeleteRemoteVisible());
+
+			SuperTransAccount sta = Managers.TransAccountManager.GetTransAccount(sr.Report.transAccount);
+			sta.AllowsQASubmissionsOnly = true;
+			try
+			{
+				unsubmitted.EnableDisableContextMenuItems();
+				Assert.IsFalse(unsubmitted.IsSubmitMenuVisible());
+				Assert.IsTrue(unsubmitted.IsSubmitQAMenuVisible());
+			}
+			finally
+			{
+				sta.AllowsQASubmissionsOnly = false;
+			}
+
+			unsubmitted.SubmitQA();
+			SignIn("qa", "qa123");
+			UsrCtrlReportsGrid pool = new UsrCtrlReportsGrid();
+			pool.ReportView = ReportManager.QAPoolReportView;
+			SuperReport inPool = (SuperReport)ReportManager.QAPoolReportView[ServerReport(sv).Report.globalTelsarixReportId];
+			Assert.IsTrue(pool.HighlightRow(inPool));
+			Assert.IsTrue(pool.IsSelectQAMenuVisible());
+			Assert.IsTrue(pool.IsPreviewReportsVisible());
+			Assert.IsFalse(pool.IsSubmitMenuVisible());
+			Assert.IsFalse(pool.IsEditTextMenuVisible());
+			SignIn(UserNameIxnelia, PasswordIxnelia);
+			Recycle(sv);
+		}
+	}
+}
