@@ -91,11 +91,13 @@ namespace TranscriptionServer
 		#endregion
 
 		#region Accounts
+		/// <summary>A copy of a user's account without the password.</summary>
 		private static Account Public(Account a)
 		{
 			Account c = new Account();
 			c.accountId = a.accountId; c.username = a.username; c.title = a.title; c.firstName = a.firstName; c.middleName = a.middleName;
 			c.lastName = a.lastName; c.comment = a.comment; c.fax = a.fax; c.pager = a.pager; c.email = a.email; c.active = a.active;
+			c.changePasswordNextLogon = a.changePasswordNextLogon; c.lastLoginDate = a.lastLoginDate;
 			return c;
 		}
 
@@ -504,13 +506,14 @@ namespace TranscriptionServer
 			return u;
 		}
 
-		/// <summary>Stores the names the client sends for a managed transcriptionist (the record carries no rate field).</summary>
+		/// <summary>Stores the pay rate the client sends for a managed transcriptionist.</summary>
 		[WebMethod(EnableSession = true)][SoapRpcMethod]
 		public void UpdateManagedTranscriptionistsPayRates(Transcriptionist transcriptionist)
 		{
 			lock (Store.Sync)
 			{
 				User u = ManagedUser(((Transcriptionist)Store.Required(transcriptionist, "Transcriptionist")).id, IsMT);
+				u.account.MTRate = transcriptionist.MTRate;
 				u.account.lastUpdateDate = Store.Now();
 			}
 		}
@@ -524,6 +527,7 @@ namespace TranscriptionServer
 			lock (Store.Sync)
 			{
 				User u = ManagedUser(((QAReviewer)Store.Required(qaReviewer, "QA reviewer")).id, IsQA);
+				u.account.QARate = qaReviewer.QARate;
 				u.account.lastUpdateDate = Store.Now();
 			}
 		}
