@@ -152,7 +152,7 @@ namespace IxneLia.SharedCodeUI.Patients
 		private void FormMergePatient_Load(object sender, System.EventArgs e)
 		{
 			comboTransAcc.Items.Clear();
-			foreach (SuperTransAccount sta in Managers.TransAccountManager.GetTransAccounts(RoleFilter.Normal))
+			foreach (SuperTransAccount sta in Managers.TransAccountManager.GetTransAccounts(RoleFilter.TranscriptionistAndManager))
 				comboTransAcc.Items.Add(sta.TransAccount.name);
 			if (comboTransAcc.Items.Count > 0)
 				comboTransAcc.SelectedIndex = 0;

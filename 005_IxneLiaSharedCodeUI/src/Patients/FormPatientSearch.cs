@@ -195,7 +195,7 @@ namespace IxneLia.SharedCodeUI.Patients
 		{
 			comboTransAcc.Items.Clear();
 			comboTransAcc.Items.Add(AllAccounts);
-			foreach (SuperTransAccount sta in Managers.TransAccountManager.GetTransAccounts(RoleFilter.Normal))
+			foreach (SuperTransAccount sta in Managers.TransAccountManager.GetTransAccounts(RoleFilter.TranscriptionistAndManager))
 				comboTransAcc.Items.Add(sta.TransAccount.name);
 			comboTransAcc.SelectedIndex = 0;
 			txtMRN.Select();

@@ -137,6 +137,7 @@ namespace IxneLia.SharedCodeUI.Physicians.ReferringRequest
 			this.labelTransAccountsTitle.Size = new System.Drawing.Size(420, 36);
 			this.labelTransAccountsTitle.Text = "Transcription Accounts: route the reports of the checked accounts to the physician, and fax them where a number is given.";
 			this.usrCtrlTransAccList.Location = new System.Drawing.Point(12, 54);
+			this.usrCtrlTransAccList.Name = "usrCtrlTransAccList";
 			this.panelTransAccounts.Controls.Add(this.labelTransAccountsTitle);
 			this.panelTransAccounts.Controls.Add(this.usrCtrlTransAccList);
 			this.panelTransAccounts.Dock = System.Windows.Forms.DockStyle.Fill;
@@ -144,7 +145,9 @@ namespace IxneLia.SharedCodeUI.Physicians.ReferringRequest
 			// panelPages
 			// 
 			this.usrCtrlSearchResults.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.usrCtrlSearchResults.Name = "usrCtrlSearchResults";
 			this.usrCtrlConclusions.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.usrCtrlConclusions.Name = "usrCtrlConclusions";
 			this.panelPages.Controls.Add(this.panelCriteria);
 			this.panelPages.Controls.Add(this.usrCtrlSearchResults);
 			this.panelPages.Controls.Add(this.panelTransAccounts);
@@ -265,7 +268,7 @@ namespace IxneLia.SharedCodeUI.Physicians.ReferringRequest
 						MessageBox.Show("Please select a physician.", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 						return;
 					}
-					usrCtrlTransAccList.PopulateTransAccounts(Managers.TransAccountManager.GetTransAccounts(RoleFilter.Normal),
+					usrCtrlTransAccList.PopulateTransAccounts(Managers.TransAccountManager.GetTransAccounts(RoleFilter.TranscriptionistAndManager),
 						selected == null ? txtFax.Text.Trim() : selected.Physician.faxNumber);
 					ShowPage(Page.TransAccounts);
 					break;

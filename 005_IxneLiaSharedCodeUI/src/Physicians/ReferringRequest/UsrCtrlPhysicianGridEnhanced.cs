@@ -43,7 +43,7 @@ namespace IxneLia.SharedCodeUI.Physicians.ReferringRequest
 		/// </summary>
 		public void BeginTransAccountLookup()
 		{
-			foreach (SuperTransAccount sta in Managers.TransAccountManager.GetTransAccounts(RoleFilter.Normal))
+			foreach (SuperTransAccount sta in Managers.TransAccountManager.GetTransAccounts(RoleFilter.TranscriptionistAndManager))
 			{
 				PhysicianSearchCriteria criteria = new PhysicianSearchCriteria();
 				criteria.firstName = _transAccLookupSearchCriteria.firstName;
