@@ -107,7 +107,7 @@ namespace IxneLia.SharedCodeUI.Patients
 			this.txtFirstName.TabIndex = 4;
 			this.labelDOB.Location = new System.Drawing.Point(9, 150);
 			this.labelDOB.Size = new System.Drawing.Size(123, 21);
-			this.labelDOB.Text = "Date of Birth (yyyy-mm-dd):";
+			this.labelDOB.Text = "Date of Birth:";
 			this.txtDOB.Location = new System.Drawing.Point(132, 150);
 			this.txtDOB.Name = "txtDOB";
 			this.txtDOB.Size = new System.Drawing.Size(150, 20);

@@ -62,8 +62,12 @@ namespace IxneLia.SharedCodeUI.Physicians
 					FillRow(row, sp);
 					row.EndEdit();
 				}
+				// The first physician starts selected, as the current row.
 				if (grid.DataRows.Count > 0)
+				{
 					grid.CurrentRow = grid.DataRows[0];
+					grid.SelectedRows.Add(grid.DataRows[0]);
+				}
 				grid.Refresh();
 			}
 		}
