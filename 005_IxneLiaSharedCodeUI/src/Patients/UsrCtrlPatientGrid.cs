@@ -32,6 +32,7 @@ namespace IxneLia.SharedCodeUI.Patients
 		private ColumnManagerRow columnManagerRow1 = new ColumnManagerRow();
 		private ContextMenu cmPatient = new ContextMenu();
 		private MenuItem mnItemFindReports = new MenuItem("&Find Reports");
+		private MenuItem mnItemRecentRefPhysicians = new MenuItem("Recent Referring &Physicians...");
 		private ArrayList _patientArrayList = new ArrayList();
 		private FormServerCommProgress progressForm = null;
 
@@ -60,6 +61,8 @@ namespace IxneLia.SharedCodeUI.Patients
 
 			cmPatient.MenuItems.Add(mnItemFindReports);
 			mnItemFindReports.Click += new EventHandler(mnItemFindReports_Click);
+			cmPatient.MenuItems.Add(mnItemRecentRefPhysicians);
+			mnItemRecentRefPhysicians.Click += new EventHandler(mnItemRecentRefPhysicians_Click);
 			grid.ContextMenu = cmPatient;
 			grid.DoubleClick += new EventHandler(grid_DoubleClick);
 			this.Controls.Add(grid);
@@ -167,6 +170,20 @@ namespace IxneLia.SharedCodeUI.Patients
 		private void mnItemFindReports_Click(object sender, EventArgs e)
 		{
 			BeginFindReports();
+		}
+
+		/// <summary>
+		/// The recent referring physicians of the first selected patient.
+		/// </summary>
+		private void mnItemRecentRefPhysicians_Click(object sender, EventArgs e)
+		{
+			Patient[] patients = GetSelectedPatients();
+			if (patients.Length == 0)
+				return;
+			IxneLia.SharedCodeUI.Physicians.FormLookupRecentRefPhysicians form = new IxneLia.SharedCodeUI.Physicians.FormLookupRecentRefPhysicians();
+			form.StartupTransAccount = patients[0].transAccount;
+			form.StartUpMRN = patients[0].mrn;
+			form.ShowDialog(this.FindForm());
 		}
 
 		private void arhFindReports_Completed(object sender, EventArgs e)
