@@ -34,6 +34,7 @@ namespace IxneLia.SharedCodeUI.Voices
 		private int autoSelectFailures = 0;
 		private int autoSelectMaxTries = 10;
 		private bool _autoSelectAfterAction = false;
+		private bool _createReportAfterSelect = false;
 
 		public VoiceActions(Control owner)
 		{
@@ -133,6 +134,26 @@ namespace IxneLia.SharedCodeUI.Voices
 			Begin("Selecting Voice File...", Managers.VoiceManager.Select(sv), new EventHandler(arhSelect_Completed));
 		}
 
+		/// <summary>
+		/// Selects the voice, then opens New Report for it.
+		/// </summary>
+		public void SelectAndCreateReport(SuperVoice sv)
+		{
+			_createReportAfterSelect = true;
+			Select(sv);
+		}
+
+		/// <summary>
+		/// New Report for a voice in progress, from one of its account's templates.
+		/// </summary>
+		public void CreateReport(SuperVoice sv)
+		{
+			IxneLia.SharedCodeUI.Reports.FormCreateReport fcr = new IxneLia.SharedCodeUI.Reports.FormCreateReport();
+			fcr.VoiceId = sv.Voice.voiceId;
+			fcr.SelectedSuperTransAcc = Managers.TransAccountManager.GetTransAccount(sv.Voice.transAccount);
+			fcr.ShowDialog(_owner.FindForm());
+		}
+
 		public void Suspend(ArrayList svs)
 		{
 			Begin("Suspending Voice File(s)...", Managers.VoiceManager.Suspend(ToVoices(svs)), null);
@@ -181,11 +202,11 @@ namespace IxneLia.SharedCodeUI.Voices
 		}
 
 		/// <summary>
-		/// Downloads the voice again, with its notes and history.
+		/// Downloads the voice again, with its notes and history, into the voice the lists show.
 		/// </summary>
 		public void Refresh(SuperVoice sv)
 		{
-			Begin("Refreshing Voice File...", Managers.VoiceManager.GetNotesAndHistory(sv.Voice), null);
+			Begin("Refreshing Voice File...", Managers.VoiceManager.GetNotesAndHistory(sv.Voice), new EventHandler(arhRefresh_Completed));
 		}
 
 		public void Play(SuperVoice sv)
@@ -310,8 +331,26 @@ namespace IxneLia.SharedCodeUI.Voices
 		{
 			AsynchRequestHandlerSelect arh = (AsynchRequestHandlerSelect)sender;
 			SuperVoice sv = (SuperVoice)Managers.VoiceManager.Voices[arh.voice.Voice.voiceId];
-			if (sv != null && sv.Status == SuperVoice.Statuses.InProgress && VoiceSelected != null)
-				VoiceSelected(sv);
+			bool createReport = _createReportAfterSelect;
+			_createReportAfterSelect = false;
+			if (sv != null && sv.Status == SuperVoice.Statuses.InProgress)
+			{
+				if (VoiceSelected != null)
+					VoiceSelected(sv);
+				if (createReport)
+					CreateReport(sv);
+			}
+		}
+
+		private void arhRefresh_Completed(object sender, EventArgs e)
+		{
+			SuperVoice result = ((AsynchRequestHandlerGetNotesAndHistory)sender).Result;
+			SuperVoice sv = (SuperVoice)Managers.VoiceManager.Voices[result.Voice.voiceId];
+			if (sv != null)
+			{
+				sv.Voice = result.Voice;
+				sv.OnChanged(EventArgs.Empty);
+			}
 		}
 
 		private void arhLeftUser_Completed(object sender, EventArgs e)

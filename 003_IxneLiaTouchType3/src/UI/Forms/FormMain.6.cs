@@ -5,21 +5,16 @@ using System.Windows.Forms;
 using IxneLia.SharedCodeUI.Patients;
 using IxneLia.SharedCodeCS.Entity;
 using IxneLia.SharedCodeCS.Entity.Downloads;
-using IxneLia.SharedCodeCS.Entity.Patients;
 using IxneLia.SharedCodeCS.Entity.Reports;
 using IxneLia.SharedCodeCS.Entity.TransAccounts;
 using IxneLia.SharedCodeCS.Entity.Voices;
 using IxneLia.SharedCodeCS.WebService;
 using IxneLia.SharedCodeCS.Util;
 using IxneLia.SharedCodeUI;
-using IxneLia.SharedCodeUI.FrontDoors;
-using IxneLia.SharedCodeUI.Notes;
 using IxneLia.SharedCodeUI.Reports;
-using IxneLia.SharedCodeUI.Search;
 using IxneLia.SharedCodeUI.TransAccounts;
 using IxneLia.SharedCodeUI.Util;
 using IxneLia.SharedCodeUI.Voices;
-using IxneLia.SharedCodeUI.Voices.TranscriptionSummary;
 using IxneLia.SharedCode.ErrorHandling;
 using IxneLia.TouchType3.Persistence;
 using Xceed.SmartUI;
@@ -651,7 +646,7 @@ namespace IxneLia.TouchType3.UI.Forms
             {
                 // Case-insensitive match, so a differently cased name of the startup workspace is
                 // still left out.
-                if (workspacename.ToLower() != this.nameOfLastWorkspace.ToLower())
+                if (workspacename.ToLower() != nameOfLastWorkspace.ToLower())
                     comboBoxToolWorkspace.Items.Add(workspacename);
             }
             _ignore_comboBoxToolWorkspace_SelectedChanged = false;
