@@ -48,8 +48,8 @@ namespace IxneLia.SharedCodeUI.Voices
 			listView.FullRowSelect = true;
 			listView.MultiSelect = false;
 			listView.Dock = DockStyle.Fill;
-			foreach (string column in new string[] { "", "Voices", "Available", "In Progress", "Reserved", "Suspended", "Minutes", "Oldest" })
-				listView.Columns.Add(column, column == "" ? 200 : 80, HorizontalAlignment.Left);
+			foreach (string column in new string[] { "", "Voices", "Available", "In Progress", "Reserved", "Suspended", "QA", "Completed", "Minutes", "Oldest" })
+				listView.Columns.Add(column, column == "" ? 200 : column == "Oldest" ? 130 : 75, HorizontalAlignment.Left);
 			listView.ItemActivate += new EventHandler(listView_ItemActivate);
 			this.Controls.Add(listView);
 		}
@@ -116,7 +116,7 @@ namespace IxneLia.SharedCodeUI.Voices
 			foreach (VoiceStatistics vs in Managers.VoiceManager.CalculateStatistics(grouped, groupBy[(int)statsType]))
 			{
 				ListViewItem item = new ListViewItem(new string[] { (string)names[vs.Id], counts[vs.Id].ToString(), vs.UnassignedCount.ToString(),
-					vs.InProgressCount.ToString(), vs.ReservedCount.ToString(), vs.SuspendedCount.ToString(), vs.TotalMinutes.ToString(), vs.Oldest.ToString("g") });
+					vs.InProgressCount.ToString(), vs.ReservedCount.ToString(), vs.SuspendedCount.ToString(), vs.QACount.ToString(), vs.CompletedCount.ToString(), vs.TotalMinutes.ToString(), vs.Oldest.ToString("g") });
 				item.Tag = statsType == StatisticsType.Status ? names[vs.Id] : vs.Id;
 				listView.Items.Add(item);
 			}
