@@ -9,6 +9,7 @@ using Microsoft.Win32;
 using NUnit.Framework;
 using Xceed.Grid;
 using IxneLia.SharedCodeCS.Entity;
+using IxneLia.SharedCodeCS.Entity.Physicians;
 using IxneLia.SharedCodeCS.Entity.Tests;
 using IxneLia.SharedCodeCS.Entity.Voices;
 using IxneLia.SharedCodeUI.Voices;
@@ -24,6 +25,7 @@ namespace IxneLia.SharedCodeUI.Tests
 	{
 		private Form form;
 		private UsrCtrlSelectedVoices selected;
+		private ArrayList touched = new ArrayList();
 
 		protected override bool ReportsNeeded
 		{
@@ -48,7 +50,14 @@ namespace IxneLia.SharedCodeUI.Tests
 			selected.DestroyControl();
 			form.Close();
 			foreach (SuperVoice sv in new ArrayList(VoiceManager.SelectedView.GetArrayList()))
-				Recycle(sv);
+				touched.Add(sv.VoiceId);
+			foreach (string voiceId in touched)
+			{
+				SuperVoice sv = (SuperVoice)VoiceManager.Voices[voiceId];
+				if (sv.Status != SuperVoice.Statuses.Available)
+					Recycle(sv);
+			}
+			touched.Clear();
 		}
 
 		private static void WaitFor(Func<bool> condition)
@@ -83,6 +92,7 @@ namespace IxneLia.SharedCodeUI.Tests
 		private SuperVoice SelectedRow()
 		{
 			SuperVoice sv = SelectedVoice();
+			touched.Add(sv.VoiceId);
 			WaitFor(() => selected.SelectRow(sv.VoiceId) != null);
 			return sv;
 		}
@@ -151,7 +161,6 @@ namespace IxneLia.SharedCodeUI.Tests
 			selected.ReturnToTelsarix();
 			WaitFor(() => !Shows(GridOf(selected), sv.VoiceId));
 			Assert.AreEqual(SuperVoice.Statuses.Locked, ((SuperVoice)VoiceManager.Voices[sv.VoiceId]).Status);
-			Recycle(sv);
 		}
 
 		[Test]
@@ -200,6 +209,68 @@ namespace IxneLia.SharedCodeUI.Tests
 			WaitFor(() => File.Exists(log));
 		}
 
+		private static T Open<T>() where T : Form
+		{
+			foreach (Form f in Application.OpenForms)
+				if (f is T)
+					return (T)f;
+			return null;
+		}
+
+		private static object Field(object o, string name)
+		{
+			return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
+		}
+
+		[Test]
+		public void Edit()
+		{
+			SuperVoice sv = SelectedRow();
+			System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer();
+			answer.Interval = 200;
+			answer.Tick += delegate
+			{
+				FormEditVoice edit = Open<FormEditVoice>();
+				if (edit == null)
+					return;
+				answer.Stop();
+				((TextBox)Field(edit, "txtMRN")).Text = "999002";
+				edit.AcceptButton.PerformClick();
+			};
+			answer.Start();
+			selected.Edit();
+			Assert.AreEqual("999002", ((SuperVoice)VoiceManager.Voices[sv.VoiceId]).Voice.mrn);
+		}
+
+		[Test]
+		public void DetailsAndNotes()
+		{
+			SuperVoice sv = SelectedRow();
+			VoiceManager.AddVoiceNote(sv.Voice, new VoiceNote { noteText = "Check the MRN" }).DoCall();
+			selected.ShowVoiceDetails();
+			FormVoiceDetails details = Open<FormVoiceDetails>();
+			Assert.AreEqual(sv.VoiceId, ((Label)Field(details, "lblVoiceId")).Text);
+			details.Close();
+
+			selected.ShowVoiceNotes();
+			details = Open<FormVoiceDetails>();
+			Control notes = (Control)Field(details, "voiceNotesPanel");
+			WaitFor(() => notes.Controls[0].Text.Contains("Check the MRN"));
+			details.Close();
+		}
+
+		[Test]
+		public void RefreshVoice()
+		{
+			SuperVoice sv = SelectedRow();
+			VoiceManager.AddVoiceNote(sv.Voice, new VoiceNote { noteText = "Refresh me" }).DoCall();
+			SuperVoice held = (SuperVoice)VoiceManager.Voices[sv.VoiceId];
+			int notes = held.Voice.noteCount;
+			held.Voice.noteCount = 0;
+			selected.RefreshVoice();
+			WaitFor(() => ((SuperVoice)VoiceManager.Voices[sv.VoiceId]).Voice.noteCount == notes);
+		}
+
 		/// <summary>
 		/// Which voice actions the menus offer for which status.
 		/// </summary>
@@ -210,12 +281,14 @@ namespace IxneLia.SharedCodeUI.Tests
 			pool.VoiceView = VoiceManager.PoolView;
 			form.Controls.Add(pool);
 			pool.SelectRow(((SuperVoice)VoiceManager.PoolView[0]).VoiceId);
-			Assert.IsTrue(pool.IsSelectMenuVisible());
+			Assert.IsTrue(pool.IsSelectMenuVisible() && pool.IsSelectAndCreateMenuVisible());
+			Assert.IsFalse(pool.IsCreateReportMenuVisible());
 			Assert.IsFalse(pool.IsCompleteMenuVisible() || pool.IsSuspendMenuVisible() || pool.IsReturnToPoolMenuVisible());
 			pool.DestroyControl();
 
 			SelectedRow();
-			Assert.IsFalse(selected.IsSelectMenuVisible());
+			Assert.IsFalse(selected.IsSelectMenuVisible() || selected.IsSelectAndCreateMenuVisible());
+			Assert.IsTrue(selected.IsCreateReportMenuVisible());
 			Assert.IsTrue(selected.IsSuspendMenuVisible() && selected.IsCompleteMenuVisible() && selected.IsSendVoiceQAMenuVisible()
 				&& selected.IsMarkIncompleteMenuVisible() && selected.IsReturnToPoolMenuVisible() && selected.IsReturnToTelsarixMenuVisible());
 			Assert.IsFalse(selected.IsCompleteAndSubmitMenuVisible(), "no report to submit");
@@ -239,6 +312,24 @@ namespace IxneLia.SharedCodeUI.Tests
 			Assert.AreEqual(Color.Empty, row.Cells["Account"].BackColor);
 			Assert.AreEqual(UsrCtrlVoiceGrid.HighlightColumnType.Status, UsrCtrlVoiceGrid.HighlightColumnType.STAT);
 			list.DestroyControl();
+		}
+
+		[Test]
+		public void SectionSummaryOpensItem()
+		{
+			UsrCtrlSectionSummary summary = new UsrCtrlSectionSummary();
+			summary.VoiceView = VoiceManager.PoolView;
+			summary.ItemType = UsrCtrlSectionSummary.TypeOfItem.Physician;
+			form.Controls.Add(summary);
+			summary.PopulateItems();
+			UsrCtrlSectionSummary.ItemOpeningEventArgs opened = null;
+			summary.ItemOpening += delegate(object s, UsrCtrlSectionSummary.ItemOpeningEventArgs e) { opened = e; };
+			LinkLabel link = null;
+			foreach (Control c in summary.Controls[0].Controls)
+				link = link ?? c as LinkLabel;
+			typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) });
+			Assert.AreEqual(UsrCtrlSectionSummary.TypeOfItem.Physician, opened.ItemType);
+			Assert.AreEqual(((SuperPhysician)VoiceManager.PoolView.GetDictatingPhysicians().GetArrayList()[0]).Physician.id, opened.Id);
 		}
 	}
 }
