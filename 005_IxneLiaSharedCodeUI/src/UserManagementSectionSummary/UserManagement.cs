@@ -70,6 +70,7 @@ namespace IxneLia.SharedCodeUI.UserManagementSectionSummary
 				column.ReadOnly = name != editable;
 				grid.Columns.Add(column);
 			}
+			grid.FixedHeaderRows.Add(new ColumnManagerRow());
 			grid.Dock = DockStyle.Fill;
 			panelButtons.Dock = DockStyle.Bottom;
 			panelButtons.Height = 36;

@@ -298,6 +298,7 @@ namespace IxneLia.SharedCodeCS.Entity.TransAccounts
 					}
 					break;
 
+				case RoleFilter.QAAdminOnly:
 				case RoleFilter.QAManagement:
 					temp = userRelationships.QAManagement.transAccounts.Values;
 					foreach (SuperTransAccount sta in temp)
