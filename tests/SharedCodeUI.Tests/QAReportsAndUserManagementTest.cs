@@ -162,5 +162,17 @@ namespace IxneLia.SharedCodeUI.Tests
 				((Button)rates.Controls[1].Controls["bttnSave"]).PerformClick();
 			}
 		}
+
+		/// <summary>
+		/// The accounts the main form shows the User Management area for: a QA administrator's
+		/// (QA management) accounts, none for a transcriptionist.
+		/// </summary>
+		[Test]
+		public void UserManagementAccountsAreTheQAAdministratorsOnly()
+		{
+			Assert.AreEqual(0, Managers.TransAccountManager.GetTransAccounts(RoleFilter.QAAdminOnly).Count);
+			SignIn("qa", "qa123");
+			Assert.AreEqual(2, Managers.TransAccountManager.GetTransAccounts(RoleFilter.QAAdminOnly).Count);
+		}
 	}
 }
