@@ -1,0 +1,110 @@
+using System;
+using System.Collections;
+using System.Windows.Forms;
+using NUnit.Framework;
+using IxneLia.SharedCode2;
+using IxneLia.SharedCodeCS.Entity;
+using IxneLia.SharedCodeCS.Entity.TransAccounts;
+using IxneLia.SharedCodeCS.Entity.Voices;
+using IxneLia.SharedCodeCS.Util;
+using IxneLia.TouchType5.UI.Forms;
+using Xceed.SmartUI.Controls.TreeView;
+
+namespace IxneLia.TouchType5.Tests
+{
+	/// <summary>
+	/// TouchType5 as Main starts it, against the transcription server stand-in: the sign-in, then
+	/// the main window's tree filled from the first download.
+	/// </summary>
+	[TestFixture]
+	public class TouchType5StartTest : IxneLiaTest
+	{
+		private FormMain mainForm;
+		private Hashtable nodeTexts;
+		private ArrayList poolAccountNodes;
+		private DateTime deadline;
+
+		private static Node Find(IEnumerable nodes, string key)
+		{
+			foreach (Node node in nodes)
+			{
+				if (node.Key == key)
+					return node;
+				Node found = Find(node.Items, key);
+				if (found != null)
+					return found;
+			}
+			return null;
+		}
+
+		/// <summary>
+		/// Plays the user: signs in, closes the welcome screen, and once the pool's accounts are in
+		/// the tree notes the tree and closes the main window.
+		/// </summary>
+		private void Drive(object sender, EventArgs e)
+		{
+			foreach (Form form in new ArrayList(Application.OpenForms))
+			{
+				FormLogin login = form as FormLogin;
+				if (login != null && login.Controls.Find("bttnLogin", true)[0].Enabled && login.Visible)
+				{
+					login.Controls.Find("txtUsername", true)[0].Text = UserNameIxnelia;
+					login.Controls.Find("txtPassword", true)[0].Text = PasswordIxnelia;
+					((Button)login.Controls.Find("bttnLogin", true)[0]).PerformClick();
+				}
+				else if (form.GetType().Name == "FormWelcomeScreen")
+				{
+					form.Close();
+				}
+				else if (form is FormMain && form.Visible && mainForm == null && Application.OpenForms.Count == 1)
+				{
+					Control tree = form.Controls.Find("smartTreeViewMain", true)[0];
+					Node byAccount = Find(((Xceed.SmartUI.Controls.TreeView.SmartTreeView)tree).Items, "pool.account");
+					if (byAccount != null && byAccount.Items.Count > 0)
+					{
+						mainForm = (FormMain)form;
+						nodeTexts = new Hashtable();
+						foreach (string key in new string[] { "selected.root", "reserved.root", "preferred.root", "pool.root" })
+							nodeTexts[key] = Find(((Xceed.SmartUI.Controls.TreeView.SmartTreeView)tree).Items, key).Text;
+						poolAccountNodes = new ArrayList();
+						foreach (Node node in byAccount.Items)
+							poolAccountNodes.Add(node.Text);
+						form.Close();
+					}
+				}
+			}
+			if (DateTime.Now > deadline)
+				Application.Exit();
+		}
+
+		[Test]
+		public void SignInThenTreeFilledFromDownload()
+		{
+			deadline = DateTime.Now.AddSeconds(90);
+			Timer driver = new Timer();
+			driver.Interval = 200;
+			driver.Tick += new EventHandler(Drive);
+			driver.Start();
+			using (MessageBoxAnswer messages = new MessageBoxAnswer(DialogResult.OK))
+			{
+				IxneLiaApplication.InitializeApplication(new TouchType5Client());
+				Assert.AreEqual(0, messages.Count);
+			}
+			driver.Stop();
+
+			Assert.IsNotNull(mainForm, "the tree was not filled");
+			Assert.AreEqual(UserNameIxnelia, Managers.Username);
+			Assert.AreEqual("Selected (" + Managers.VoiceManager.SelectedView.Count + ")", nodeTexts["selected.root"]);
+			Assert.AreEqual("Reserved (" + Managers.VoiceManager.ReservedView.Count + ")", nodeTexts["reserved.root"]);
+			Assert.AreEqual("Preferred (" + Managers.VoiceManager.PreferredView.Count + ")", nodeTexts["preferred.root"]);
+			Assert.AreEqual("Pool (" + Managers.VoiceManager.PoolView.Count + ")", nodeTexts["pool.root"]);
+			Assert.Greater(Managers.VoiceManager.PoolView.Count, 0);
+			ArrayList accounts = new ArrayList();
+			foreach (SuperTransAccount account in ((VoiceView)Managers.VoiceManager.PoolView).GetAccounts())
+				accounts.Add(account.ToString());
+			accounts.Sort();
+			poolAccountNodes.Sort();
+			Assert.AreEqual(accounts, poolAccountNodes);
+		}
+	}
+}
