@@ -107,8 +107,7 @@ namespace IxneLia.SharedCodeUI.Util
 				return;
 			if (this.InvokeRequired)
 			{
-				if (this.IsHandleCreated)
-					this.BeginInvoke(new EventHandler(_arh_Ended), new object[] { sender, e });
+				this.BeginInvoke(new EventHandler(_arh_Ended), new object[] { sender, e });
 				return;
 			}
 			this.UnSubscribeFromArhEvents();
