@@ -1039,24 +1039,6 @@ namespace IxneLia.TouchType5.UI.Forms
 			parentNode.Items.Remove(node);
 			this.nodesHashtable.Remove(key);
 		}
-		private void RemoveDynamicNode(string key, Xceed.SmartUI.Controls.TreeView.Node parentNode)
-		{
-			foreach(Xceed.SmartUI.Controls.TreeView.Node node in parentNode.Items)
-				if (node.Key==key)
-				{
-					this.RemoveDynamicNode(node, parentNode);
-					// Only the first node with a matching key is removed. The loop stops right
-					// after removing it, so the enumeration does not continue over the changed
-					// collection.
-					break;
-				}
-		}
-		private void ExpongeNode(ArrayList keys, Xceed.SmartUI.Controls.TreeView.Node parentNode)
-		{
-			foreach(Xceed.SmartUI.Controls.TreeView.Node node in parentNode.Items)
-				if (!keys.Contains(node.Key))
-					this.RemoveDynamicNode(node, parentNode);
-		}
 		private void ExpongeNode(KeyedList keys, Xceed.SmartUI.Controls.TreeView.Node parentNode)
 		{
 			// The loop runs backwards so that removing an item does not shift the items that are
