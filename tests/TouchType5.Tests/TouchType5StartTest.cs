@@ -7,18 +7,25 @@ using IxneLia.SharedCodeCS.Entity;
 using IxneLia.SharedCodeCS.Entity.TransAccounts;
 using IxneLia.SharedCodeCS.Entity.Voices;
 using IxneLia.SharedCodeCS.Util;
+using IxneLia.SharedCodeCS.WebService;
+using IxneLia.SharedCodeUI.Util;
 using IxneLia.TouchType5.UI.Forms;
 using Xceed.SmartUI.Controls.TreeView;
 
 namespace IxneLia.TouchType5.Tests
 {
 	/// <summary>
-	/// TouchType5 as Main starts it, against the transcription server stand-in: the sign-in, then
-	/// the main window's tree filled from the first download.
+	/// TouchType5 as Main starts it, against the transcription server stand-in: the sign-in (and
+	/// the password change it may ask for first), then the main window's tree filled from the
+	/// first download.
 	/// </summary>
 	[TestFixture]
 	public class TouchType5StartTest : IxneLiaTest
 	{
+		private string user;
+		private string password;
+		private string newPassword;
+		private bool waitForPool;
 		private FormMain mainForm;
 		private Hashtable nodeTexts;
 		private ArrayList poolAccountNodes;
@@ -38,8 +45,9 @@ namespace IxneLia.TouchType5.Tests
 		}
 
 		/// <summary>
-		/// Plays the user: signs in, closes the welcome screen, and once the pool's accounts are in
-		/// the tree notes the tree and closes the main window.
+		/// Plays the user: signs in, changes the password when asked, closes the welcome screen,
+		/// and once the tree is filled (with the pool's accounts, when waitForPool) notes the tree
+		/// and closes the main window.
 		/// </summary>
 		private void Drive(object sender, EventArgs e)
 		{
@@ -48,9 +56,17 @@ namespace IxneLia.TouchType5.Tests
 				FormLogin login = form as FormLogin;
 				if (login != null && login.Controls.Find("bttnLogin", true)[0].Enabled && login.Visible)
 				{
-					login.Controls.Find("txtUsername", true)[0].Text = UserNameIxnelia;
-					login.Controls.Find("txtPassword", true)[0].Text = PasswordIxnelia;
+					login.Controls.Find("txtUsername", true)[0].Text = user;
+					login.Controls.Find("txtPassword", true)[0].Text = password;
 					((Button)login.Controls.Find("bttnLogin", true)[0]).PerformClick();
+				}
+				else if (form is FormChangePassword && form.Visible)
+				{
+					form.Controls.Find("txtUsername", true)[0].Text = user;
+					form.Controls.Find("txtOldPassword", true)[0].Text = password;
+					form.Controls.Find("txtNewPassword", true)[0].Text = newPassword;
+					form.Controls.Find("txtConfirmPassword", true)[0].Text = newPassword;
+					((Button)form.Controls.Find("bttnOK", true)[0]).PerformClick();
 				}
 				else if (form.GetType().Name == "FormWelcomeScreen")
 				{
@@ -58,14 +74,15 @@ namespace IxneLia.TouchType5.Tests
 				}
 				else if (form is FormMain && form.Visible && mainForm == null && Application.OpenForms.Count == 1)
 				{
-					Control tree = form.Controls.Find("smartTreeViewMain", true)[0];
-					Node byAccount = Find(((Xceed.SmartUI.Controls.TreeView.SmartTreeView)tree).Items, "pool.account");
-					if (byAccount != null && byAccount.Items.Count > 0)
+					SmartTreeView tree = (SmartTreeView)form.Controls.Find("smartTreeViewMain", true)[0];
+					Node byAccount = Find(tree.Items, "pool.account");
+					if (byAccount != null && (byAccount.Items.Count > 0 || !waitForPool)
+						&& Find(tree.Items, "pool.root").Text.StartsWith("Pool ("))
 					{
 						mainForm = (FormMain)form;
 						nodeTexts = new Hashtable();
 						foreach (string key in new string[] { "selected.root", "reserved.root", "preferred.root", "pool.root" })
-							nodeTexts[key] = Find(((Xceed.SmartUI.Controls.TreeView.SmartTreeView)tree).Items, key).Text;
+							nodeTexts[key] = Find(tree.Items, key).Text;
 						poolAccountNodes = new ArrayList();
 						foreach (Node node in byAccount.Items)
 							poolAccountNodes.Add(node.Text);
@@ -77,9 +94,9 @@ namespace IxneLia.TouchType5.Tests
 				Application.Exit();
 		}
 
-		[Test]
-		public void SignInThenTreeFilledFromDownload()
+		private void Start()
 		{
+			mainForm = null;
 			deadline = DateTime.Now.AddSeconds(90);
 			Timer driver = new Timer();
 			driver.Interval = 200;
@@ -91,6 +108,15 @@ namespace IxneLia.TouchType5.Tests
 				Assert.AreEqual(0, messages.Count);
 			}
 			driver.Stop();
+		}
+
+		[Test]
+		public void SignInThenTreeFilledFromDownload()
+		{
+			user = UserNameIxnelia;
+			password = PasswordIxnelia;
+			waitForPool = true;
+			Start();
 
 			Assert.IsNotNull(mainForm, "the tree was not filled");
 			Assert.AreEqual(UserNameIxnelia, Managers.Username);
@@ -105,6 +131,33 @@ namespace IxneLia.TouchType5.Tests
 			accounts.Sort();
 			poolAccountNodes.Sort();
 			Assert.AreEqual(accounts, poolAccountNodes);
+		}
+	
+		/// <summary>
+		/// A user who must change the password first goes from the sign-in through the password
+		/// change to the main window, signed in under the new password.
+		/// </summary>
+		[Test]
+		public void ForcedPasswordChangeBeforeMainWindow()
+		{
+			TransWrapper tw = new TransWrapper();
+			Assert.Greater(tw.Authenticate(UserNameIxnelia, PasswordIxnelia, null), 0);
+			Account account = new Account();
+			account.username = "tt5new" + DateTime.Now.Ticks;
+			account.password = "start1";
+			account.lastName = "Newcomer";
+			account.changePasswordNextLogon = true;
+			account = tw.CreateAccount(account);
+			user = account.username;
+			password = "start1";
+			newPassword = "better2";
+			waitForPool = false;
+			Start();
+
+			Assert.IsNotNull(mainForm, "the main window did not open");
+			Assert.AreEqual(account.accountId, Managers.UserId);
+			Assert.AreEqual(-1, new TransWrapper().Authenticate(user, "start1", null));
+			Assert.AreEqual(account.accountId, new TransWrapper().Authenticate(user, "better2", null));
 		}
 	}
 }
