@@ -33,13 +33,13 @@ namespace IxneLia.SharedCodeCS.Entity.Downloads.Tests
 		[Test]
 		public void DownloadAsynch_ExecutingDownload ()
 		{
-			// Begin runs the download on another thread, and the 100 ms sleep gives it time to
-			// register as the executing download before the assertions. This test depends on
-			// timing.
+			// Begin runs the download on another thread: wait until it registers as the
+			// executing download before the assertions.
 			AsynchRequestHandlerDownload arh = Managers.DownloadManager.DownloadAsynch (false, new VoiceWorktype[0]);
 			Assert.IsNull (Managers.DownloadManager.ExecutingDownload);
 			arh.Begin();
-			Thread.Sleep (100);
+			for (int i = 0; i < 1000 && Managers.DownloadManager.ExecutingDownload == null; i++)
+				Thread.Sleep (1);
 			Assert.AreSame (arh, Managers.DownloadManager.ExecutingDownload);
 			Assert.IsTrue (Managers.DownloadManager.IsDownloadExecuting);
 			arh.WaitForRequestToComplete();
