@@ -58,7 +58,8 @@ namespace IxneLia.SharedCodeCS.Entity.Downloads.Tests
 			AsynchRequestHandlerDownload arh	= Managers.DownloadManager.DownloadAsynch (false, new VoiceWorktype[0]);
 			AsynchRequestHandlerDownload arh2	= Managers.DownloadManager.DownloadAsynch (false, new VoiceWorktype[0]);
 			arh.Begin();
-			Thread.Sleep (100);
+			for (int i = 0; i < 1000 && Managers.DownloadManager.ExecutingDownload == null; i++)
+				Thread.Sleep (1);
 			arh2.Begin();
 			arh.WaitForRequestToComplete();
 			arh2.WaitForRequestToComplete();
