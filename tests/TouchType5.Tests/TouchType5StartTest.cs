@@ -25,7 +25,6 @@ namespace IxneLia.TouchType5.Tests
 		private string user;
 		private string password;
 		private string newPassword;
-		private bool waitForPool;
 		private FormMain mainForm;
 		private Hashtable nodeTexts;
 		private ArrayList poolAccountNodes;
@@ -46,8 +45,7 @@ namespace IxneLia.TouchType5.Tests
 
 		/// <summary>
 		/// Plays the user: signs in, changes the password when asked, closes the welcome screen,
-		/// and once the tree is filled (with the pool's accounts, when waitForPool) notes the tree
-		/// and closes the main window.
+		/// and once the tree is filled notes the tree and closes the main window.
 		/// </summary>
 		private void Drive(object sender, EventArgs e)
 		{
@@ -76,8 +74,8 @@ namespace IxneLia.TouchType5.Tests
 				{
 					SmartTreeView tree = (SmartTreeView)form.Controls.Find("smartTreeViewMain", true)[0];
 					Node byAccount = Find(tree.Items, "pool.account");
-					if (byAccount != null && (byAccount.Items.Count > 0 || !waitForPool)
-						&& Find(tree.Items, "pool.root").Text.StartsWith("Pool ("))
+					// PopulateTree writes the counts last.
+					if (Find(tree.Items, "pool.root").Text.StartsWith("Pool ("))
 					{
 						mainForm = (FormMain)form;
 						nodeTexts = new Hashtable();
@@ -115,7 +113,6 @@ namespace IxneLia.TouchType5.Tests
 		{
 			user = UserNameIxnelia;
 			password = PasswordIxnelia;
-			waitForPool = true;
 			Start();
 
 			Assert.IsNotNull(mainForm, "the tree was not filled");
@@ -151,7 +148,6 @@ namespace IxneLia.TouchType5.Tests
 			user = account.username;
 			password = "start1";
 			newPassword = "better2";
-			waitForPool = false;
 			Start();
 
 			Assert.IsNotNull(mainForm, "the main window did not open");
