@@ -5,7 +5,9 @@ using System.IO;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
-using Microsoft.Win32;
+using IxneLia.WordController2;
+using IxneLia.SharedCodeCS.Entity.Reports;
+using IxneLia.SharedCodeCS.Entity.TransAccounts;
 using NUnit.Framework;
 using Xceed.Grid;
 using IxneLia.SharedCodeCS.Entity;
@@ -32,10 +34,19 @@ namespace IxneLia.SharedCodeUI.Tests
 			get { return true; }
 		}
 
+		[TestFixtureSetUp]
+		public override void TestFixtureSetUp()
+		{
+			base.TestFixtureSetUp();
+			Managers.ReportManager.LocalReports.ReportDirectory = Path.Combine(TemporaryDirectory, "LocalReports");
+			Managers.ReportManager.WordController = WordControllerFactory.getWordController();
+			Managers.TransAccountManager.Start();
+			Managers.ReportManager.Start();
+		}
+
 		[SetUp]
 		public void SetUp()
 		{
-			Managers.ReportManager.LocalReports.ReportDirectory = Path.Combine(TemporaryDirectory, "LocalReports");
 			form = new Form();
 			form.Size = new Size(1000, 500);
 			selected = new UsrCtrlSelectedVoices();
@@ -200,10 +211,8 @@ namespace IxneLia.SharedCodeUI.Tests
 		public void Play()
 		{
 			string log = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "StartStopV9.log");
-			using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\App Paths\StartStopV9.exe"))
-				key.SetValue("Path", AppDomain.CurrentDomain.BaseDirectory);
 			File.Delete(log);
-			VoiceManager.VoicePlayer.SetPlayerFilename("");
+			VoiceManager.VoicePlayer.SetPlayerFilename(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "StartStopV9.exe"));
 			SelectedRow();
 			selected.Play();
 			WaitFor(() => File.Exists(log));
@@ -272,6 +281,44 @@ namespace IxneLia.SharedCodeUI.Tests
 		}
 
 		/// <summary>
+		/// A voice in progress with a new local report, from the first template of its account.
+		/// </summary>
+		private SuperReport WithLocalReport(SuperVoice sv)
+		{
+			SuperTransAccount sta = Managers.TransAccountManager.GetTransAccount(sv.Voice.transAccount);
+			AsynchRequestHandlerGetTemplates templates = (AsynchRequestHandlerGetTemplates)sta.Templates.GetList();
+			templates.DoCall();
+			SuperReport sr = new SuperReport(new ReportEx { transAccount = sv.Voice.transAccount, voice = sv.Voice, dictating = sv.Voice.dictatingPhysician, patient = new Patient { mrn = sv.Voice.mrn } });
+			Managers.ReportManager.CreateLocalReport(null, ((Template)templates.Result[0]).filename, sr, sv, false, true, true).DoCall();
+			WaitFor(() => selected.SelectRow(sv.VoiceId) != null && GridOf(selected).DataRows.Count > VoiceManager.SelectedView.Count);
+			return sr;
+		}
+
+		[Test]
+		public void CompleteAndSubmit()
+		{
+			SuperVoice sv = SelectedRow();
+			SuperReport sr = WithLocalReport(sv);
+			Assert.IsTrue(selected.IsCompleteAndSubmitMenuVisible());
+			selected.CompleteAndSubmitReports();
+			WaitFor(() => !Shows(GridOf(selected), sv.VoiceId));
+			Assert.IsFalse(Managers.ReportManager.LocalReports.Contains(sr));
+			Assert.AreEqual(SuperVoice.Statuses.Completed, ((SuperVoice)VoiceManager.Voices[sv.VoiceId]).Status);
+		}
+
+		[Test]
+		public void SendToQAAndSubmit()
+		{
+			SuperVoice sv = SelectedRow();
+			SuperReport sr = WithLocalReport(sv);
+			Assert.IsTrue(selected.IsSendVoiceAndSubmitReportToQAMenuVisible());
+			selected.SendVoiceAndSubmitReportToQA();
+			WaitFor(() => !Shows(GridOf(selected), sv.VoiceId));
+			Assert.IsFalse(Managers.ReportManager.LocalReports.Contains(sr));
+			Assert.IsTrue(VoiceManager.QAView.Contains(sv.VoiceId));
+		}
+
+		/// <summary>
 		/// Which voice actions the menus offer for which status.
 		/// </summary>
 		[Test]
@@ -330,6 +377,30 @@ namespace IxneLia.SharedCodeUI.Tests
 			typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) });
 			Assert.AreEqual(UsrCtrlSectionSummary.TypeOfItem.Physician, opened.ItemType);
 			Assert.AreEqual(((SuperPhysician)VoiceManager.PoolView.GetDictatingPhysicians().GetArrayList()[0]).Physician.id, opened.Id);
+		}
+
+		/// <summary>
+		/// A list's column layout is kept in the persistence folder when the list leaves its
+		/// window, and the next list of its kind is laid out from it.
+		/// </summary>
+		[Test]
+		public void GridLayoutKept()
+		{
+			IxneLia.SharedCodeCS.Util.PersistenceManager persistence = new IxneLia.SharedCodeCS.Util.PersistenceManager();
+			persistence.Directory = Path.Combine(TemporaryDirectory, "Persistence");
+			UsrCtrlQAVoices first = new UsrCtrlQAVoices();
+			first.PersistenceManager = persistence;
+			form.Controls.Add(first);
+			GridOf(first).Columns["MRN"].Width = 222;
+			GridOf(first).Columns["MRN"].VisibleIndex = 0;
+			GridOf(first).Columns["VoiceId"].VisibleIndex = 4;
+			form.Controls.Remove(first);
+
+			UsrCtrlQAVoices next = new UsrCtrlQAVoices();
+			next.PersistenceManager = persistence;
+			next.LoadGridFromPersistence();
+			Assert.AreEqual(222, GridOf(next).Columns["MRN"].Width);
+			Assert.AreEqual(0, GridOf(next).Columns["MRN"].VisibleIndex);
 		}
 	}
 }

@@ -52,6 +52,15 @@ namespace IxneLia.SharedCodeUI.Voices
 		#region Rows
 		protected void ClearGrid()
 		{
+			foreach (DataRow row in grid.DataRows)
+			{
+				SuperVoice sv = row.Cells["Object"].Value as SuperVoice;
+				if (sv != null)
+				{
+					sv.Changed -= new SuperVoice.ChangedEventHandler(sv_Changed);
+					sv.Deleted -= new SuperVoice.DeletedEventHandler(sv_Deleted);
+				}
+			}
 			grid.DataRows.Clear();
 			rowIndex.Clear();
 		}
@@ -80,10 +89,12 @@ namespace IxneLia.SharedCodeUI.Voices
 			foreach (SuperReport sr in superVoice.LocalSuperReports)
 			{
 				DataRow reportRow = grid.DataRows.AddNew();
+				reportRow.Cells["Received"].Value = row.Cells["Received"].Value;
 				reportRow.Cells["Object"].Value = sr;
-				reportRow.Cells["VoiceId"].Value = "    " + sr.ToString();
+				reportRow.Cells["VoiceId"].Value = "    " + System.IO.Path.GetFileName(sr.WordDocumentFilename);
 				reportRow.Cells["Status"].Value = sr.SubmissionState.ToString();
 				reportRow.Cells["Account"].Value = sr.Report.transAccount;
+				reportRow.Cells["MRN"].Value = sr.Report.patient == null ? "" : sr.Report.patient.mrn;
 				reportRow.BackColor = sr.SubmissionFailureCount > 0 ? _warningColor : Color.Empty;
 				reportRow.EndEdit();
 			}
@@ -255,12 +266,8 @@ namespace IxneLia.SharedCodeUI.Voices
 			{
 				_voiceView.RowInserted -= new IxneLia.SharedCodeCS.Util.View.RowInsertedEventHandler(_voiceView_RowInserted);
 				_voiceView.RowDeleted -= new IxneLia.SharedCodeCS.Util.View.RowDeletedEventHandler(_voiceView_RowDeleted);
-				foreach (SuperVoice sv in _voiceView)
-				{
-					sv.Changed -= new SuperVoice.ChangedEventHandler(sv_Changed);
-					sv.Deleted -= new SuperVoice.DeletedEventHandler(sv_Deleted);
-				}
 			}
+			ClearGrid();
 			if (_reportView != null)
 			{
 				_reportView.RowInserted -= new IxneLia.SharedCodeCS.Util.View.RowInsertedEventHandler(_reportView_RowInserted);
