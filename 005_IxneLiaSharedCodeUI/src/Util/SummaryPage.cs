@@ -18,7 +18,8 @@ namespace IxneLia.SharedCodeUI.Util
 			title.Text = text;
 			title.Font = new Font("Arial", 14F, FontStyle.Bold);
 			title.ForeColor = Color.SteelBlue;
-			title.SetBounds(16, 12, 600, 28);
+			title.Location = new Point(16, 12);
+			title.AutoSize = true;
 			page.Controls.Add(title);
 		}
 
@@ -29,11 +30,13 @@ namespace IxneLia.SharedCodeUI.Util
 			link.Text = text;
 			link.Tag = tag;
 			link.Font = new Font("Arial", 9.75F, FontStyle.Bold);
-			link.SetBounds(24, top, 560, 20);
+			link.Location = new Point(24, top);
+			link.AutoSize = true;
 			link.LinkClicked += clicked;
 			Label label = new Label();
 			label.Text = description;
-			label.SetBounds(40, top + 20, 560, 20);
+			label.Location = new Point(40, top + 20);
+			label.AutoSize = true;
 			page.Controls.Add(link);
 			page.Controls.Add(label);
 			return link;
