@@ -10,9 +10,19 @@ namespace IxneLia.SharedCodeCS.Entity.TransAccounts
 	public class Templates : LazyLoadedList
 	{
 		public SuperTransAccount TransAccount;
-		public string TemplateDirectory;
+		private string templateDirectory;
 		public string DefaultTemplateFilename;
 		public string lastUsedTemplateFilename;
+
+		/// <summary>
+		/// The callers build the folder with Windows backslashes; it keeps the local separator, so
+		/// the templates are listed in the folder that FileUtil.WriteFile downloads them to.
+		/// </summary>
+		public string TemplateDirectory
+		{
+			get { return templateDirectory; }
+			set { templateDirectory = value == null ? null : value.Replace('\\', System.IO.Path.DirectorySeparatorChar); }
+		}
 
 		public override AsynchRequestHandler GetList()
 		{
