@@ -42,12 +42,22 @@ namespace IxneLia.SharedCodeUI.Tests
 			ReportManager.LocalReports.wordController = ReportManager.WordController;
 			Managers.TransAccountManager.Start();
 			ReportManager.Start();
+			if (Directory.Exists(Templates))
+				Directory.Delete(Templates, true);
+		}
+
+		// The test's own template folders, so the templates come fresh from the server.
+		private string Templates
+		{
+			get { return Path.Combine(TemporaryDirectory, "Templates"); }
 		}
 
 		[SetUp]
 		public void ShowUnsubmitted()
 		{
 			SignIn(UserNameIxnelia, PasswordIxnelia);
+			foreach (SuperTransAccount sta in Managers.TransAccountManager.GetTransAccounts(IxneLia.SharedCodeCS.Util.RoleFilter.Normal))
+				sta.Templates.TemplateDirectory = Path.Combine(Templates, sta.TransAccount.name);
 			unsubmitted = new UsrCtrlReportsGridLocalReports();
 			unsubmitted.ReportView = ReportManager.LocalReports;
 			window = new Form();

@@ -324,6 +324,11 @@ namespace IxneLia.SharedCodeUI.Reports
 				report.patient.lastName = txtPatientLastName.Text.Trim();
 				report.patient.firstName = txtPatientFirstName.Text.Trim();
 				report.patient.transAccount = report.transAccount;
+				// The report's order carries the patient (and the date of service) into the document.
+				if (report.order == null)
+					report.order = new Order();
+				report.order.transAccount = report.transAccount;
+				report.order.patient = report.patient;
 				report.dictating = _physician;
 				report.reportWorktype = _worktype;
 				_superReport.ReportEx = report;

@@ -45,6 +45,7 @@ namespace IxneLia.SharedCodeUI.Util
 			this.labelPersonal.Location = new System.Drawing.Point(296, 8);
 			this.labelPersonal.Size = new System.Drawing.Size(200, 16);
 			this.labelPersonal.Text = "My personal list:";
+			this.listBoxAvailable.Name = "listBoxAvailable";
 			this.listBoxAvailable.Location = new System.Drawing.Point(8, 26);
 			this.listBoxAvailable.Size = new System.Drawing.Size(200, 238);
 			this.listBoxAvailable.SelectionMode = System.Windows.Forms.SelectionMode.MultiExtended;
@@ -53,6 +54,7 @@ namespace IxneLia.SharedCodeUI.Util
 			this.listBoxPersonal.Size = new System.Drawing.Size(200, 238);
 			this.listBoxPersonal.SelectionMode = System.Windows.Forms.SelectionMode.MultiExtended;
 			this.listBoxPersonal.Sorted = true;
+			this.bttnAdd.Name = "bttnAdd";
 			this.bttnAdd.Location = new System.Drawing.Point(214, 100);
 			this.bttnAdd.Size = new System.Drawing.Size(76, 23);
 			this.bttnAdd.Text = "Add >>";

@@ -27,6 +27,7 @@ namespace IxneLia.SharedCodeUI.Util
 			this.bttnOK = new System.Windows.Forms.Button();
 			this.bttnCancel = new System.Windows.Forms.Button();
 			this.SuspendLayout();
+			this.listBoxItems.Name = "listBoxItems";
 			this.listBoxItems.Location = new System.Drawing.Point(8, 8);
 			this.listBoxItems.Size = new System.Drawing.Size(272, 186);
 			this.listBoxItems.Sorted = true;

@@ -1,9 +1,11 @@
 using System;
+using System.Collections;
 using System.IO;
 using System.Xml.Serialization;
 using IxneLia.SharedCode2;
 using IxneLia.SharedCodeCS.Util;
 using IxneLia.SharedCodeCS.Entity.Physicians;
+using IxneLia.SharedCodeCS.Entity.Reports;
 
 namespace IxneLia.SharedCodeCS.Entity.TransAccounts
 {
@@ -88,6 +90,8 @@ namespace IxneLia.SharedCodeCS.Entity.TransAccounts
 			public bool UseRemoteWorktypeList = true;
 			public Physician DefaultDictatingPhysician;
 			public ReportWorktype DefaultWorktype;
+			public Physician[] PersonalDictatingPhysicians;
+			public ReportWorktype[] PersonalWorktypes;
 		}
 
 		private const string PersistenceFilename = "Preferences.xml";
@@ -104,6 +108,14 @@ namespace IxneLia.SharedCodeCS.Entity.TransAccounts
 			p.UseRemoteWorktypeList = ReportWorktypes.UseRemoteList;
 			p.DefaultDictatingPhysician = DictatingPhysicians.DefaultDictatingPhysician;
 			p.DefaultWorktype = ReportWorktypes.DefaultWorktype;
+			ArrayList physicians = new ArrayList();
+			foreach (SuperPhysician sp in DictatingPhysicians.LocalPhysicians)
+				physicians.Add(sp.Physician);
+			p.PersonalDictatingPhysicians = (Physician[])physicians.ToArray(typeof(Physician));
+			ArrayList worktypes = new ArrayList();
+			foreach (SuperReportWorktype srw in ReportWorktypes.LocalWorktypes)
+				worktypes.Add(srw.ReportWorktype);
+			p.PersonalWorktypes = (ReportWorktype[])worktypes.ToArray(typeof(ReportWorktype));
 			using (StreamWriter writer = new StreamWriter(Path.Combine(directory, PersistenceFilename)))
 			{
 				new XmlSerializer(typeof(PersistedPreferences)).Serialize(writer, p);
@@ -131,6 +143,14 @@ namespace IxneLia.SharedCodeCS.Entity.TransAccounts
 			ReportWorktypes.UseRemoteList = p.UseRemoteWorktypeList;
 			DictatingPhysicians.DefaultDictatingPhysician = p.DefaultDictatingPhysician;
 			ReportWorktypes.DefaultWorktype = p.DefaultWorktype;
+			DictatingPhysicians.LocalPhysicians.Clear();
+			if (p.PersonalDictatingPhysicians != null)
+				foreach (Physician physician in p.PersonalDictatingPhysicians)
+					DictatingPhysicians.LocalPhysicians.Add(physician.id, new SuperPhysician(physician));
+			ReportWorktypes.LocalWorktypes.Clear();
+			if (p.PersonalWorktypes != null)
+				foreach (ReportWorktype worktype in p.PersonalWorktypes)
+					ReportWorktypes.LocalWorktypes.Add(worktype.name, new SuperReportWorktype(worktype));
 		}
 	}
 

@@ -250,6 +250,10 @@ namespace IxneLia.SharedCodeCS.Entity.TransAccounts
 					}
 
 					break;
+				// The accounts the user works in (New Report, searches, the dictating lists of the
+				// preferences) are those of the transcriptionist and manager roles.
+				case RoleFilter.Normal:
+				case RoleFilter.FilterByDictatingRole:
 				case RoleFilter.TranscriptionistAndManager:
 					// Manager accounts are added first without a duplicate check; transcriptionist
 					// accounts are then added only when their name is not already present, so a
