@@ -16,11 +16,16 @@ namespace IxneLia.SharedCodeUI.Tests
 		}
 
 		/// <summary>
-		/// The next message box is closed with the given button.
+		/// The next message boxes are closed with the given buttons, one each.
 		/// </summary>
-		public static void MessageBox(DialogResult result)
+		public static void MessageBox(params DialogResult[] results)
 		{
-			When(delegate(Form f) { return f.GetType().Name == "MessageBoxForm"; }, delegate(Form f) { f.DialogResult = result; });
+			When(delegate(Form f) { return f.GetType().Name == "MessageBoxForm"; }, delegate(Form f)
+			{
+				f.DialogResult = results[0];
+				if (results.Length > 1)
+					MessageBox((DialogResult[])new ArrayList(results).GetRange(1, results.Length - 1).ToArray(typeof(DialogResult)));
+			});
 		}
 
 		/// <summary>

@@ -3,24 +3,15 @@ namespace IxneLia.SharedCodeUI.Reports
 	using System.Collections;
 	using System.ComponentModel;
 	using System.Windows.Forms;
-	using IxneLia.SharedCodeCS.Broker;
 	using IxneLia.SharedCodeCS.Entity;
-	using IxneLia.SharedCodeCS.Entity.Assignments;
 	using IxneLia.SharedCodeCS.Entity.Reports;
-	using IxneLia.SharedCodeCS.Entity.Users;
 	using IxneLia.SharedCodeCS.Entity.Voices;
-	using IxneLia.SharedCodeCS.Controller;
-	using IxneLia.SharedCodeCS.Mapper.Reports;
 	using IxneLia.SharedCodeCS.Util;
-	using IxneLia.SharedCodeUI.Controller;
-	using IxneLia.SharedCodeUI.Master;
 	using Xceed.Editors;
 	using Xceed.SmartUI.Controls.TabStrip;
 	using Xceed.SmartUI.Controls.ToolBar;
 	using Xceed.SmartUI.Controls.MenuBar;
-	using IxneLia.SharedCodeCS.Remote.Implementations;
 	using IxneLia.SharedCodeUI.Util;
-	using IxneLia.SharedCodeCS.Util.Log;
 	using MenuItem = Xceed.SmartUI.Controls.MenuBar.MenuItem;
 
 	public partial class FormPreviewReport2 : System.Windows.Forms.Form

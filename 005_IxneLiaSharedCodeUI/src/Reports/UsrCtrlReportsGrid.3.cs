@@ -411,7 +411,21 @@ namespace IxneLia.SharedCodeUI.Reports
 
 		#region "View"
 
+		/// <summary>
+		/// The selected reports in FormPreviewReport2, without the editing tools.
+		/// </summary>
 		public void PreviewReports()
+		{
+			ArrayList srs = GetSelectedSuperReports();
+			if (srs.Count == 0)
+				return;
+			FormPreviewReport2 form = new FormPreviewReport2();
+			form.SuperReports = srs;
+			form.HideEditingButtons = true;
+			form.Show();
+		}
+
+		private void ViewReports()
 		{
 			ArrayList srs = GetSelectedSuperReports();
 			if (srs.Count == 0)
@@ -559,7 +573,7 @@ namespace IxneLia.SharedCodeUI.Reports
 		private void mnItemSendToQAUser_Click(object sender, EventArgs e) { Run(SendQAUser); }
 		private void mnItemRejectReport_Click(object sender, EventArgs e) { Run(RejectReports); }
 		private void mnItemReportPreview_Click(object sender, EventArgs e) { Run(PreviewReports); }
-		private void mnItemReportView_Click(object sender, EventArgs e) { Run(PreviewReports); }
+		private void mnItemReportView_Click(object sender, EventArgs e) { Run(ViewReports); }
 		private void mnItemDetails_Click(object sender, EventArgs e) { Run(ShowReportDetails); }
 		private void mnItemQADetails_Click(object sender, EventArgs e) { Run(ShowReportDetails); }
 		private void mnItemShowRequestQANote_Click(object sender, EventArgs e) { Run(ShowRequestQANote); }
