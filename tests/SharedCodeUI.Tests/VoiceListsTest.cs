@@ -5,7 +5,6 @@ using System.IO;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
-using Microsoft.Win32;
 using IxneLia.WordController2;
 using IxneLia.SharedCodeCS.Entity.Reports;
 using IxneLia.SharedCodeCS.Entity.TransAccounts;
@@ -212,10 +211,8 @@ namespace IxneLia.SharedCodeUI.Tests
 		public void Play()
 		{
 			string log = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "StartStopV9.log");
-			using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\App Paths\StartStopV9.exe"))
-				key.SetValue("Path", AppDomain.CurrentDomain.BaseDirectory);
 			File.Delete(log);
-			VoiceManager.VoicePlayer.SetPlayerFilename("");
+			VoiceManager.VoicePlayer.SetPlayerFilename(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "StartStopV9.exe"));
 			SelectedRow();
 			selected.Play();
 			WaitFor(() => File.Exists(log));
@@ -380,6 +377,30 @@ namespace IxneLia.SharedCodeUI.Tests
 			typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) });
 			Assert.AreEqual(UsrCtrlSectionSummary.TypeOfItem.Physician, opened.ItemType);
 			Assert.AreEqual(((SuperPhysician)VoiceManager.PoolView.GetDictatingPhysicians().GetArrayList()[0]).Physician.id, opened.Id);
+		}
+
+		/// <summary>
+		/// A list's column layout is kept in the persistence folder when the list leaves its
+		/// window, and the next list of its kind is laid out from it.
+		/// </summary>
+		[Test]
+		public void GridLayoutKept()
+		{
+			IxneLia.SharedCodeCS.Util.PersistenceManager persistence = new IxneLia.SharedCodeCS.Util.PersistenceManager();
+			persistence.Directory = Path.Combine(TemporaryDirectory, "Persistence");
+			UsrCtrlQAVoices first = new UsrCtrlQAVoices();
+			first.PersistenceManager = persistence;
+			form.Controls.Add(first);
+			GridOf(first).Columns["MRN"].Width = 222;
+			GridOf(first).Columns["MRN"].VisibleIndex = 0;
+			GridOf(first).Columns["VoiceId"].VisibleIndex = 4;
+			form.Controls.Remove(first);
+
+			UsrCtrlQAVoices next = new UsrCtrlQAVoices();
+			next.PersistenceManager = persistence;
+			next.LoadGridFromPersistence();
+			Assert.AreEqual(222, GridOf(next).Columns["MRN"].Width);
+			Assert.AreEqual(0, GridOf(next).Columns["MRN"].VisibleIndex);
 		}
 	}
 }
