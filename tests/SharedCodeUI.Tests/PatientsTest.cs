@@ -115,6 +115,7 @@ namespace IxneLia.SharedCodeUI.Patients.Tests
 			form.StartUpMRN = "10000";
 			form.Show();
 			int offered = 0;
+			DateTime giveUp = DateTime.Now.AddSeconds(15);
 			Timer pick = new Timer();
 			pick.Interval = 100;
 			pick.Tick += delegate
@@ -127,6 +128,8 @@ namespace IxneLia.SharedCodeUI.Patients.Tests
 						offered = Find<UsrCtrlPatientGrid>(multiple, "usrCtrlPatientGrid1").PatientArrayList.Count;
 						Find<Button>(multiple, "bttnOk").PerformClick();
 					}
+					else if (multiple != null && DateTime.Now > giveUp)
+						multiple.DialogResult = DialogResult.Cancel;
 				}
 			};
 			pick.Start();
