@@ -126,7 +126,7 @@ namespace IxneLia.SharedCodeCS.Entity.Tests
 			AsynchRequestHandlerGetTemplates templates = (AsynchRequestHandlerGetTemplates)sta.Templates.GetList();
 			templates.DoCall();
 			string template = ((Template)templates.Result[0]).filename;
-			SuperReport sr = new SuperReport(new ReportEx { transAccount = sv.Voice.transAccount, voice = sv.Voice, dictating = sv.Voice.dictatingPhysician, patient = new Patient { mrn = sv.Voice.mrn } });
+			SuperReport sr = new SuperReport(new ReportEx { transAccount = sv.Voice.transAccount, voice = sv.Voice, dictating = sv.Voice.dictatingPhysician, patient = new Patient { mrn = sv.Voice.mrn }, order = new Order { dateOfService = IxneLia.SharedCodeCS.Util.DateUtil.MakeOracleDateString(DateTime.Now) } });
 			ReportManager.CreateLocalReport(null, template, sr, sv, false, true, true).DoCall();
 			return sr;
 		}

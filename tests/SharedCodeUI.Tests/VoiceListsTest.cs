@@ -288,7 +288,7 @@ namespace IxneLia.SharedCodeUI.Tests
 			SuperTransAccount sta = Managers.TransAccountManager.GetTransAccount(sv.Voice.transAccount);
 			AsynchRequestHandlerGetTemplates templates = (AsynchRequestHandlerGetTemplates)sta.Templates.GetList();
 			templates.DoCall();
-			SuperReport sr = new SuperReport(new ReportEx { transAccount = sv.Voice.transAccount, voice = sv.Voice, dictating = sv.Voice.dictatingPhysician, patient = new Patient { mrn = sv.Voice.mrn } });
+			SuperReport sr = new SuperReport(new ReportEx { transAccount = sv.Voice.transAccount, voice = sv.Voice, dictating = sv.Voice.dictatingPhysician, patient = new Patient { mrn = sv.Voice.mrn }, order = new Order { dateOfService = IxneLia.SharedCodeCS.Util.DateUtil.MakeOracleDateString(DateTime.Now) } });
 			Managers.ReportManager.CreateLocalReport(null, ((Template)templates.Result[0]).filename, sr, sv, false, true, true).DoCall();
 			WaitFor(() => selected.SelectRow(sv.VoiceId) != null && GridOf(selected).DataRows.Count > VoiceManager.SelectedView.Count);
 			return sr;
