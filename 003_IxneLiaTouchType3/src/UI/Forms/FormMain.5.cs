@@ -503,7 +503,7 @@ namespace IxneLia.TouchType3.UI.Forms
 
         private void taskVoicesBy_Click(object sender, Xceed.SmartUI.SmartItemClickEventArgs e)
         {
-            ShowSearchVoicesDialog(SharedCodeUI.Voices.FormSearchVoices.SearchType.Patient);
+            ShowSearchVoicesDialog(SharedCodeUI.Voices.FormSearchVoices.SearchType.VoiceID);
         }
 
         private void taskVoicesByExtID_Click(object sender, Xceed.SmartUI.SmartItemClickEventArgs e)

@@ -514,16 +514,12 @@ namespace IxneLia.TouchType3.UI.Forms
             }
             return fmdid_to_activate;
         }
-        /// <summary>
-        /// Several QA and reviewer entry points open the selected-voices node rather than a node of
-        /// their own.
-        /// </summary>
-        public FormMDIDocument ActivateQAPoolNode() { return ActivateNode(nodeSelected); }
-        public FormMDIDocument ActivateReviewerInboxNode() { return ActivateNode(nodeSelected); }
-        public FormMDIDocument ActivateReviewerOutboxNode() { return ActivateNode(nodeSelected); }
-        public FormMDIDocument ActivateMyQASubmissionsNode() { return ActivateNode(nodeSelected); }
-        public FormMDIDocument ActivateMyReviewedReportsNode() { return ActivateNode(nodeSelected); }
-        public FormMDIDocument ActivateQAManagementNode() { return ActivateNode(nodeSelected); }
+        public FormMDIDocument ActivateQAPoolNode() { return ActivateNode(nodeQAPoolRoot); }
+        public FormMDIDocument ActivateReviewerInboxNode() { return ActivateNode(nodeQAReviewerInboxRoot); }
+        public FormMDIDocument ActivateReviewerOutboxNode() { return ActivateNode(nodeQAReviewerOutboxRoot); }
+        public FormMDIDocument ActivateMyQASubmissionsNode() { return ActivateNode(nodeQAMyQASubmissionsRoot); }
+        public FormMDIDocument ActivateMyReviewedReportsNode() { return ActivateNode(nodeQAMyReviewedReportsroot); }
+        public FormMDIDocument ActivateQAManagementNode() { return ActivateNode(nodeQAManagementRoot); }
         public FormMDIDocument ActivateSelectedNode() { return ActivateNode(nodeSelected); }
         public FormMDIDocument ActivateReservedNode() { return ActivateNode(nodeReserved); }
         public FormMDIDocument ActivatePreferredNode() { return ActivateNode(nodePreferred); }

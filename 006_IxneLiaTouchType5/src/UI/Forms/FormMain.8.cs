@@ -142,32 +142,32 @@ namespace IxneLia.TouchType5.UI.Forms
 
 		public FormMDIDocument ActivateQAPoolNode()
 		{
-			return ActivateNode(nodeSelected);
+			return ActivateNode(nodeQAPoolRoot);
 		}
 
 		public FormMDIDocument ActivateReviewerInboxNode()
 		{
-			return ActivateNode(nodeSelected);
+			return ActivateNode(nodeQAReviewerInboxRoot);
 		}
 
 		public FormMDIDocument ActivateReviewerOutboxNode()
 		{
-			return ActivateNode(nodeSelected);
+			return ActivateNode(nodeQAReviewerOutboxRoot);
 		}
 
 		public FormMDIDocument ActivateMyQASubmissionsNode()
 		{
-			return ActivateNode(nodeSelected);
+			return ActivateNode(nodeQAMyQASubmissionsRoot);
 		}
 
 		public FormMDIDocument ActivateMyReviewedReportsNode()
 		{
-			return ActivateNode(nodeSelected);
+			return ActivateNode(nodeQAMyReviewedReportsroot);
 		}
 
 		public FormMDIDocument ActivateQAManagementNode()
 		{
-			return ActivateNode(nodeSelected);
+			return ActivateNode(nodeQAManagementRoot);
 		}
 
 		public FormMDIDocument ActivateSelectedNode()

@@ -227,6 +227,7 @@ namespace IxneLia.SharedCodeCS.Entity.TransAccounts
 		{
 			KeyedList	transAccounts			= new KeyedList();
 			ICollection temp;
+			SuperUserRelationship[] roles = null;
 
 			switch (roleFilter)
 			{
@@ -241,6 +242,8 @@ namespace IxneLia.SharedCodeCS.Entity.TransAccounts
 
 					break;
 				case RoleFilter.Transcriptionist:
+				case RoleFilter.AuthorRoles:
+				case RoleFilter.SpecificSimultaneousTranscriptionist:
 					temp = userRelationships.Transcriptionist.transAccounts.Values;
 
 					foreach (SuperTransAccount sta in temp)
@@ -274,6 +277,8 @@ namespace IxneLia.SharedCodeCS.Entity.TransAccounts
 					break;
 
 				case RoleFilter.QAReviewer:
+				case RoleFilter.QAReviewersOnly:
+				case RoleFilter.ReviewerRoles:
 					temp = userRelationships.QAReviewer.transAccounts.Values;
 					foreach (SuperTransAccount sta in temp)
 					{
@@ -299,6 +304,7 @@ namespace IxneLia.SharedCodeCS.Entity.TransAccounts
 					break;
 
 				case RoleFilter.QAAdminOnly:
+				case RoleFilter.ManagedRoles:
 				case RoleFilter.QAManagement:
 					temp = userRelationships.QAManagement.transAccounts.Values;
 					foreach (SuperTransAccount sta in temp)
@@ -310,8 +316,30 @@ namespace IxneLia.SharedCodeCS.Entity.TransAccounts
 						}
 					}
 					break;
+
+				// The accounts the dictation-management view covers (VoiceManager.Grind).
+				case RoleFilter.SpecificEditorTranscriptionist:
+					roles = new SuperUserRelationship[] {userRelationships.TranscriptionistManager, userRelationships.QAReviewer};
+					break;
+
+				case RoleFilter.QAReviewerAcctsTranscriptionists:
+					roles = new SuperUserRelationship[] {userRelationships.QAReviewer, userRelationships.Transcriptionist};
+					break;
+
+				case RoleFilter.Normal:
+				case RoleFilter.AnyTransAccount:
+				case RoleFilter.FilterByDictatingRole:
+					roles = new SuperUserRelationship[] {userRelationships.Transcriptionist, userRelationships.TranscriptionistManager, userRelationships.QAReviewer, userRelationships.Clinical,
+						userRelationships.DictatingPhysician, userRelationships.MedicalRecordsManager, userRelationships.Trainee, userRelationships.QAManagement};
+					break;
 			}
-			// An unhandled filter value falls through the switch and returns an empty sorted list.
+			// The filters of several roles take each account name once, from the first role that holds it.
+			if (roles != null)
+				foreach (SuperUserRelationship role in roles)
+					foreach (SuperTransAccount sta in role.transAccounts.Values)
+						if (sta.TransAccount != null && sta.TransAccount.name != null && !transAccounts.Contains(sta.TransAccount.name))
+							transAccounts.Add(sta.TransAccount.name, sta);
+			// Every filter value has a case above; the list is returned sorted.
 			transAccounts.Sort(new SuperTransAccountComparer());
 			return transAccounts;
 		}
