@@ -1,5 +1,5 @@
 // Stand-in for the transcription web service cluster, a server that can't be had here.
-// One process serves every node (default http://127.0.0.1:8081/ and http://127.0.0.1:8082/, or the
+// One process serves every node (default http://127.0.0.1:8080/ and http://127.0.0.1:8180/, or the
 // ports given as arguments): an HttpListener per node hands each request to one ASP.NET application
 // domain that runs TranscriptionService.asmx, so the nodes share one set of data.
 // Each node answers GET <node>control/online, control/disabled and control/status; a disabled node
@@ -23,7 +23,7 @@ namespace TranscriptionServer
 
 		public static int Main(string[] args)
 		{
-			string[] ports = args.Length > 0 ? args : new string[] { "8081", "8082" };
+			string[] ports = args.Length > 0 ? args : new string[] { "8080", "8180" };
 			string site = AppDomain.CurrentDomain.BaseDirectory;
 			bridge = (Bridge)ApplicationHost.CreateApplicationHost(typeof(Bridge), "/", site);
 			bridge.Prepare();

@@ -13,7 +13,7 @@ start)
 	fi
 	ini="$(dirname "$0")/../../SharedCode/IxneLia.ini"
 	ports="${*:-$(grep -s '^TransClusterURL=' "$ini" | grep -o ':[0-9][0-9]*/' | tr -d ':/\r' | tr '\n' ' ')}"
-	ports="${ports:-8081 8082}"
+	ports="${ports:-8080 8180}"
 	echo "$ports" > "$dir/server.ports"
 	(cd "$dir" && MONO_IOMAP=all nohup mono TranscriptionServer.exe $ports > server.log 2>&1 & echo $! > "$pidfile")
 	for i in $(seq 1 60); do

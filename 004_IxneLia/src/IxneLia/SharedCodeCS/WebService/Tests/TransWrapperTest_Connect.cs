@@ -105,8 +105,8 @@ namespace IxneLia.SharedCodeCS.WebService.Tests
         }
         private bool IsOnNode1(string url)
         {
-            // Node 1 is recognised only by ":8082" appearing in the URL.
-            return url.IndexOf(":8082") != -1;
+            // Node 1 is recognised only by ":81" appearing in the URL.
+            return url.IndexOf(":81") != -1;
         }
 
         [SetUp]
