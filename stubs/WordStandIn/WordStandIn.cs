@@ -4,7 +4,9 @@
 // the members the controllers call. Documents are files in a plain format of its own (text,
 // bookmarks, custom properties); when the application is made visible, each open document shows
 // in a plain window where its text can be typed and saved.
-// The reported version comes from the environment variable WORD_STANDIN_VERSION (default "16.0").
+// The reported version comes from the environment variable WORD_STANDIN_VERSION (default "16.0");
+// WORD_STANDIN_WINDOWS=no keeps the documents without windows (the tests: Mono's Windows Forms now and
+// then crashes a process whose windows run on two threads).
 using System;
 using System.Collections;
 using System.IO;
@@ -341,7 +343,7 @@ namespace WordStandIn
 
 		internal void ShowWindow(bool visible)
 		{
-			if (visible)
+			if (visible && Environment.GetEnvironmentVariable("WORD_STANDIN_WINDOWS") != "no")
 				window.Show();
 		}
 
