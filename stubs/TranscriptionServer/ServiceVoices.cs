@@ -336,7 +336,7 @@ namespace TranscriptionServer
 				if (Holder(d, me) && d.voice.status == to) return true;
 				if (!Holder(d, me) || (from != 0 && d.voice.status != from)) return false;
 				if (to == Store.Completed || to == Store.QA) d.voice.endDate = Store.Now();
-				if (to == Store.Available) d.voice.transcriptionist = null;
+				if (to == Store.Available) d.voice.transcriptionist = Store.Unassigned();
 				Store.Act(d, to, action, me);
 				return true;
 			});
@@ -386,7 +386,7 @@ namespace TranscriptionServer
 				if (!Holder(d, me)) return false;
 				d.voice.incompleted = true;
 				AddNote(d, note);
-				d.voice.transcriptionist = Store.Transcriptionist(to);
+				d.voice.transcriptionist = to == null ? Store.Unassigned() : Store.Transcriptionist(to);
 				Store.Act(d, to == null ? Store.Available : Store.Reserved, "Marked incomplete", me);
 				return true;
 			});

@@ -62,7 +62,7 @@ namespace TranscriptionServer
 		{
 			if (v.worktype != null) v.worktype = Worktype(v.worktype.id) ?? v.worktype;
 			if (v.dictatingPhysician != null) v.dictatingPhysician = Physician(v.dictatingPhysician.id) ?? v.dictatingPhysician;
-			if (v.transcriptionist != null && v.transcriptionist.id != null) v.transcriptionist = Transcriptionist(FindUser(v.transcriptionist.id));
+			v.transcriptionist = v.transcriptionist != null && v.transcriptionist.id != null ? Transcriptionist(FindUser(v.transcriptionist.id)) : Unassigned();
 		}
 
 		public static void Link(ReportEx r)
@@ -175,6 +175,14 @@ namespace TranscriptionServer
 			if (u == null) return null;
 			Transcriptionist t = new Transcriptionist();
 			t.id = u.Id.ToString(); t.firstName = u.account.firstName; t.lastName = u.account.lastName; t.middleName = u.account.middleName; t.MTRate = u.account.MTRate;
+			return t;
+		}
+
+		/// <summary>The transcriptionist of a voice that nobody holds: no id and empty names (the client shows "&lt;Unassigned&gt;").</summary>
+		public static Transcriptionist Unassigned()
+		{
+			Transcriptionist t = new Transcriptionist();
+			t.firstName = t.lastName = "";
 			return t;
 		}
 

@@ -269,6 +269,21 @@ namespace IxneLia.SharedCodeUI.Tests
 		}
 
 		[Test]
+		public void DetailsOfPoolVoice()
+		{
+			UsrCtrlVoicePool pool = new UsrCtrlVoicePool();
+			pool.VoiceView = VoiceManager.PoolView;
+			form.Controls.Add(pool);
+			SuperVoice sv = (SuperVoice)VoiceManager.PoolView[0];
+			pool.SelectRow(sv.VoiceId);
+			pool.ShowVoiceDetails();
+			FormVoiceDetails details = Open<FormVoiceDetails>();
+			Assert.AreEqual(sv.VoiceId, ((Label)Field(details, "lblVoiceId")).Text);
+			details.Close();
+			pool.DestroyControl();
+		}
+
+		[Test]
 		public void RefreshVoice()
 		{
 			SuperVoice sv = SelectedRow();

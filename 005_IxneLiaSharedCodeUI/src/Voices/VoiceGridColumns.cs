@@ -50,7 +50,7 @@ namespace IxneLia.SharedCodeUI.Voices
 			row.Cells["Physician"].Value = v.dictatingPhysician == null ? "" : (v.dictatingPhysician.lastName + ", " + v.dictatingPhysician.firstName);
 			row.Cells["MRN"].Value = v.mrn;
 			row.Cells["Worktype"].Value = v.worktype == null ? "" : v.worktype.id;
-			row.Cells["MT"].Value = v.transcriptionist == null ? "" : (v.transcriptionist.lastName + ", " + v.transcriptionist.firstName);
+			row.Cells["MT"].Value = v.transcriptionist == null ? "" : new SuperTranscriptionist(v.transcriptionist).ToString();
 			row.Cells["Received"].Value = Util.GetCreationDate(sv);
 			row.Cells["Duration"].Value = sv.Duration.ToString();
 			row.Cells["Notes"].Value = v.noteCount > 0 ? v.noteCount.ToString() : "";
