@@ -151,7 +151,9 @@ namespace IxneLia.SharedCodeUI.Voices
 			IxneLia.SharedCodeUI.Reports.FormCreateReport fcr = new IxneLia.SharedCodeUI.Reports.FormCreateReport();
 			fcr.VoiceId = sv.Voice.voiceId;
 			fcr.SelectedSuperTransAcc = Managers.TransAccountManager.GetTransAccount(sv.Voice.transAccount);
-			fcr.ShowDialog(_owner.FindForm());
+			// The voice has a report now: the menus that follow report actions offer its submits.
+			if (fcr.ShowDialog(_owner.FindForm()) == DialogResult.OK)
+				Managers.ReportManager.OnActionCompleted(EventArgs.Empty);
 		}
 
 		public void Suspend(ArrayList svs)
