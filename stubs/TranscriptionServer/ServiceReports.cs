@@ -487,7 +487,7 @@ namespace TranscriptionServer
 			}
 		}
 
-		/// <summary>The report's stored Word document (reportFormat is the client's; one format is kept).</summary>
+		/// <summary>The report's stored Word document; reportFormat 6 (Word's rich text format) gives its text as RTF.</summary>
 		[WebMethod(EnableSession = true)][SoapRpcMethod]
 		public byte[] getReportFile(int reportId, string transAccount, int reportFormat)
 		{
@@ -497,8 +497,21 @@ namespace TranscriptionServer
 				Document d = Store.Report(reportId.ToString());
 				if (transAccount != null && transAccount != d.report.transAccount)
 					throw Store.Fault(Store.IdDoesNotExist, "Report " + reportId + " is not in " + transAccount);
-				return d.bytes;
+				return reportFormat == 6 ? Rtf(d.bytes) : d.bytes;
 			}
+		}
+
+		/// <summary>The text of a Word stand-in document (after its "text" line; zipped when it starts with "PK") as plain RTF.</summary>
+		private static byte[] Rtf(byte[] document)
+		{
+			string content = document.Length > 1 && document[0] == 'P' && document[1] == 'K'
+				? new System.IO.StreamReader(new System.IO.Compression.ZipArchive(new System.IO.MemoryStream(document)).GetEntry("document").Open()).ReadToEnd()
+				: System.Text.Encoding.UTF8.GetString(document);
+			int at = content.IndexOf("\ntext\n");
+			System.Text.StringBuilder rtf = new System.Text.StringBuilder(@"{\rtf1\ansi ");
+			foreach (char c in at < 0 ? content : content.Substring(at + 6))
+				rtf.Append(c == '\n' ? @"\par " : c == '\\' || c == '{' || c == '}' ? "\\" + c : c > 127 ? @"\u" + (short)c + "?" : c.ToString());
+			return System.Text.Encoding.ASCII.GetBytes(rtf.Append("}").ToString());
 		}
 
 		[WebMethod(EnableSession = true)][SoapRpcMethod]

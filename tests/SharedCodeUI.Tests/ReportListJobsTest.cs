@@ -8,6 +8,7 @@ using IxneLia.SharedCodeCS.Entity;
 using IxneLia.SharedCodeCS.Entity.Reports;
 using IxneLia.SharedCodeCS.Entity.TransAccounts;
 using IxneLia.SharedCodeCS.Entity.Voices;
+using IxneLia.SharedCodeCS.Util;
 using IxneLia.SharedCodeCS.Entity.Tests;
 using IxneLia.SharedCodeUI.Reports;
 
@@ -208,6 +209,91 @@ namespace IxneLia.SharedCodeUI.Tests
 			ReportManager.LocalReports.Load().DoCall();
 			SuperReport loaded = (SuperReport)ReportManager.LocalReports[sr.WordDocumentFilename];
 			Assert.AreEqual("MRN-EDITED", loaded.ReportEx.patient.mrn);
+			Recycle(sv);
+		}
+
+		/// <summary>
+		/// Submitting with a score when the report has no finished scorecard: FormSubmitReportsSync
+		/// warns, and the report stays unsubmitted.
+		/// </summary>
+		[Test]
+		public void SubmitWithScoreNeedsAScorecard()
+		{
+			SuperVoice sv = SelectedVoice();
+			SuperReport sr = CreateReport(sv);
+			Assert.IsTrue(InUnsubmitted(sr));
+			bool warned = false;
+			UserAnswers.When(delegate(Form f) { return f.Text == "Warning"; }, delegate(Form f) { warned = true; f.DialogResult = DialogResult.OK; });
+			unsubmitted.SubmitWithScore();
+			Assert.IsTrue(warned);
+			Assert.IsTrue(InUnsubmitted(sr));
+			Assert.IsTrue(File.Exists(sr.WordDocumentFilename));
+			Recycle(sv);
+		}
+
+		/// <summary>
+		/// A submitted report of the MT in a list of server reports, as a search shows it.
+		/// </summary>
+		private UsrCtrlReportsGrid ServerList(SuperVoice sv, out SuperReport sr)
+		{
+			Assert.IsTrue(InUnsubmitted(CreateReport(sv)));
+			unsubmitted.Submit();
+			sr = ServerReport(sv);
+			KeyedList kl = new KeyedList();
+			kl.Add(sr.Report.id, sr);
+			UsrCtrlReportsGrid list = new UsrCtrlReportsGrid();
+			list.KeyedList = kl;
+			list.SortInReverseDOS();
+			Assert.IsTrue(list.HighlightRow(sr));
+			return list;
+		}
+
+		private static bool Wait(Func<bool> done)
+		{
+			for (int i = 0; i < 100 && !done(); i++)
+			{
+				Application.DoEvents();
+				System.Threading.Thread.Sleep(100);
+			}
+			return done();
+		}
+
+		private static string PreviewText(Form form)
+		{
+			Control text = form.Controls.Find("richTextBoxReport", true)[0];
+			Wait(delegate { return text.Text != ""; });
+			return text.Text;
+		}
+
+		[Test]
+		public void DeleteRemotePurgesTheReport()
+		{
+			SuperVoice sv = SelectedVoice();
+			SuperReport sr;
+			UsrCtrlReportsGrid list = ServerList(sv, out sr);
+			Assert.IsTrue(list.IsDeleteRemoteVisible());
+			UserAnswers.MessageBox(DialogResult.Yes);
+			list.DeleteRemote();
+			SuperReport left = ServerReport(sv);
+			Assert.IsTrue(left == null || left.Report.id != sr.Report.id);
+			Recycle(sv);
+		}
+
+		/// <summary>
+		/// Preview: the server's rich text copy of the report reaches the preview control.
+		/// </summary>
+		[Test]
+		public void PreviewShowsTheReportText()
+		{
+			SuperVoice sv = SelectedVoice();
+			SuperReport sr;
+			UsrCtrlReportsGrid list = ServerList(sv, out sr);
+			list.PreviewReports();
+			Form preview = null;
+			foreach (Form f in Application.OpenForms)
+				if (f is FormPreviewReport2)
+					preview = f;
+			StringAssert.Contains("Physician:", PreviewText(preview));
 			Recycle(sv);
 		}
 

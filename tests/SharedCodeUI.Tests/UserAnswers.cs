@@ -31,7 +31,7 @@ namespace IxneLia.SharedCodeUI.Tests
 		/// <summary>
 		/// Only a dialog that opens after the call is answered.
 		/// </summary>
-		private static void When(Predicate<Form> match, Action<Form> answer)
+		public static void When(Predicate<Form> match, Action<Form> answer)
 		{
 			ArrayList before = new ArrayList(Application.OpenForms);
 			Timer timer = new Timer();

@@ -14,7 +14,7 @@ namespace IxneLia.SharedCodeUI.Reports
 	using IxneLia.SharedCodeUI.Util;
 	using MenuItem = Xceed.SmartUI.Controls.MenuBar.MenuItem;
 
-	public partial class FormPreviewReport2 : System.Windows.Forms.Form
+	public partial class FormPreviewReport2 : FormViewReport
 	  {
 
 		private System.Windows.Forms.Panel panelTop;

@@ -27,8 +27,8 @@ namespace IxneLia.SharedCodeUI.Reports
 	/// </summary>
 	public partial class UsrCtrlReportsGrid
 	{
-		// The report document as the server keeps it, for editing and previewing.
-		private const int ReportFormatDocument = 6;
+		// The report document as the server keeps it (Word's doc format), for editing.
+		private const int ReportFormatDocument = 0;
 
 		#region "Grid"
 
