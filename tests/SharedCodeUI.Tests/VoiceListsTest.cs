@@ -321,6 +321,33 @@ namespace IxneLia.SharedCodeUI.Tests
 			Assert.AreEqual(SuperVoice.Statuses.Completed, ((SuperVoice)VoiceManager.Voices[sv.VoiceId]).Status);
 		}
 
+		/// <summary>
+		/// Select and Create Report ends with ReportManager.ActionCompleted, on which FormMain
+		/// refreshes its Voice menu: the submits are offered for the voice at once.
+		/// </summary>
+		[Test]
+		public void SelectAndCreateReport()
+		{
+			UsrCtrlVoicePool pool = new UsrCtrlVoicePool();
+			pool.VoiceView = VoiceManager.PoolView;
+			form.Controls.Add(pool);
+			SuperVoice sv = (SuperVoice)VoiceManager.PoolView[0];
+			touched.Add(sv.VoiceId);
+			pool.SelectRow(sv.VoiceId);
+			bool reportMade = false;
+			IxneLia.SharedCodeCS.Entity.Reports.ReportManager.ActionCompletedEventHandler done = delegate { reportMade = true; };
+			Managers.ReportManager.ActionCompleted += done;
+			UserAnswers.OnShown<IxneLia.SharedCodeUI.Reports.FormCreateReport>(delegate(IxneLia.SharedCodeUI.Reports.FormCreateReport f) { f.AcceptButton.PerformClick(); });
+			pool.PutInProgressAndCreateReport();
+			WaitFor(() => reportMade);
+			Managers.ReportManager.ActionCompleted -= done;
+			pool.DestroyControl();
+			WaitFor(() => selected.SelectRow(sv.VoiceId) != null);
+			Assert.IsTrue(selected.IsCompleteAndSubmitMenuVisible());
+			selected.CompleteAndSubmitReports();
+			WaitFor(() => !Shows(GridOf(selected), sv.VoiceId));
+		}
+
 		[Test]
 		public void SendToQAAndSubmit()
 		{
