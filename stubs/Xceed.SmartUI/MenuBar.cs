@@ -73,6 +73,14 @@ namespace Xceed.SmartUI.Controls.MenuBar
 			{
 				shortcut = value;
 				((ToolStripMenuItem)toolItem).ShortcutKeys = (Keys)value;
+				// Mono takes up a shortcut when the item joins its menu: an item already in one joins again.
+				ToolStrip owner = toolItem.Owner;
+				if (owner != null)
+				{
+					int index = owner.Items.IndexOf(toolItem);
+					owner.Items.RemoveAt(index);
+					owner.Items.Insert(index, toolItem);
+				}
 			}
 		}
 	}
