@@ -204,10 +204,11 @@ namespace IxneLia.SharedCodeUI.InterceptThreshold
             this.Controls.Add(this.pictureBoxExchange);
             this.Controls.Add(this.lblProgressText);
             this.Controls.Add(this.bttnCancel);
+            // The title before the border, as in FormTransAccPreferences (Mono would cut the buttons at the bottom).
+            this.Text = "Intercept information";
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.Name = "FormInterceptInfoSync";
             this.ShowInTaskbar = false;
-            this.Text = "Intercept information";
             this.Load += new System.EventHandler(this.FormBillingInfoSync_Load);
             this.ResumeLayout(false);
         }

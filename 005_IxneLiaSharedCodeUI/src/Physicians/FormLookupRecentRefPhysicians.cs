@@ -346,11 +346,12 @@ namespace IxneLia.SharedCodeUI.Physicians
 			this.Controls.Add(this.bttnOk);
 			this.Controls.Add(this.bttnCancel);
 			this.Controls.Add(this.panelWorkArea);
+			// The title before the border, as in FormTransAccPreferences (Mono would cut the OK and Cancel buttons).
+			this.Text = "Lookup Recent Referring Physicians";
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
 			this.Name = "FormLookupRecentRefPhysicians";
 			this.ShowInTaskbar = false;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-			this.Text = "Lookup Recent Referring Physicians";
 			this.Load += new System.EventHandler(this.FormLookupRecentRefPhysicians_Load);
 			this.panelWorkArea.ResumeLayout(false);
 			this.panel1.ResumeLayout(false);

@@ -264,11 +264,12 @@ namespace IxneLia.SharedCodeUI.Reports
 			this.Controls.Add(this.lbl3DLine);
 			this.Controls.Add(this.bttnOk);
 			this.Controls.Add(this.bttnCancel);
+			// The title before the border, as in FormTransAccPreferences (Mono would cut the OK and Cancel buttons).
+			this.Text = "Select a Patient";
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
 			this.Name = "FormMultiplePatientsFound";
 			this.ShowInTaskbar = false;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-			this.Text = "Select a Patient";
 			this.Load += new System.EventHandler(this.FormMultiplePatientsFound_Load);
 			this.panelWorkArea.ResumeLayout(false);
 			this.panelTop.ResumeLayout(false);

@@ -134,10 +134,11 @@ namespace IxneLia.SharedCodeUI.Reports
             this.Controls.Add(this.pictureBox1);
             this.Controls.Add(this.pictureBox2);
             this.Controls.Add(this.pictureBoxExchange);
+            // The title before the border, as in FormTransAccPreferences (Mono would cut the buttons at the bottom).
+            this.Text = "Submit Reports";
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.Name = "FormSubmitReportsSync";
             this.ShowInTaskbar = false;
-            this.Text = "Submit Reports";
             this.Load += new System.EventHandler(this.FormSubmitReportsSync_Load);
             this.ResumeLayout(false);
 

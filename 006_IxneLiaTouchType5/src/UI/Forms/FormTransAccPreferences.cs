@@ -491,10 +491,11 @@ namespace IxneLia.TouchType5.UI.Forms
 																		  this.bttnOK,
 																		  this.bttnCancel,
 																		  this.label13});
+			// The title before the border, as in FormTransAccPreferences (Mono would cut the buttons at the bottom).
+			this.Text = "Transcription Account Preferences";
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
 			this.Name = "FormTransAccPreferences";
 			this.ShowInTaskbar = false;
-			this.Text = "Transcription Account Preferences";
 			this.Load += new System.EventHandler(this.FormTransAccPreferences_Load);
 			this.groupBoxDictPhysician.ResumeLayout(false);
 			this.groupBoxReportWorktype.ResumeLayout(false);
