@@ -105,10 +105,11 @@ namespace IxneLia.SharedCodeUI.Voices
 			this.Controls.Add(this.pictureBoxServerComm);
 			this.Controls.Add(this.lblProgressText);
 			this.Controls.Add(this.bttnCancel);
+			// The title before the border, as in FormTransAccPreferences (Mono would cut the Cancel button).
+			this.Text = "Validate Voice";
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
 			this.Name = "FormValidateVoice";
 			this.ShowInTaskbar = false;
-			this.Text = "Validate Voice";
 			this.Load += new System.EventHandler(this.FormValidateVoice_Load);
 			this.ResumeLayout(false);
 
