@@ -44,11 +44,11 @@ namespace IxneLia.SharedCodeUI.Reports
 			this.bttnCancel.Click += new System.EventHandler(this.bttnCancel_Click);
 			this.ClientSize = new System.Drawing.Size(320, 100);
 			this.Controls.AddRange(new System.Windows.Forms.Control[] { this.lblProgressText, this.progressBar, this.bttnCancel });
+			this.Text = "Downloading Templates";
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
 			this.ControlBox = false;
 			this.ShowInTaskbar = false;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-			this.Text = "Downloading Templates";
 			this.Load += new System.EventHandler(this.FormDownloadingTemplates_Load);
 			this.ResumeLayout(false);
 		}
