@@ -280,6 +280,26 @@ namespace IxneLia.SharedCodeUI.Tests
 		}
 
 		/// <summary>
+		/// Details show the server's fields of the report (the service types hold fields).
+		/// </summary>
+		[Test]
+		public void DetailsShowTheReportFields()
+		{
+			SuperVoice sv = SelectedVoice();
+			SuperReport sr;
+			ServerList(sv, out sr);
+			FormReportDetails details = new FormReportDetails();
+			details.SuperReport = sr;
+			details.Show();
+			object shown = null;
+			foreach (Control c in details.Controls)
+				if (c is PropertyGrid)
+					shown = ((PropertyGrid)c).SelectedObject;
+			Assert.AreEqual("Complete", System.ComponentModel.TypeDescriptor.GetProperties(shown)["status"].GetValue(shown));
+			Recycle(sv);
+		}
+
+		/// <summary>
 		/// Preview: the server's rich text copy of the report reaches the preview control.
 		/// </summary>
 		[Test]

@@ -72,7 +72,7 @@ namespace IxneLia.SharedCodeUI.Reports
 					report = arh.Result.ReportEx;
 			}
 			labelTitle.Text = _superReport.ToString();
-			propertyGridReport.SelectedObject = report;
+			propertyGridReport.SelectedObject = new FieldsDescriptor(report);
 		}
 	}
 }

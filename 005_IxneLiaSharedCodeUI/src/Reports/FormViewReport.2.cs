@@ -250,12 +250,13 @@ namespace IxneLia.SharedCodeUI.Reports
 			labelTitle.Text = sr.ToString() + "   (" + (superReportIndex + 1) + " of " + _superReportsToView.Count + ")";
 			toolPrevious.Enabled = superReportIndex > 0;
 			toolNext.Enabled = superReportIndex < _superReportsToView.Count - 1;
-			propertyGridReport.SelectedObject = sr.ReportEx;
+			propertyGridReport.SelectedObject = new FieldsDescriptor(sr.ReportEx);
 			string voiceId = sr.ReportEx.voice != null ? sr.ReportEx.voice.voiceId : sr.ReportEx.voiceId;
 			_superVoice = voiceId == null ? null : Managers.VoiceManager.AllView[voiceId] as SuperVoice;
 			if (_superVoice == null && SuperVoice != null && SuperVoice.Voice.voiceId == voiceId)
 				_superVoice = SuperVoice;
-			propertyGridVoice.SelectedObject = _superVoice != null ? (object)_superVoice.Voice : sr.ReportEx.voice;
+			object voice = _superVoice != null ? _superVoice.Voice : sr.ReportEx.voice;
+			propertyGridVoice.SelectedObject = voice == null ? null : new FieldsDescriptor(voice);
 			toolPlayVoice.Enabled = _superVoice != null;
 
 			// Only a report on the server has a copy to preview; an unsubmitted one is in Word.
