@@ -300,6 +300,28 @@ namespace IxneLia.SharedCodeUI.Tests
 		}
 
 		/// <summary>
+		/// Patient's Previous Report in a program that does not take the list's event (TouchType3):
+		/// the list opens FormPreviousReports for the report's patient itself.
+		/// </summary>
+		[Test]
+		public void PreviousReportsOpenForThePatient()
+		{
+			SuperVoice sv = SelectedVoice();
+			SuperReport sr;
+			UsrCtrlReportsGrid list = ServerList(sv, out sr);
+			foreach (MenuItem mi in ((Control)list.Controls.Find("grid", true)[0]).ContextMenu.MenuItems)
+				if (mi.Text == "Patient's Previous Report")
+					mi.PerformClick();
+			FormPreviousReports previous = null;
+			foreach (Form f in Application.OpenForms)
+				if (f is FormPreviousReports)
+					previous = (FormPreviousReports)f;
+			Assert.AreEqual(sr.ReportEx.patient.mrn, previous.PatientMrn);
+			Assert.AreEqual(sr.Report.transAccount, previous.TransAccount);
+			Recycle(sv);
+		}
+
+		/// <summary>
 		/// Preview: the server's rich text copy of the report reaches the preview control.
 		/// </summary>
 		[Test]

@@ -478,6 +478,14 @@ namespace IxneLia.SharedCodeUI.Reports
 			args.so = new SuperOrder(order);
 			if (t != null)
 				t(this, args);
+			else
+			{
+				// No program window takes the event (TouchType3): the list shows them itself.
+				FormPreviousReports form = new FormPreviousReports();
+				form.TransAccount = order.transAccount;
+				form.PatientMrn = order.patient.mrn;
+				form.Show();
+			}
 		}
 
 		private void ShowRequestQANote()
