@@ -429,7 +429,8 @@ namespace IxneLia.SharedCodeUI.Reports
 		/// Shows the items that fit the selected reports: an unsubmitted report of the MT can be
 		/// edited, submitted and deleted; one the reviewer edits for QA goes back to the MT or to
 		/// a QA user (with a score when the account scores); a report in the QA pool can be taken
-		/// for QA; one in the reviewer's inbox can be marked, sent on or edited; a rejected one
+		/// for QA; one in the reviewer's inbox can be marked, sent on or edited; one waiting for QA
+		/// management rejected to the MT; a rejected one
 		/// edited again; any server report previewed.
 		/// </summary>
 		public void EnableDisableContextMenuItems()
@@ -506,6 +507,10 @@ namespace IxneLia.SharedCodeUI.Reports
 					mnItemMarkIncomplete.Visible = true;
 					mnItemSendToMT.Visible = true;
 					mnItemSendToQAUser.Visible = true;
+				}
+				else if (status == "QAManagement" && Managers.TransAccountManager.UserRelationships.QAManagement.TransAccounts.Contains(sr.Report.transAccount))
+				{
+					mnItemRejectReport.Visible = true;
 				}
 				else if (status == "Rejected" || status == "Complete" || status == "Incomplete")
 				{
