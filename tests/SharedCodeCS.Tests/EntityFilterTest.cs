@@ -48,6 +48,21 @@ namespace IxneLia.SharedCodeCS.Entity.Tests
 			Assert.IsFalse(new ReportQAPoolView(103, new KeyedList()).Filter.IsMatch(Report(SuperReport.ReportStatusReview, "GENHOSP", null)));
 		}
 
+		/// <summary>
+		/// The worktype nodes of the QA tree are keyed by the worktype's global id, which the filter takes.
+		/// </summary>
+		[Test]
+		public void WorktypeFilterTakesTheGlobalId()
+		{
+			SuperReport report = Report(SuperReport.ReportStatusReview, "GENHOSP", null);
+			report.ReportEx.reportWorktype = new ReportWorktype { name = "Consultation", telsarixGlobalId = "11" };
+			ReportViewFilter filter = new ReportView().Filter;
+			filter.ReportWorkTypeFilter.Add("11", "11");
+			Assert.IsTrue(filter.IsMatch(report));
+			report.ReportEx.reportWorktype.telsarixGlobalId = "12";
+			Assert.IsFalse(filter.IsMatch(report));
+		}
+
 		[Test]
 		public void FilterCloneIsIndependent()
 		{

@@ -152,7 +152,7 @@ namespace IxneLia.SharedCodeCS.Entity.Reports
 				&& VoiceViewFilter.Holds(QAReviewerFilter, r.currentQAReviewer == null ? null : r.currentQAReviewer.id)
 				&& VoiceViewFilter.Holds(MTFilter, r.transcriptionist == null ? null : r.transcriptionist.id)
 				&& VoiceViewFilter.Holds(MDFilter, r.dictating == null ? null : r.dictating.id)
-				&& VoiceViewFilter.Holds(ReportWorkTypeFilter, r.reportWorktype == null ? null : r.reportWorktype.name);
+				&& VoiceViewFilter.Holds(ReportWorkTypeFilter, r.reportWorktype == null ? null : r.reportWorktype.telsarixGlobalId);
 		}
 	}
 
