@@ -14,13 +14,13 @@ namespace TranscriptionServer
 		/// <summary>
 		/// The user's account id; -101 when signed in but the password must be changed; -1 for a wrong username or password.
 		/// A newPassword (not null) replaces the password after a good check and ends the forced change.
+		/// A refused sign-in leaves the session's user as it was.
 		/// </summary>
 		[WebMethod(EnableSession = true)][SoapRpcMethod]
 		public int Authenticate(string username, string password, string newPassword)
 		{
 			lock (Store.Sync)
 			{
-				Session.Remove("userId");
 				User u = Store.UserByName(username);
 				if (u == null || !u.account.active || u.account.password != password)
 				{

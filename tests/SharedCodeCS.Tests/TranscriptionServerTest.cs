@@ -50,8 +50,8 @@ namespace IxneLia.SharedCodeCS.WebService.Tests
 			Assert.AreEqual(-101, tw.Authenticate("newmt", "welcome", null));
 		}
 
-		[Test][ExpectedException(typeof(UnauthenticatedException))]
-		public void WrongPasswordLeavesNoSession()
+		[Test]
+		public void WrongPasswordLeavesTheSession()
 		{
 			TransWrapper tw = signIn("mt", "mt123");
 			Assert.AreEqual(-1, tw.Authenticate("mt", "wrong", null));

@@ -2,6 +2,7 @@ using System.Windows.Forms;
 using NUnit.Framework;
 using IxneLia.SharedCode2;
 using IxneLia.SharedCodeCS.Entity;
+using IxneLia.SharedCodeCS.WebService;
 
 namespace IxneLia.SharedCodeUI.Util.Tests
 {
@@ -62,6 +63,18 @@ namespace IxneLia.SharedCodeUI.Util.Tests
 			Assert.AreEqual(1, messages);
 			form.Close();
 			Assert.IsTrue(Managers.Authenticate("qa2", "qa456"));
+		}
+
+		/// <summary>
+		/// A wrong old password leaves the signed-in user's session as it was.
+		/// </summary>
+		[Test]
+		public void WrongOldPasswordLeavesTheUserSignedIn()
+		{
+			Assert.IsTrue(Managers.Authenticate("mt", "mt123"));
+			int messages;
+			Change("wrong", "qa789", "qa789", out messages).Close();
+			Assert.AreEqual("mt", new TransWrapper().GetUserAccount().username);
 		}
 	}
 }
