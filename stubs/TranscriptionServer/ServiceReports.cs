@@ -71,10 +71,13 @@ namespace TranscriptionServer
 			return r;
 		}
 
+		/// <summary>A report of one of the patients: by MRN or global patient id; without either, by the names given (as the patient search matches them).</summary>
 		private static bool ForPatients(Document d, Patient[] patients)
 		{
 			foreach (Patient p in patients ?? new Patient[0])
-				if (d.report.patient != null && ((p.mrn != null && p.mrn == d.report.patient.mrn) || (p.telsarixGlobalPatientId != null && p.telsarixGlobalPatientId == d.report.patient.telsarixGlobalPatientId)))
+				if (d.report.patient != null && ((p.mrn != null && p.mrn == d.report.patient.mrn) || (p.telsarixGlobalPatientId != null && p.telsarixGlobalPatientId == d.report.patient.telsarixGlobalPatientId)
+					|| (String.IsNullOrEmpty(p.mrn) && p.telsarixGlobalPatientId == null && (p.lastName + p.firstName + p.middleName) != ""
+						&& Match(p.lastName, d.report.patient.lastName) && Match(p.firstName, d.report.patient.firstName) && Match(p.middleName, d.report.patient.middleName))))
 					return true;
 			return false;
 		}

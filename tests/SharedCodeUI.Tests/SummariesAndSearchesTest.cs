@@ -126,6 +126,18 @@ namespace IxneLia.SharedCodeUI.Tests
 		}
 
 		[Test]
+		public void ReportSearchByPatientLastNameFindsThePatientsReports()
+		{
+			FormSearchReports form = new FormSearchReports();
+			form.TypeOfSearch = FormSearchReports.SearchType.Patient;
+			Assert.AreEqual(0, Search(form, "txtLastName", "Smi"));
+			Assert.IsTrue(form.ResultsList.Contains("5002"));
+			foreach (SuperReport sr in form.ResultsList)
+				Assert.AreEqual("Smith", sr.ReportEx.patient.lastName);
+			form.Close();
+		}
+
+		[Test]
 		public void ReportSearchThatFindsNothingSaysSo()
 		{
 			FormSearchReports form = new FormSearchReports();
