@@ -463,13 +463,15 @@ namespace TranscriptionServer
 		[WebMethod(EnableSession = true)][SoapRpcMethod]
 		public int getRejectedReportsCount() { return getRejectedReports().Length; }
 
+		/// <summary>Every report in QA (waiting, in review, reviewed, waiting for QA management) of the accounts the user manages for QA.</summary>
 		[WebMethod(EnableSession = true)][SoapRpcMethod]
 		public ReportEx[] getQAManagementReports()
 		{
 			lock (Store.Sync)
 			{
 				User me = Store.Me();
-				return List(d => d.report.status == QAManagement && Store.Accounts(me.relationships.QAManagementUR).Contains(d.report.transAccount));
+				return List(d => (d.report.status == Review || d.report.status == Reviewing || d.report.status == Reviewed || d.report.status == QAManagement)
+					&& Store.Accounts(me.relationships.QAManagementUR).Contains(d.report.transAccount));
 			}
 		}
 

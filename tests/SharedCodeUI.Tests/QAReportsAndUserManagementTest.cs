@@ -13,6 +13,7 @@ using IxneLia.SharedCodeCS.WebService;
 using IxneLia.SharedCodeUI.MTPayRates;
 using IxneLia.SharedCodeUI.QAPool;
 using IxneLia.SharedCodeUI.QAReportsInbox;
+using IxneLia.SharedCodeUI.QAReportsManagement;
 using IxneLia.SharedCodeUI.Reports;
 
 namespace IxneLia.SharedCodeUI.Tests
@@ -63,10 +64,9 @@ namespace IxneLia.SharedCodeUI.Tests
 		}
 
 		/// <summary>
-		/// The transcriptionist sends a new report of voice 6 to the QA pool; the QA reviewer
-		/// finds it in his pool list and takes it (Select for QA) into his inbox list.
+		/// The transcriptionist sends a new report of voice 6 to the QA pool; the tag finds it.
 		/// </summary>
-		private SuperReport InInbox()
+		private string SentToQA()
 		{
 			ReportEx r = new ReportEx();
 			r.transAccount = "CITYCLINIC";
@@ -74,11 +74,26 @@ namespace IxneLia.SharedCodeUI.Tests
 			r.voice = new Voice();
 			r.voice.voiceId = "6";
 			new TransWrapper().submitReportforQA(r, ZipUtil.compress(Encoding.ASCII.GetBytes("{\\rtf1 QA}")), 0);
+			return r.tag;
+		}
+
+		private static SuperReport Find(ReportView view, string tag)
+		{
+			foreach (SuperReport sr in view)
+				if (sr.ReportEx.tag == tag)
+					return sr;
+			return null;
+		}
+
+		/// <summary>
+		/// The report sent to QA: the QA reviewer finds it in his pool list and takes it (Select
+		/// for QA) into his inbox list.
+		/// </summary>
+		private SuperReport InInbox()
+		{
+			string tag = SentToQA();
 			SignIn("qa", "qa123");
-			SuperReport pooled = null;
-			foreach (SuperReport sr in Managers.ReportManager.QAPoolReportView)
-				if (sr.ReportEx.tag == r.tag)
-					pooled = sr;
+			SuperReport pooled = Find(Managers.ReportManager.QAPoolReportView, tag);
 			Assert.IsNotNull(pooled, "not in the QA pool");
 
 			UsrCtrlQAPoolRoot pool = Show(new UsrCtrlQAPoolRoot());
@@ -129,6 +144,22 @@ namespace IxneLia.SharedCodeUI.Tests
 				inbox.SendMT();
 			Assert.IsFalse(Managers.ReportManager.QAReviewerInBoxView.Contains(sr.Report.globalTelsarixReportId));
 			Assert.AreEqual(SuperReport.ReportStatusReviewed, ServerStatus(sr));
+		}
+
+		/// <summary>
+		/// QA Management > By Status > Waiting For Review lists a report sent to QA in an account
+		/// that the QA administrator manages.
+		/// </summary>
+		[Test]
+		public void ByStatusListsTheReportsInQAOfTheManagedAccounts()
+		{
+			string tag = SentToQA();
+			SignIn("qa", "qa123");
+			SuperReport sr = Find(Managers.ReportManager.QAManagementbyStatusReviewView, tag);
+			Assert.IsNotNull(sr, "not under Waiting For Review");
+			UsrCtrlQAReportsManagement list = Show(new UsrCtrlQAReportsManagement());
+			list.ReportView = Managers.ReportManager.QAManagementbyStatusReviewView;
+			Assert.IsTrue(list.HighlightRow(sr));
 		}
 
 		private DataRow RowOf(GridControl grid, string id)

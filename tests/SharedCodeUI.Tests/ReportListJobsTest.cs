@@ -382,7 +382,8 @@ namespace IxneLia.SharedCodeUI.Tests
 			// QA management rejects a report that waits for it back to the MT.
 			pool.ReportView = ReportManager.QAManagementReportView;
 			foreach (SuperReport waiting in ReportManager.QAManagementReportView.GetArrayList())
-				Assert.IsTrue(pool.HighlightRow(waiting));
+				if (waiting.ReportEx.status == "QAManagement")
+					Assert.IsTrue(pool.HighlightRow(waiting));
 			Assert.IsTrue(((Control)pool.Controls.Find("grid", true)[0]).ContextMenu.MenuItems[28].Visible);
 			SignIn(UserNameIxnelia, PasswordIxnelia);
 			Recycle(sv);
