@@ -434,7 +434,7 @@ namespace TranscriptionServer
 		#endregion
 
 		#region Report lists of the download
-		/// <summary>The QA pool of the user's review accounts, the reports with him as reviewer, and his reviewed reports.</summary>
+		/// <summary>The QA pool of the user's review accounts, the reports with him as reviewer, and his own reports in QA or reviewed.</summary>
 		[WebMethod(EnableSession = true)][SoapRpcMethod]
 		public ReportEx[] getQAReports()
 		{
@@ -443,7 +443,7 @@ namespace TranscriptionServer
 				User me = Store.Me();
 				return List(d => (d.report.status == Review && Store.Accounts(me.relationships.QAReviewerUR).Contains(d.report.transAccount))
 					|| ((d.report.status == Reviewing || d.report.status == Reviewed) && Is(d.report.currentQAReviewer, me))
-					|| (d.report.status == Reviewed && Is(d.report.transcriptionist, me)));
+					|| ((d.report.status == Review || d.report.status == Reviewing || d.report.status == Reviewed) && Is(d.report.transcriptionist, me)));
 			}
 		}
 

@@ -134,7 +134,7 @@ namespace IxneLia.SharedCodeCS.WebService.Tests
 			foreach (ReportEx x in mt.getReportsExVoiceIdWithAllStatus("6"))
 				if (x.tag == r.tag)
 					sent = x;
-			Assert.IsNull(find(mt.getQAReports(), sent.id), "not in the transcriptionist's QA list");
+			Assert.AreEqual("Review", find(mt.getQAReports(), sent.id).status, "in the transcriptionist's QA submissions");
 
 			TransWrapper qa = signIn("qa", "qa123");
 			Assert.AreEqual("Review", find(qa.getQAReports(), sent.id).status);

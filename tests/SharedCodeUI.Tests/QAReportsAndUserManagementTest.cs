@@ -14,6 +14,7 @@ using IxneLia.SharedCodeUI.MTPayRates;
 using IxneLia.SharedCodeUI.QAPool;
 using IxneLia.SharedCodeUI.QAReportsInbox;
 using IxneLia.SharedCodeUI.QAReportsManagement;
+using IxneLia.SharedCodeUI.QAReportsSubmissions;
 using IxneLia.SharedCodeUI.Reports;
 
 namespace IxneLia.SharedCodeUI.Tests
@@ -144,6 +145,21 @@ namespace IxneLia.SharedCodeUI.Tests
 				inbox.SendMT();
 			Assert.IsFalse(Managers.ReportManager.QAReviewerInBoxView.Contains(sr.Report.globalTelsarixReportId));
 			Assert.AreEqual(SuperReport.ReportStatusReviewed, ServerStatus(sr));
+		}
+
+		/// <summary>
+		/// My QA Submissions lists the transcriptionist's report that waits in the QA pool.
+		/// </summary>
+		[Test]
+		public void MyQASubmissionsListTheReportsSentToQA()
+		{
+			string tag = SentToQA();
+			Download();
+			SuperReport sr = Find(Managers.ReportManager.MyQASubmissionsView, tag);
+			Assert.IsNotNull(sr, "not in My QA Submissions");
+			UsrCtrlQAReportsSubmissions list = Show(new UsrCtrlQAReportsSubmissions());
+			list.ReportView = Managers.ReportManager.MyQASubmissionsView;
+			Assert.IsTrue(list.HighlightRow(sr));
 		}
 
 		/// <summary>
