@@ -122,21 +122,29 @@ namespace TranscriptionServer
 			return d;
 		}
 
-		/// <summary>Moves a report to a status and, where it ends or goes to QA, its voice along.</summary>
+		/// <summary>
+		/// Moves a report to a status and, where it ends or goes to QA, its voice along. The voice's end date is when it
+		/// left its transcriptionist: a voice already in QA or completed keeps the end date it has.
+		/// </summary>
 		private static void Status(Document d, string status, User me)
 		{
 			d.report.status = status;
 			d.report.lastModifiedDate = Store.Now();
 			Dictation v = d.report.voice == null ? null : Store.FindVoice(d.report.voice.voiceId);
 			if (v == null) return;
+			bool ended = v.voice.status == Store.QA || v.voice.status == Store.Completed;
 			if (status == Complete || status == Incomplete)
 			{
 				v.voice.incompleted = status == Incomplete;
-				d.report.reportCompletionDate = v.voice.endDate = Store.Now();
+				d.report.reportCompletionDate = Store.Now();
+				if (!ended) v.voice.endDate = d.report.reportCompletionDate;
 				Store.Act(v, Store.Completed, "Report " + status.ToLower(), me);
 			}
 			else if (status == Review || status == Reviewing)
+			{
+				if (!ended) v.voice.endDate = Store.Now();
 				Store.Act(v, Store.QA, "Report sent to QA", me);
+			}
 		}
 
 		private static void ToReviewer(Document d, int qaUserId, User me)

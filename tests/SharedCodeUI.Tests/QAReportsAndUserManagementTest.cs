@@ -8,6 +8,7 @@ using IxneLia.SharedCode2;
 using IxneLia.SharedCodeCS.Entity;
 using IxneLia.SharedCodeCS.Entity.Reports;
 using IxneLia.SharedCodeCS.Entity.Tests;
+using IxneLia.SharedCodeCS.Entity.Voices;
 using IxneLia.SharedCodeCS.Util;
 using IxneLia.SharedCodeCS.WebService;
 using IxneLia.SharedCodeUI.MTPayRates;
@@ -176,6 +177,19 @@ namespace IxneLia.SharedCodeUI.Tests
 			UsrCtrlQAReportsManagement list = Show(new UsrCtrlQAReportsManagement());
 			list.ReportView = Managers.ReportManager.QAManagementbyStatusReviewView;
 			Assert.IsTrue(list.HighlightRow(sr));
+		}
+
+		/// <summary>
+		/// Completing a QA step leaves the voice's minutes (its start to its end) as they were.
+		/// </summary>
+		[Test]
+		public void CompletingAQAStepKeepsTheVoicesMinutes()
+		{
+			TimeSpan minutes = ((SuperVoice)Managers.VoiceManager.Voices["6"]).Duration;
+			SuperReport sr = InInbox();
+			Inbox(sr).MarkComplete();
+			SignIn(UserNameIxnelia, PasswordIxnelia);
+			Assert.AreEqual(minutes, ((SuperVoice)Managers.VoiceManager.Voices["6"]).Duration);
 		}
 
 		private DataRow RowOf(GridControl grid, string id)
