@@ -11,6 +11,7 @@ using IxneLia.SharedCodeCS.Entity.Tests;
 using IxneLia.SharedCodeCS.Entity.Voices;
 using IxneLia.SharedCodeCS.Util;
 using IxneLia.SharedCodeCS.WebService;
+using IxneLia.SharedCodeUI.InterceptThreshold;
 using IxneLia.SharedCodeUI.MTPayRates;
 using IxneLia.SharedCodeUI.QAPool;
 using IxneLia.SharedCodeUI.QAReportsInbox;
@@ -221,6 +222,32 @@ namespace IxneLia.SharedCodeUI.Tests
 			{
 				RowOf(SummariesAndSearchesTest.GridOf(rates), "101").Cells["Rate"].Value = 0.08;
 				((Button)rates.Controls[1].Controls["bttnSave"]).PerformClick();
+			}
+		}
+
+		/// <summary>
+		/// The QA administrator's User Management lists the transcriptionists he manages; he
+		/// changes an intercept threshold and a new list reads it back.
+		/// </summary>
+		[Test]
+		public void QAAdministratorChangesAnInterceptThreshold()
+		{
+			SignIn("qa", "qa123");
+			Assert.IsTrue(SummariesAndSearchesTest.GridOf(Show(new UsrCtrlMTPayRates())).DataRows.Count > 0);
+			UsrCtrlInterceptThresholds intercepts = Show(new UsrCtrlInterceptThresholds());
+			DataRow row = SummariesAndSearchesTest.GridOf(intercepts).DataRows[0];
+			double threshold = (double)row.Cells["Threshold"].Value;
+			row.Cells["Threshold"].Value = threshold + 1;
+			((Button)intercepts.Controls[1].Controls["bttnSave"]).PerformClick();
+			try
+			{
+				intercepts = Show(new UsrCtrlInterceptThresholds());
+				Assert.AreEqual(threshold + 1, SummariesAndSearchesTest.GridOf(intercepts).DataRows[0].Cells["Threshold"].Value);
+			}
+			finally
+			{
+				SummariesAndSearchesTest.GridOf(intercepts).DataRows[0].Cells["Threshold"].Value = threshold;
+				((Button)intercepts.Controls[1].Controls["bttnSave"]).PerformClick();
 			}
 		}
 
