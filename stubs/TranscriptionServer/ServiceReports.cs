@@ -71,10 +71,13 @@ namespace TranscriptionServer
 			return r;
 		}
 
+		/// <summary>A report of one of the patients: by MRN or global patient id; without either, by the names given (as the patient search matches them).</summary>
 		private static bool ForPatients(Document d, Patient[] patients)
 		{
 			foreach (Patient p in patients ?? new Patient[0])
-				if (d.report.patient != null && ((p.mrn != null && p.mrn == d.report.patient.mrn) || (p.telsarixGlobalPatientId != null && p.telsarixGlobalPatientId == d.report.patient.telsarixGlobalPatientId)))
+				if (d.report.patient != null && ((p.mrn != null && p.mrn == d.report.patient.mrn) || (p.telsarixGlobalPatientId != null && p.telsarixGlobalPatientId == d.report.patient.telsarixGlobalPatientId)
+					|| (String.IsNullOrEmpty(p.mrn) && p.telsarixGlobalPatientId == null && (p.lastName + p.firstName + p.middleName) != ""
+						&& Match(p.lastName, d.report.patient.lastName) && Match(p.firstName, d.report.patient.firstName) && Match(p.middleName, d.report.patient.middleName))))
 					return true;
 			return false;
 		}
@@ -119,21 +122,29 @@ namespace TranscriptionServer
 			return d;
 		}
 
-		/// <summary>Moves a report to a status and, where it ends or goes to QA, its voice along.</summary>
+		/// <summary>
+		/// Moves a report to a status and, where it ends or goes to QA, its voice along. The voice's end date is when it
+		/// left its transcriptionist: a voice already in QA or completed keeps the end date it has.
+		/// </summary>
 		private static void Status(Document d, string status, User me)
 		{
 			d.report.status = status;
 			d.report.lastModifiedDate = Store.Now();
 			Dictation v = d.report.voice == null ? null : Store.FindVoice(d.report.voice.voiceId);
 			if (v == null) return;
+			bool ended = v.voice.status == Store.QA || v.voice.status == Store.Completed;
 			if (status == Complete || status == Incomplete)
 			{
 				v.voice.incompleted = status == Incomplete;
-				d.report.reportCompletionDate = v.voice.endDate = Store.Now();
+				d.report.reportCompletionDate = Store.Now();
+				if (!ended) v.voice.endDate = d.report.reportCompletionDate;
 				Store.Act(v, Store.Completed, "Report " + status.ToLower(), me);
 			}
 			else if (status == Review || status == Reviewing)
+			{
+				if (!ended) v.voice.endDate = Store.Now();
 				Store.Act(v, Store.QA, "Report sent to QA", me);
+			}
 		}
 
 		private static void ToReviewer(Document d, int qaUserId, User me)
@@ -431,7 +442,7 @@ namespace TranscriptionServer
 		#endregion
 
 		#region Report lists of the download
-		/// <summary>The QA pool of the user's review accounts, the reports with him as reviewer, and his reviewed reports.</summary>
+		/// <summary>The QA pool of the user's review accounts, the reports with him as reviewer, and his own reports in QA or reviewed.</summary>
 		[WebMethod(EnableSession = true)][SoapRpcMethod]
 		public ReportEx[] getQAReports()
 		{
@@ -440,7 +451,7 @@ namespace TranscriptionServer
 				User me = Store.Me();
 				return List(d => (d.report.status == Review && Store.Accounts(me.relationships.QAReviewerUR).Contains(d.report.transAccount))
 					|| ((d.report.status == Reviewing || d.report.status == Reviewed) && Is(d.report.currentQAReviewer, me))
-					|| (d.report.status == Reviewed && Is(d.report.transcriptionist, me)));
+					|| ((d.report.status == Review || d.report.status == Reviewing || d.report.status == Reviewed) && Is(d.report.transcriptionist, me)));
 			}
 		}
 
@@ -460,13 +471,15 @@ namespace TranscriptionServer
 		[WebMethod(EnableSession = true)][SoapRpcMethod]
 		public int getRejectedReportsCount() { return getRejectedReports().Length; }
 
+		/// <summary>Every report in QA (waiting, in review, reviewed, waiting for QA management) of the accounts the user manages for QA.</summary>
 		[WebMethod(EnableSession = true)][SoapRpcMethod]
 		public ReportEx[] getQAManagementReports()
 		{
 			lock (Store.Sync)
 			{
 				User me = Store.Me();
-				return List(d => d.report.status == QAManagement && Store.Accounts(me.relationships.QAManagementUR).Contains(d.report.transAccount));
+				return List(d => (d.report.status == Review || d.report.status == Reviewing || d.report.status == Reviewed || d.report.status == QAManagement)
+					&& Store.Accounts(me.relationships.QAManagementUR).Contains(d.report.transAccount));
 			}
 		}
 

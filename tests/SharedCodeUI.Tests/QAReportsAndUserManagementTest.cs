@@ -8,11 +8,15 @@ using IxneLia.SharedCode2;
 using IxneLia.SharedCodeCS.Entity;
 using IxneLia.SharedCodeCS.Entity.Reports;
 using IxneLia.SharedCodeCS.Entity.Tests;
+using IxneLia.SharedCodeCS.Entity.Voices;
 using IxneLia.SharedCodeCS.Util;
 using IxneLia.SharedCodeCS.WebService;
+using IxneLia.SharedCodeUI.InterceptThreshold;
 using IxneLia.SharedCodeUI.MTPayRates;
 using IxneLia.SharedCodeUI.QAPool;
 using IxneLia.SharedCodeUI.QAReportsInbox;
+using IxneLia.SharedCodeUI.QAReportsManagement;
+using IxneLia.SharedCodeUI.QAReportsSubmissions;
 using IxneLia.SharedCodeUI.Reports;
 
 namespace IxneLia.SharedCodeUI.Tests
@@ -63,10 +67,9 @@ namespace IxneLia.SharedCodeUI.Tests
 		}
 
 		/// <summary>
-		/// The transcriptionist sends a new report of voice 6 to the QA pool; the QA reviewer
-		/// finds it in his pool list and takes it (Select for QA) into his inbox list.
+		/// The transcriptionist sends a new report of voice 6 to the QA pool; the tag finds it.
 		/// </summary>
-		private SuperReport InInbox()
+		private string SentToQA()
 		{
 			ReportEx r = new ReportEx();
 			r.transAccount = "CITYCLINIC";
@@ -74,11 +77,26 @@ namespace IxneLia.SharedCodeUI.Tests
 			r.voice = new Voice();
 			r.voice.voiceId = "6";
 			new TransWrapper().submitReportforQA(r, ZipUtil.compress(Encoding.ASCII.GetBytes("{\\rtf1 QA}")), 0);
+			return r.tag;
+		}
+
+		private static SuperReport Find(ReportView view, string tag)
+		{
+			foreach (SuperReport sr in view)
+				if (sr.ReportEx.tag == tag)
+					return sr;
+			return null;
+		}
+
+		/// <summary>
+		/// The report sent to QA: the QA reviewer finds it in his pool list and takes it (Select
+		/// for QA) into his inbox list.
+		/// </summary>
+		private SuperReport InInbox()
+		{
+			string tag = SentToQA();
 			SignIn("qa", "qa123");
-			SuperReport pooled = null;
-			foreach (SuperReport sr in Managers.ReportManager.QAPoolReportView)
-				if (sr.ReportEx.tag == r.tag)
-					pooled = sr;
+			SuperReport pooled = Find(Managers.ReportManager.QAPoolReportView, tag);
 			Assert.IsNotNull(pooled, "not in the QA pool");
 
 			UsrCtrlQAPoolRoot pool = Show(new UsrCtrlQAPoolRoot());
@@ -131,6 +149,50 @@ namespace IxneLia.SharedCodeUI.Tests
 			Assert.AreEqual(SuperReport.ReportStatusReviewed, ServerStatus(sr));
 		}
 
+		/// <summary>
+		/// My QA Submissions lists the transcriptionist's report that waits in the QA pool.
+		/// </summary>
+		[Test]
+		public void MyQASubmissionsListTheReportsSentToQA()
+		{
+			string tag = SentToQA();
+			Download();
+			SuperReport sr = Find(Managers.ReportManager.MyQASubmissionsView, tag);
+			Assert.IsNotNull(sr, "not in My QA Submissions");
+			UsrCtrlQAReportsSubmissions list = Show(new UsrCtrlQAReportsSubmissions());
+			list.ReportView = Managers.ReportManager.MyQASubmissionsView;
+			Assert.IsTrue(list.HighlightRow(sr));
+		}
+
+		/// <summary>
+		/// QA Management > By Status > Waiting For Review lists a report sent to QA in an account
+		/// that the QA administrator manages.
+		/// </summary>
+		[Test]
+		public void ByStatusListsTheReportsInQAOfTheManagedAccounts()
+		{
+			string tag = SentToQA();
+			SignIn("qa", "qa123");
+			SuperReport sr = Find(Managers.ReportManager.QAManagementbyStatusReviewView, tag);
+			Assert.IsNotNull(sr, "not under Waiting For Review");
+			UsrCtrlQAReportsManagement list = Show(new UsrCtrlQAReportsManagement());
+			list.ReportView = Managers.ReportManager.QAManagementbyStatusReviewView;
+			Assert.IsTrue(list.HighlightRow(sr));
+		}
+
+		/// <summary>
+		/// Completing a QA step leaves the voice's minutes (its start to its end) as they were.
+		/// </summary>
+		[Test]
+		public void CompletingAQAStepKeepsTheVoicesMinutes()
+		{
+			TimeSpan minutes = ((SuperVoice)Managers.VoiceManager.Voices["6"]).Duration;
+			SuperReport sr = InInbox();
+			Inbox(sr).MarkComplete();
+			SignIn(UserNameIxnelia, PasswordIxnelia);
+			Assert.AreEqual(minutes, ((SuperVoice)Managers.VoiceManager.Voices["6"]).Duration);
+		}
+
 		private DataRow RowOf(GridControl grid, string id)
 		{
 			foreach (DataRow row in grid.DataRows)
@@ -160,6 +222,32 @@ namespace IxneLia.SharedCodeUI.Tests
 			{
 				RowOf(SummariesAndSearchesTest.GridOf(rates), "101").Cells["Rate"].Value = 0.08;
 				((Button)rates.Controls[1].Controls["bttnSave"]).PerformClick();
+			}
+		}
+
+		/// <summary>
+		/// The QA administrator's User Management lists the transcriptionists he manages; he
+		/// changes an intercept threshold and a new list reads it back.
+		/// </summary>
+		[Test]
+		public void QAAdministratorChangesAnInterceptThreshold()
+		{
+			SignIn("qa", "qa123");
+			Assert.IsTrue(SummariesAndSearchesTest.GridOf(Show(new UsrCtrlMTPayRates())).DataRows.Count > 0);
+			UsrCtrlInterceptThresholds intercepts = Show(new UsrCtrlInterceptThresholds());
+			DataRow row = SummariesAndSearchesTest.GridOf(intercepts).DataRows[0];
+			double threshold = (double)row.Cells["Threshold"].Value;
+			row.Cells["Threshold"].Value = threshold + 1;
+			((Button)intercepts.Controls[1].Controls["bttnSave"]).PerformClick();
+			try
+			{
+				intercepts = Show(new UsrCtrlInterceptThresholds());
+				Assert.AreEqual(threshold + 1, SummariesAndSearchesTest.GridOf(intercepts).DataRows[0].Cells["Threshold"].Value);
+			}
+			finally
+			{
+				SummariesAndSearchesTest.GridOf(intercepts).DataRows[0].Cells["Threshold"].Value = threshold;
+				((Button)intercepts.Controls[1].Controls["bttnSave"]).PerformClick();
 			}
 		}
 
