@@ -390,9 +390,9 @@ using Microsoft.VisualBasic.CompilerServices;
             // so after a failed update nothing is launched.
             if (checkLaunchApp.Checked)
             {
-                // For installation directory D and application A the path is D\A.exe. A null
-                // directory becomes an empty path, so the existence check fails and the message is
-                // shown.
+                // For installation directory D and application A the path is D\A.exe, with the
+                // local separator. A null directory becomes an empty path, so the existence check
+                // fails and the message is shown.
                 string appxPath = IxneLia.SharedCode.UpdateAgentUtil.getInstallationDirectory(appToUpdate);
                 if (appxPath == null)
                 {
@@ -400,7 +400,7 @@ using Microsoft.VisualBasic.CompilerServices;
                 }
                 else
                 {
-                    appxPath += "\\" + appToUpdate + ".exe";
+                    appxPath += System.IO.Path.DirectorySeparatorChar + appToUpdate + ".exe";
                 }
                 if (IxneLia.SharedCode.FileUtil.FileExists(appxPath))
                 {
