@@ -152,6 +152,9 @@ namespace Xceed.SmartUI
 		/// <summary>Shows this item through a strip element; its clicks become the item's.</summary>
 		internal void Bind(ToolStripItem element)
 		{
+			// Mono's finalizer of a ToolStripControlHost (combo box, progress bar) disposes the hosted
+			// control on the finalizer thread, which faults at exit when the tool was never disposed.
+			GC.SuppressFinalize(element);
 			toolItem = element;
 			toolItem.Tag = this;
 			toolItem.Click += new EventHandler(ToolItem_Click);
