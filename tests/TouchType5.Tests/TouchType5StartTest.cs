@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Drawing;
 using System.Windows.Forms;
 using NUnit.Framework;
 using IxneLia.SharedCode2;
@@ -10,6 +11,8 @@ using IxneLia.SharedCodeCS.Util;
 using IxneLia.SharedCodeCS.WebService;
 using IxneLia.SharedCodeUI.Util;
 using IxneLia.TouchType5.UI.Forms;
+using Xceed.SmartUI;
+using Xceed.SmartUI.Controls.StatusBar;
 using Xceed.SmartUI.Controls.TreeView;
 
 namespace IxneLia.TouchType5.Tests
@@ -29,6 +32,8 @@ namespace IxneLia.TouchType5.Tests
 		private Hashtable nodeTexts;
 		private ArrayList poolAccountNodes;
 		private DateTime deadline;
+		private bool waitForUpdatePanel;
+		private Bitmap updatePanelImage;
 
 		private static Node Find(IEnumerable nodes, string key)
 		{
@@ -74,10 +79,15 @@ namespace IxneLia.TouchType5.Tests
 				{
 					SmartTreeView tree = (SmartTreeView)form.Controls.Find("smartTreeViewMain", true)[0];
 					Node byAccount = Find(tree.Items, "pool.account");
+					SmartItem updatePanel = null;
+					foreach (SmartItem panel in ((SmartStatusBar)form.Controls.Find("smartStatusBarMain", true)[0]).Items)
+						if (panel.Name == "statusBarPanelUpdateAvailable")
+							updatePanel = panel;
 					// PopulateTree writes the counts last.
-					if (Find(tree.Items, "pool.root").Text.StartsWith("Pool ("))
+					if (Find(tree.Items, "pool.root").Text.StartsWith("Pool (") && (!waitForUpdatePanel || updatePanel.Visible))
 					{
 						mainForm = (FormMain)form;
+						updatePanelImage = (Bitmap)updatePanel.Image;
 						nodeTexts = new Hashtable();
 						foreach (string key in new string[] { "selected.root", "reserved.root", "preferred.root", "pool.root" })
 							nodeTexts[key] = Find(tree.Items, key).Text;
@@ -130,6 +140,23 @@ namespace IxneLia.TouchType5.Tests
 			Assert.AreEqual(accounts, poolAccountNodes);
 		}
 	
+		/// <summary>
+		/// The update server stand-in offers TouchType5 1.0.1: the update agent that the main window
+		/// starts shows the status bar's update panel, whose image can be seen.
+		/// </summary>
+		[Test]
+		public void UpdatePanelShownWhenAnUpdateIsOffered()
+		{
+			user = UserNameIxnelia;
+			password = PasswordIxnelia;
+			waitForUpdatePanel = true;
+			Start();
+			waitForUpdatePanel = false;
+
+			Assert.IsNotNull(mainForm, "the update panel was not shown");
+			Assert.AreEqual(255, updatePanelImage.GetPixel(8, 8).A);
+		}
+
 		/// <summary>
 		/// A user who must change the password first goes from the sign-in through the password
 		/// change to the main window, signed in under the new password.
