@@ -6,7 +6,9 @@ using System.Windows.Forms;
 using NUnit.Framework;
 using IxneLia.SharedCode2;
 using IxneLia.SharedCodeCS.Entity;
+using IxneLia.SharedCodeCS.Entity.Voices;
 using IxneLia.SharedCodeCS.Util;
+using IxneLia.SharedCodeCS.WebService;
 using Node = Xceed.SmartUI.Controls.TreeView.Node;
 
 namespace IxneLia.TouchType3.UI.Forms.Tests
@@ -57,6 +59,77 @@ namespace IxneLia.TouchType3.UI.Forms.Tests
 				main.Shown += delegate { poll.Start(); };
 				return main;
 			}
+		}
+
+		/// <summary>
+		/// TouchType3 signed in as the transcriptionist; once the first download has filled the
+		/// tree, Step runs on each tick of the user's timer until it says done (or time is up),
+		/// and the window closes.
+		/// </summary>
+		private class Session : TouchType3Client
+		{
+			public Func<FormMain, bool> Step;
+
+			public override Form getMainForm()
+			{
+				Managers.Authenticate("mt", "mt123");
+				FormMain main = new FormMain();
+				Timer poll = new Timer();
+				poll.Interval = 200;
+				DateTime end = DateTime.Now.AddSeconds(90);
+				poll.Tick += delegate
+				{
+					foreach (Form form in Application.OpenForms)
+					{
+						if (form != main && form.Modal)
+						{
+							form.Close();
+							return;
+						}
+					}
+					if (((Node)Field(main, "nodePoolRoot")).Text.StartsWith("Pool (") && (Step(main) || DateTime.Now > end))
+					{
+						poll.Stop();
+						main.Close();
+					}
+				};
+				main.Shown += delegate { poll.Start(); };
+				return main;
+			}
+		}
+
+		/// <summary>
+		/// Another user (the manager) reserves a pool voice to the transcriptionist: the next
+		/// auto-download brings it, and the tree shows it out of the pool without File, Download.
+		/// </summary>
+		[Test]
+		public void AutoDownloadShowsVoiceChangedByAnotherUser()
+		{
+			TransWrapper manager = null;
+			Voice voice = null;
+			string poolText = null;
+			Session session = new Session();
+			session.Step = delegate(FormMain main)
+			{
+				if (voice == null)
+				{
+					voice = ((SuperVoice)Managers.VoiceManager.PoolView[0]).Voice;
+					TransWrapper.UseSharedAuthentication = false;
+					manager = new TransWrapper();
+					TransWrapper.UseSharedAuthentication = true;
+					manager.Authenticate(UserNameManager, PasswordManager, null);
+					manager.ReserveVoices(new Voice[] { voice }, Managers.UserId);
+				}
+				poolText = ((Node)Field(main, "nodePoolRoot")).Text;
+				// The auto-download is due at once; while one runs, FormMain starts no other.
+				Managers.DownloadManager.AutoDownloader.SetNextDownload(TimeSpan.Zero);
+				return !Managers.VoiceManager.PoolView.Contains(voice.voiceId);
+			};
+			IxneLiaApplication.InitializeApplication(session);
+			manager.ReturnVoicesToPool(new Voice[] { voice });
+
+			Assert.IsFalse(Managers.VoiceManager.PoolView.Contains(voice.voiceId), "the auto-download was not ground");
+			Assert.AreEqual("Pool (" + Managers.VoiceManager.PoolView.Count + ")", poolText);
 		}
 
 		private static object Field(object target, string name)

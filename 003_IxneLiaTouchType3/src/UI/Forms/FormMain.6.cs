@@ -120,7 +120,7 @@ namespace IxneLia.TouchType3.UI.Forms
                         StatusBarText = "Auto Download successfull.";
                         // Downloaded data is processed before PopulateTree so the rebuilt tree
                         // shows the new work.
-                        Managers.DownloadManager.Grind(arh.Result);
+                        Managers.Grind(arh.Result);
                         ResetStatusBar(false);
                         PopulateTree();
                     }
