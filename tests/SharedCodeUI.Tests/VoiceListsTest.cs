@@ -296,6 +296,24 @@ namespace IxneLia.SharedCodeUI.Tests
 		}
 
 		/// <summary>
+		/// Refresh in the pool list: the voice's row shows what Refresh fetched (a note added
+		/// elsewhere) while the list stays open.
+		/// </summary>
+		[Test]
+		public void RefreshShowsInPoolRow()
+		{
+			UsrCtrlVoicePool pool = new UsrCtrlVoicePool();
+			pool.VoiceView = VoiceManager.PoolView;
+			form.Controls.Add(pool);
+			SuperVoice sv = (SuperVoice)VoiceManager.PoolView[0];
+			Voice noted = new IxneLia.SharedCodeCS.WebService.TransWrapper().AddVoiceNote(sv.Voice, new VoiceNote { noteText = "Show me in the row" });
+			pool.SelectRow(sv.VoiceId);
+			pool.RefreshVoice();
+			WaitFor(() => noted.noteCount.ToString().Equals(pool.SelectRow(sv.VoiceId).Cells["Notes"].Value));
+			pool.DestroyControl();
+		}
+
+		/// <summary>
 		/// A voice in progress with a new local report, from the first template of its account.
 		/// </summary>
 		private SuperReport WithLocalReport(SuperVoice sv)

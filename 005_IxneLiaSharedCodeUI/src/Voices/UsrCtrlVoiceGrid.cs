@@ -162,6 +162,12 @@ namespace IxneLia.SharedCodeUI.Voices
 		#region Grid
 		protected void ClearGrid()
 		{
+			foreach (DataRow row in grid.DataRows)
+			{
+				SuperVoice sv = row.Cells["Object"].Value as SuperVoice;
+				if (sv != null)
+					sv.Changed -= new SuperVoice.ChangedEventHandler(sv_Changed);
+			}
 			grid.DataRows.Clear();
 		}
 
@@ -184,6 +190,7 @@ namespace IxneLia.SharedCodeUI.Voices
 			VoiceGridColumns.Fill(row, superVoice);
 			VoiceGridColumns.Highlight(row, HighlightedField, _highlightColor, _priorityColor);
 			row.EndEdit();
+			superVoice.Changed += new SuperVoice.ChangedEventHandler(sv_Changed);
 		}
 
 		private DataRow FindRow(string voiceId)
@@ -294,15 +301,22 @@ namespace IxneLia.SharedCodeUI.Voices
 			this.Refresh();
 		}
 
+		// A voice of the list changed (Refresh brought its new data): the rows are filled again.
+		private void sv_Changed(object sender, EventArgs e) { VoiceManager_RefreshViewsCompleted(sender, e); }
+
 		public void DestroyControl()
 		{
 			UnsubscribeFromVoiceView();
+			ClearGrid();
 		}
 
 		protected override void Dispose(bool disposing)
 		{
 			if (disposing)
+			{
 				UnsubscribeFromVoiceView();
+				ClearGrid();
+			}
 			base.Dispose(disposing);
 		}
 		#endregion
