@@ -6,9 +6,12 @@ using System.Windows.Forms;
 using NUnit.Framework;
 using IxneLia.SharedCode2;
 using IxneLia.SharedCodeCS.Entity;
+using IxneLia.SharedCodeCS.Entity.Reports;
+using IxneLia.SharedCodeCS.Entity.TransAccounts;
 using IxneLia.SharedCodeCS.Entity.Voices;
 using IxneLia.SharedCodeCS.Util;
 using IxneLia.SharedCodeCS.WebService;
+using IxneLia.SharedCodeUI.Reports;
 using Node = Xceed.SmartUI.Controls.TreeView.Node;
 
 namespace IxneLia.TouchType3.UI.Forms.Tests
@@ -130,6 +133,40 @@ namespace IxneLia.TouchType3.UI.Forms.Tests
 
 			Assert.IsFalse(Managers.VoiceManager.PoolView.Contains(voice.voiceId), "the auto-download was not ground");
 			Assert.AreEqual("Pool (" + Managers.VoiceManager.PoolView.Count + ")", poolText);
+		}
+
+		/// <summary>
+		/// With Tools, Options' Submit in the background (the shipped setting), Submit in the
+		/// Unsubmitted Reports list flags the report for the background submitter, which sends it.
+		/// </summary>
+		[Test]
+		public void UnsubmittedReportsSubmitInTheBackground()
+		{
+			Assert.IsTrue(TouchType3Options.SubmitInTheBackgound);
+			SuperReport sr = null;
+			SuperReport.SubmissionStates state = SuperReport.SubmissionStates.NotReady;
+			Session session = new Session();
+			session.Step = delegate(FormMain main)
+			{
+				if (sr == null)
+				{
+					SuperTransAccount sta = Managers.TransAccountManager.GetTransAccount("GENHOSP");
+					AsynchRequestHandlerGetTemplates templates = (AsynchRequestHandlerGetTemplates)sta.Templates.GetList();
+					templates.DoCall();
+					sr = new SuperReport(new ReportEx { transAccount = sta.TransAccount.name, dictating = ((SuperVoice)Managers.VoiceManager.PoolView[0]).Voice.dictatingPhysician,
+						patient = new Patient { mrn = "TT3-BACKGROUND" }, order = new Order { dateOfService = DateUtil.MakeOracleDateString(DateTime.Now) } });
+					Managers.ReportManager.CreateLocalReport(null, Path.Combine(sta.Templates.TemplateDirectory, ((Template)templates.Result[0]).filename), sr, null, false, true, true).DoCall();
+					UsrCtrlReportsGrid list = (UsrCtrlReportsGrid)main.ActivateUnsubmittedReportsNode().MainControl;
+					list.HighlightRow(sr);
+					list.Submit();
+					state = sr.SubmissionState;
+				}
+				return !Managers.ReportManager.LocalReports.Contains(sr);
+			};
+			IxneLiaApplication.InitializeApplication(session);
+
+			Assert.AreEqual(SuperReport.SubmissionStates.ReadyForSubmit, state);
+			Assert.IsFalse(File.Exists(sr.WordDocumentFilename), "the report was not sent");
 		}
 
 		private static object Field(object target, string name)

@@ -204,6 +204,7 @@ namespace IxneLia.TouchType3.UI.Forms
 					Reports.UsrCtrlReportsGridLocalReports localReportsControl = new Reports.UsrCtrlReportsGridLocalReports();
 					localReportsControl.PersistenceManager = IxneLia.SharedCodeCS.Util.IxneLiaApplication.PersistenceManager;
 					localReportsControl.LoadGridFromPersistence();
+					localReportsControl.SubmitInBackground = TouchType3Options.SubmitInTheBackgound;
 					SubscribeToReportGridEvents( localReportsControl );
 					localReportsControl.ReportView = ( Entity.Reports.ReportView ) Entity.Managers.ReportManager.LocalReports;
 					mdiForm.ShowTopBar = false;

@@ -296,6 +296,7 @@ namespace IxneLia.TouchType5.UI.Forms
                     IxneLia.SharedCodeUI.Reports.UsrCtrlReportsGridLocalReports localReportsGridCtrl = new IxneLia.SharedCodeUI.Reports.UsrCtrlReportsGridLocalReports();
                     localReportsGridCtrl.PersistenceManager = IxneLiaApplication.PersistenceManager;
                     localReportsGridCtrl.LoadGridFromPersistence();
+                    localReportsGridCtrl.SubmitInBackground = TouchType5Options.SubmitInTheBackgound;
 
                     SubscribeToReportGridEvents(localReportsGridCtrl);
                     localReportsGridCtrl.ReportView = SharedCodeCS.Entity.Managers.ReportManager.LocalReports;
