@@ -265,17 +265,34 @@ namespace IxneLia.SharedCodeUI.Tests
 			return text.Text;
 		}
 
+		/// <summary>
+		/// Delete remote in a list of search results: the report is purged on the server and only
+		/// its row leaves the list.
+		/// </summary>
 		[Test]
 		public void DeleteRemotePurgesTheReport()
 		{
 			SuperVoice sv = SelectedVoice();
 			SuperReport sr;
-			UsrCtrlReportsGrid list = ServerList(sv, out sr);
+			ServerList(sv, out sr);
+			AsynchRequestHandlerGetReportsByVoiceId seeded = ReportManager.GetReportsByVoiceId("6");
+			seeded.DoCall();
+			KeyedList found = new KeyedList();
+			found.Add(sr.Report.id, sr);
+			foreach (SuperReport other in seeded.Result)
+				found.Add(other.Report.id, other);
+			Assert.Greater(found.Count, 1);
+			UsrCtrlReportsGridSearchResults list = new UsrCtrlReportsGridSearchResults();
+			list.KeyedList = found;
+			Assert.IsTrue(list.HighlightRow(sr));
 			Assert.IsTrue(list.IsDeleteRemoteVisible());
 			UserAnswers.MessageBox(DialogResult.Yes);
 			list.DeleteRemote();
 			SuperReport left = ServerReport(sv);
 			Assert.IsTrue(left == null || left.Report.id != sr.Report.id);
+			Assert.IsFalse(list.HighlightRow(sr));
+			foreach (SuperReport other in seeded.Result)
+				Assert.IsTrue(list.HighlightRow(other), "a row of another report went");
 			Recycle(sv);
 		}
 

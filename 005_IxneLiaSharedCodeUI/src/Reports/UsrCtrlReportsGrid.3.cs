@@ -194,7 +194,9 @@ namespace IxneLia.SharedCodeUI.Reports
 					foreach (SuperReport sr in srs)
 						if (_reportView.Contains(sr.Report.globalTelsarixReportId))
 							_reportView.Remove(sr.Report.globalTelsarixReportId);
-				PopulateGrid(_reportView);
+				// Search results have no view: their rows stay (DeleteRemote takes its own row out).
+				if (_reportView != null)
+					PopulateGrid(_reportView);
 				OnReportServerActionCompleted(action, srs);
 			}
 		}
