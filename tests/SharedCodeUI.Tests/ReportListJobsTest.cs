@@ -213,6 +213,36 @@ namespace IxneLia.SharedCodeUI.Tests
 		}
 
 		/// <summary>
+		/// File, New Report without a voice id, for the account's default dictating physician:
+		/// the report is found again when the unsubmitted reports are loaded at the next start.
+		/// </summary>
+		[Test]
+		public void ReportWithoutVoiceLoadsAgain()
+		{
+			SuperTransAccount sta = Managers.TransAccountManager.GetTransAccount("GENHOSP");
+			Physician preferred = sta.DictatingPhysicians.DefaultDictatingPhysician;
+			sta.DictatingPhysicians.DefaultDictatingPhysician = PoolVoice().Voice.dictatingPhysician;
+			try
+			{
+				FormCreateReport form = new FormCreateReport();
+				form.SelectedSuperTransAcc = sta;
+				UserAnswers.OnShown<FormCreateReport>(delegate(FormCreateReport f) { f.AcceptButton.PerformClick(); });
+				Assert.AreEqual(DialogResult.OK, form.ShowDialog());
+				Assert.IsNull(form.SuperVoice);
+				ReportManager.WordController.closeDocument(form.SuperReport.WordDocumentFilename);
+
+				ReportManager.LocalReports.Clear();
+				ReportManager.LocalReports.Load().DoCall();
+				VoiceManager.LinkSelectedToLocalReports(ReportManager.LocalReports);
+				Assert.IsNotNull(ReportManager.LocalReports[form.SuperReport.WordDocumentFilename], "the report was taken for a corrupt document");
+			}
+			finally
+			{
+				sta.DictatingPhysicians.DefaultDictatingPhysician = preferred;
+			}
+		}
+
+		/// <summary>
 		/// Submitting with a score when the report has no finished scorecard: FormSubmitReportsSync
 		/// warns, and the report stays unsubmitted.
 		/// </summary>

@@ -227,13 +227,15 @@ namespace IxneLia.SharedCodeCS.Entity.Reports
 		}
 
 		/// <summary>
-		/// A report needs its account, and its server id or, while it is new, its voice.
+		/// A report needs its account, and its server id or, while it is new, its voice or (made
+		/// without a voice, as FormCreateReport makes it) its dictating physician.
 		/// </summary>
 		public bool IsValid()
 		{
 			return reportEx.transAccount != null && reportEx.transAccount != ""
 				&& ((reportEx.globalTelsarixReportId != null && reportEx.globalTelsarixReportId != "")
-					|| (reportEx.voice != null && reportEx.voice.voiceId != null && reportEx.voice.voiceId != ""));
+					|| (reportEx.voice != null && reportEx.voice.voiceId != null && reportEx.voice.voiceId != "")
+					|| reportEx.dictating != null);
 		}
 
 		/// <summary>

@@ -528,7 +528,7 @@ namespace IxneLia.SharedCodeCS.Entity.Voices
 		{
 			foreach (SuperReport sr in localReports)
 			{
-				if (SelectedView.Contains(sr.report.voice.voiceId))
+				if (sr.report.voice != null && SelectedView.Contains(sr.report.voice.voiceId))
 				{
 					((SuperVoice)SelectedView[sr.report.voice.voiceId]).AddLocalReport(sr);
 				}
