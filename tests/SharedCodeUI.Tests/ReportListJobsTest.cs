@@ -243,6 +243,26 @@ namespace IxneLia.SharedCodeUI.Tests
 		}
 
 		/// <summary>
+		/// File, New Report with neither a voice nor a dictating physician: the dialog asks for the
+		/// physician, as it asks for the template, and makes no document.
+		/// </summary>
+		[Test]
+		public void NewReportAsksForTheDictatingPhysician()
+		{
+			int documents = Directory.GetFiles(ReportManager.LocalReports.ReportDirectory, "*.doc").Length;
+			FormCreateReport form = new FormCreateReport();
+			form.SelectedSuperTransAcc = Managers.TransAccountManager.GetTransAccount("GENHOSP");
+			UserAnswers.OnShown<FormCreateReport>(delegate(FormCreateReport f)
+			{
+				UserAnswers.MessageBox(DialogResult.OK);
+				f.AcceptButton.PerformClick();
+				f.DialogResult = DialogResult.Cancel;
+			});
+			Assert.AreEqual(DialogResult.Cancel, form.ShowDialog());
+			Assert.AreEqual(documents, Directory.GetFiles(ReportManager.LocalReports.ReportDirectory, "*.doc").Length);
+		}
+
+		/// <summary>
 		/// Submitting with a score when the report has no finished scorecard: FormSubmitReportsSync
 		/// warns, and the report stays unsubmitted.
 		/// </summary>

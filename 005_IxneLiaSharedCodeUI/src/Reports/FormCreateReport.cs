@@ -316,6 +316,12 @@ namespace IxneLia.SharedCodeUI.Reports
 				{
 					_superVoice = Managers.VoiceManager.AllView[txtVoiceId.Text] as SuperVoice;
 				}
+				// The document's bookmarks are filled from the dictating physician.
+				if (_physician == null)
+				{
+					MessageBox.Show(this, "Please select a dictating physician.", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+					return;
+				}
 
 				ReportEx report = _superReport.ReportEx;
 				if (report.patient == null)
