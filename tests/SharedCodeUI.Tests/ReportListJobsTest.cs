@@ -213,6 +213,56 @@ namespace IxneLia.SharedCodeUI.Tests
 		}
 
 		/// <summary>
+		/// File, New Report without a voice id, for the account's default dictating physician:
+		/// the report is found again when the unsubmitted reports are loaded at the next start.
+		/// </summary>
+		[Test]
+		public void ReportWithoutVoiceLoadsAgain()
+		{
+			SuperTransAccount sta = Managers.TransAccountManager.GetTransAccount("GENHOSP");
+			Physician preferred = sta.DictatingPhysicians.DefaultDictatingPhysician;
+			sta.DictatingPhysicians.DefaultDictatingPhysician = PoolVoice().Voice.dictatingPhysician;
+			try
+			{
+				FormCreateReport form = new FormCreateReport();
+				form.SelectedSuperTransAcc = sta;
+				UserAnswers.OnShown<FormCreateReport>(delegate(FormCreateReport f) { f.AcceptButton.PerformClick(); });
+				Assert.AreEqual(DialogResult.OK, form.ShowDialog());
+				Assert.IsNull(form.SuperVoice);
+				ReportManager.WordController.closeDocument(form.SuperReport.WordDocumentFilename);
+
+				ReportManager.LocalReports.Clear();
+				ReportManager.LocalReports.Load().DoCall();
+				VoiceManager.LinkSelectedToLocalReports(ReportManager.LocalReports);
+				Assert.IsNotNull(ReportManager.LocalReports[form.SuperReport.WordDocumentFilename], "the report was taken for a corrupt document");
+			}
+			finally
+			{
+				sta.DictatingPhysicians.DefaultDictatingPhysician = preferred;
+			}
+		}
+
+		/// <summary>
+		/// File, New Report with neither a voice nor a dictating physician: the dialog asks for the
+		/// physician, as it asks for the template, and makes no document.
+		/// </summary>
+		[Test]
+		public void NewReportAsksForTheDictatingPhysician()
+		{
+			int documents = Directory.GetFiles(ReportManager.LocalReports.ReportDirectory, "*.doc").Length;
+			FormCreateReport form = new FormCreateReport();
+			form.SelectedSuperTransAcc = Managers.TransAccountManager.GetTransAccount("GENHOSP");
+			UserAnswers.OnShown<FormCreateReport>(delegate(FormCreateReport f)
+			{
+				UserAnswers.MessageBox(DialogResult.OK);
+				f.AcceptButton.PerformClick();
+				f.DialogResult = DialogResult.Cancel;
+			});
+			Assert.AreEqual(DialogResult.Cancel, form.ShowDialog());
+			Assert.AreEqual(documents, Directory.GetFiles(ReportManager.LocalReports.ReportDirectory, "*.doc").Length);
+		}
+
+		/// <summary>
 		/// Submitting with a score when the report has no finished scorecard: FormSubmitReportsSync
 		/// warns, and the report stays unsubmitted.
 		/// </summary>
@@ -265,17 +315,34 @@ namespace IxneLia.SharedCodeUI.Tests
 			return text.Text;
 		}
 
+		/// <summary>
+		/// Delete remote in a list of search results: the report is purged on the server and only
+		/// its row leaves the list.
+		/// </summary>
 		[Test]
 		public void DeleteRemotePurgesTheReport()
 		{
 			SuperVoice sv = SelectedVoice();
 			SuperReport sr;
-			UsrCtrlReportsGrid list = ServerList(sv, out sr);
+			ServerList(sv, out sr);
+			AsynchRequestHandlerGetReportsByVoiceId seeded = ReportManager.GetReportsByVoiceId("6");
+			seeded.DoCall();
+			KeyedList found = new KeyedList();
+			found.Add(sr.Report.id, sr);
+			foreach (SuperReport other in seeded.Result)
+				found.Add(other.Report.id, other);
+			Assert.Greater(found.Count, 1);
+			UsrCtrlReportsGridSearchResults list = new UsrCtrlReportsGridSearchResults();
+			list.KeyedList = found;
+			Assert.IsTrue(list.HighlightRow(sr));
 			Assert.IsTrue(list.IsDeleteRemoteVisible());
 			UserAnswers.MessageBox(DialogResult.Yes);
 			list.DeleteRemote();
 			SuperReport left = ServerReport(sv);
 			Assert.IsTrue(left == null || left.Report.id != sr.Report.id);
+			Assert.IsFalse(list.HighlightRow(sr));
+			foreach (SuperReport other in seeded.Result)
+				Assert.IsTrue(list.HighlightRow(other), "a row of another report went");
 			Recycle(sv);
 		}
 

@@ -6,7 +6,12 @@ using System.Windows.Forms;
 using NUnit.Framework;
 using IxneLia.SharedCode2;
 using IxneLia.SharedCodeCS.Entity;
+using IxneLia.SharedCodeCS.Entity.Reports;
+using IxneLia.SharedCodeCS.Entity.TransAccounts;
+using IxneLia.SharedCodeCS.Entity.Voices;
 using IxneLia.SharedCodeCS.Util;
+using IxneLia.SharedCodeCS.WebService;
+using IxneLia.SharedCodeUI.Reports;
 using Node = Xceed.SmartUI.Controls.TreeView.Node;
 
 namespace IxneLia.TouchType3.UI.Forms.Tests
@@ -57,6 +62,111 @@ namespace IxneLia.TouchType3.UI.Forms.Tests
 				main.Shown += delegate { poll.Start(); };
 				return main;
 			}
+		}
+
+		/// <summary>
+		/// TouchType3 signed in as the transcriptionist; once the first download has filled the
+		/// tree, Step runs on each tick of the user's timer until it says done (or time is up),
+		/// and the window closes.
+		/// </summary>
+		private class Session : TouchType3Client
+		{
+			public Func<FormMain, bool> Step;
+
+			public override Form getMainForm()
+			{
+				Managers.Authenticate("mt", "mt123");
+				FormMain main = new FormMain();
+				Timer poll = new Timer();
+				poll.Interval = 200;
+				DateTime end = DateTime.Now.AddSeconds(90);
+				poll.Tick += delegate
+				{
+					foreach (Form form in Application.OpenForms)
+					{
+						if (form != main && form.Modal)
+						{
+							form.Close();
+							return;
+						}
+					}
+					if (((Node)Field(main, "nodePoolRoot")).Text.StartsWith("Pool (") && (Step(main) || DateTime.Now > end))
+					{
+						poll.Stop();
+						main.Close();
+					}
+				};
+				main.Shown += delegate { poll.Start(); };
+				return main;
+			}
+		}
+
+		/// <summary>
+		/// Another user (the manager) reserves a pool voice to the transcriptionist: the next
+		/// auto-download brings it, and the tree shows it out of the pool without File, Download.
+		/// </summary>
+		[Test]
+		public void AutoDownloadShowsVoiceChangedByAnotherUser()
+		{
+			TransWrapper manager = null;
+			Voice voice = null;
+			string poolText = null;
+			Session session = new Session();
+			session.Step = delegate(FormMain main)
+			{
+				if (voice == null)
+				{
+					voice = ((SuperVoice)Managers.VoiceManager.PoolView[0]).Voice;
+					TransWrapper.UseSharedAuthentication = false;
+					manager = new TransWrapper();
+					TransWrapper.UseSharedAuthentication = true;
+					manager.Authenticate(UserNameManager, PasswordManager, null);
+					manager.ReserveVoices(new Voice[] { voice }, Managers.UserId);
+				}
+				poolText = ((Node)Field(main, "nodePoolRoot")).Text;
+				// The auto-download is due at once; while one runs, FormMain starts no other.
+				Managers.DownloadManager.AutoDownloader.SetNextDownload(TimeSpan.Zero);
+				return !Managers.VoiceManager.PoolView.Contains(voice.voiceId);
+			};
+			IxneLiaApplication.InitializeApplication(session);
+			manager.ReturnVoicesToPool(new Voice[] { voice });
+
+			Assert.IsFalse(Managers.VoiceManager.PoolView.Contains(voice.voiceId), "the auto-download was not ground");
+			Assert.AreEqual("Pool (" + Managers.VoiceManager.PoolView.Count + ")", poolText);
+		}
+
+		/// <summary>
+		/// With Tools, Options' Submit in the background (the shipped setting), Submit in the
+		/// Unsubmitted Reports list flags the report for the background submitter, which sends it.
+		/// </summary>
+		[Test]
+		public void UnsubmittedReportsSubmitInTheBackground()
+		{
+			Assert.IsTrue(TouchType3Options.SubmitInTheBackgound);
+			SuperReport sr = null;
+			SuperReport.SubmissionStates state = SuperReport.SubmissionStates.NotReady;
+			Session session = new Session();
+			session.Step = delegate(FormMain main)
+			{
+				if (sr == null)
+				{
+					SuperTransAccount sta = Managers.TransAccountManager.GetTransAccount("GENHOSP");
+					AsynchRequestHandlerGetTemplates templates = (AsynchRequestHandlerGetTemplates)sta.Templates.GetList();
+					templates.DoCall();
+					sr = new SuperReport(new ReportEx { transAccount = sta.TransAccount.name, dictating = ((SuperVoice)Managers.VoiceManager.PoolView[0]).Voice.dictatingPhysician,
+						patient = new Patient { mrn = "TT3-BACKGROUND" }, order = new Order { dateOfService = DateUtil.MakeOracleDateString(DateTime.Now) } });
+					Managers.ReportManager.CreateLocalReport(null, Path.Combine(sta.Templates.TemplateDirectory, ((Template)templates.Result[0]).filename), sr, null, false, true, true).DoCall();
+					UsrCtrlReportsGrid list = (UsrCtrlReportsGrid)main.ActivateUnsubmittedReportsNode().MainControl;
+					list.HighlightRow(sr);
+					list.Submit();
+					state = sr.SubmissionState;
+				}
+				return !Managers.ReportManager.LocalReports.Contains(sr);
+			};
+			IxneLiaApplication.InitializeApplication(session);
+
+			Assert.AreEqual(SuperReport.SubmissionStates.ReadyForSubmit, state);
+			Assert.IsFalse(File.Exists(sr.WordDocumentFilename), "the report was not sent");
 		}
 
 		private static object Field(object target, string name)
