@@ -115,6 +115,25 @@ namespace IxneLia.SharedCodeUI.Util
 				this.Close();
 		}
 
+		/// <summary>
+		/// Mono drops a Close (WM_CLOSE) while another modal window is the active one or has
+		/// disabled this one: a request that ends before this window is activated, or while a
+		/// message box is open. The window is closed here, as Windows closes it.
+		/// </summary>
+		protected override void WndProc(ref Message m)
+		{
+			const int WM_CLOSE = 0x0010;
+			if (m.Msg == WM_CLOSE)
+			{
+				if (this.Modal)
+					this.DialogResult = DialogResult.Cancel;
+				else
+					this.Dispose();
+				return;
+			}
+			base.WndProc(ref m);
+		}
+
 		private void bttnCancel_Click(object sender, EventArgs e)
 		{
 			this.ProgressText = "Cancelling...";
