@@ -663,6 +663,9 @@ namespace IxneLia.TouchType3.UI.Forms
 
                 //This is to give time for the Loading Reports failed to show up
                 Application.DoEvents();
+                // The main window may have been closed meanwhile; the program is then ending.
+                if (this.IsDisposed)
+                    return;
 
                 // Runs after the pending messages are pumped and before the workspace is loaded,
                 // so the workspace opens only once download completion has been handled.
@@ -670,6 +673,8 @@ namespace IxneLia.TouchType3.UI.Forms
 
                 //This is to give time to inform the UI that loading has completed
                 Application.DoEvents();
+                if (this.IsDisposed)
+                    return;
 
                 //Now that the initial download has completed, show the users workspace
                 //and welcome form
@@ -728,6 +733,10 @@ namespace IxneLia.TouchType3.UI.Forms
         private void BeginExitApp()
         {
             Log.logEvent("Exiting Application...");
+
+            // No scheduled download starts once the main window is closing.
+            UnsubscribeFromAutoDownload();
+            Managers.DownloadManager.AutoDownloader.Stop(false);
 
             StopUpdateAgent();
             SaveWorkspaceAs(nameOfLastWorkspace);
