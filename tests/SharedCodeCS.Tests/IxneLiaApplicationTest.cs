@@ -48,6 +48,27 @@ namespace IxneLia.SharedCodeCS.Util.Tests
 		}
 
 		/// <summary>
+		/// A main form closed while the program pumps its messages itself (Application.DoEvents,
+		/// as TouchType3 does when its local reports are in) still ends the start.
+		/// </summary>
+		[Test, Timeout(30000)]
+		public void MainFormClosedInsideDoEventsEndsTheStart()
+		{
+			TestClient client = new TestClient();
+			client.Form = new Form();
+			client.Form.Shown += delegate
+			{
+				client.Form.BeginInvoke((MethodInvoker)delegate { client.Form.Close(); });
+				Application.DoEvents();
+			};
+
+			IxneLiaApplication.InitializeApplication(client);
+
+			Assert.AreEqual(new string[] { "Initialize", "getMainForm", "Destroy" }, client.Calls.ToArray());
+			Assert.IsTrue(client.Form.IsDisposed);
+		}
+
+		/// <summary>
 		/// No main form (a failed login) ends the start without a message loop.
 		/// </summary>
 		[Test]

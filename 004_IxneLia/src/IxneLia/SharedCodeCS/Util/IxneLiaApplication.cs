@@ -150,7 +150,25 @@ namespace IxneLia.SharedCodeCS.Util
 			if (mainForm != null)
 			{
 				conflictingApplicationChecker.Start();
-				Application.Run(mainForm);
+				// Under Mono a main form closed inside a message pump of its own (Application.DoEvents)
+				// loses the quit that ends the message loop; a loop still running a tick after the
+				// form is gone is asked to end again.
+				ApplicationContext context = new ApplicationContext(mainForm);
+				bool closed = false;
+				Timer ender = new Timer();
+				ender.Interval = 250;
+				ender.Tick += delegate
+				{
+					if (closed)
+					{
+						context.MainForm = null;
+						context.ExitThread();
+					}
+					closed = mainForm.IsDisposed;
+				};
+				ender.Start();
+				Application.Run(context);
+				ender.Stop();
 				conflictingApplicationChecker.Stop();
 			}
 			application.Destroy();
