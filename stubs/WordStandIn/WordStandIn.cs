@@ -3,12 +3,14 @@
 // under Mono, CreateObject finds this class by its ProgId in the program's folder. It holds only
 // the members the controllers call. Documents are files in a plain format of its own (text,
 // bookmarks, custom properties); when the application is made visible, each open document shows
-// in a plain window where its text can be typed and saved.
+// in a plain window where its text can be typed and saved. As Word does, the windows run in a process
+// of their own (this assembly started as a program, DocumentWindow), not on a second UI thread of the
+// program, which Mono's Windows Forms is not safe with; the document itself stays in the program.
 // The reported version comes from the environment variable WORD_STANDIN_VERSION (default "16.0");
-// WORD_STANDIN_WINDOWS=no keeps the documents without windows (the tests: Mono's Windows Forms now and
-// then crashes a process whose windows run on two threads).
+// WORD_STANDIN_WINDOWS=no keeps the documents without windows (the tests).
 using System;
 using System.Collections;
+using System.Diagnostics;
 using System.IO;
 using System.IO.Compression;
 using System.Runtime.InteropServices;
@@ -88,33 +90,6 @@ namespace WordStandIn
 		{
 			foreach (Document document in new ArrayList(documents.list))
 				document.Close(SaveChanges);
-		}
-
-		// Windows of documents live on one thread of their own, since calls may come from any thread.
-		private static Control ui;
-
-		internal static void OnUi(MethodInvoker call)
-		{
-			lock (typeof(Application))
-			{
-				if (ui == null)
-				{
-					ManualResetEvent ready = new ManualResetEvent(false);
-					Thread thread = new Thread(delegate()
-					{
-						ui = new Control();
-						ui.CreateControl();
-						IntPtr handle = ui.Handle;
-						ready.Set();
-						System.Windows.Forms.Application.Run();
-					});
-					thread.IsBackground = true;
-					thread.SetApartmentState(ApartmentState.STA);
-					thread.Start();
-					ready.WaitOne();
-				}
-			}
-			ui.Invoke(call);
 		}
 	}
 
@@ -555,14 +530,13 @@ namespace WordStandIn
 	}
 
 	// A document's window: 0 normal, 1 maximized, 2 minimized. Its form shows only while the
-	// application is visible.
+	// application is visible, in a DocumentWindow process that is sent the document's name, text,
+	// caret and state as lines and sends back what is typed, and when the user saves or closes.
 	public class Window
 	{
 		private Document document;
 		private int windowState = 0;
-		private Form form;
-		private TextBox box;
-		private bool showing;
+		private Process process;
 		private int caret = 0;
 
 		internal Window(Document document)
@@ -576,66 +550,71 @@ namespace WordStandIn
 			set
 			{
 				windowState = value;
-				if (form != null)
-					Application.OnUi(delegate { form.WindowState = State(); });
+				Send("state", windowState.ToString());
 			}
-		}
-
-		private FormWindowState State()
-		{
-			return windowState == 1 ? FormWindowState.Maximized : windowState == 2 ? FormWindowState.Minimized : FormWindowState.Normal;
 		}
 
 		internal void Show()
 		{
-			if (form != null)
+			if (process != null)
 				return;
-			Application.OnUi(delegate
-			{
-				form = new Form();
-				form.Text = document.Name + " - Word stand-in";
-				form.Size = new System.Drawing.Size(700, 500);
-				box = new TextBox();
-				box.Multiline = true;
-				box.AcceptsReturn = true;
-				box.AcceptsTab = true;
-				box.ScrollBars = ScrollBars.Vertical;
-				box.Dock = DockStyle.Fill;
-				box.TextChanged += new EventHandler(Typed);
-				MenuStrip menu = new MenuStrip();
-				ToolStripMenuItem file = new ToolStripMenuItem("&File");
-				ToolStripMenuItem save = new ToolStripMenuItem("&Save", null, new EventHandler(Saving));
-				save.ShortcutKeys = Keys.Control | Keys.S;
-				file.DropDownItems.Add(save);
-				menu.Items.Add(file);
-				form.Controls.Add(box);
-				form.Controls.Add(menu);
-				form.FormClosing += new FormClosingEventHandler(Closing);
-				form.WindowState = State();
-				ShowText();
-				form.Show();
-			});
+			ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + typeof(Window).Assembly.Location + "\"");
+			start.UseShellExecute = false;
+			start.RedirectStandardInput = true;
+			start.RedirectStandardOutput = true;
+			process = Process.Start(start);
+			Thread reader = new Thread(Read);
+			reader.IsBackground = true;
+			reader.Start(process);
+			Send("name", document.Name);
+			Send("state", windowState.ToString());
+			ShowText();
 			Select(caret);
 		}
 
 		internal void ShowText()
 		{
-			if (form != null)
-				Application.OnUi(delegate
+			Send("text", document.text);
+		}
+
+		// The lines of the window's process, until it ends. A save or a close that fails is
+		// shown in the window.
+		private void Read(object started)
+		{
+			Process from = (Process) started;
+			string line;
+			while ((line = from.StandardOutput.ReadLine()) != null)
+			{
+				string[] parts = line.Split(' ');
+				try
 				{
-					showing = true;
-					box.Text = document.text.Replace("\r\n", "\n").Replace("\n", "\r\n");
-					showing = false;
-				});
+					if (parts[0] == "typed")
+						Typed(Uri.UnescapeDataString(parts[1]));
+					else if (parts[0] == "save")
+						document.Save();
+					else if (parts[0] == "closing" && document.Saved)
+						document.Close(false);
+					else if (parts[0] == "closing")
+						Send("ask", document.Name);
+					else if (parts[0] == "close")
+						document.Close(parts[1] == "1");
+				}
+				catch (Exception ex)
+				{
+					Send("error", ex.Message);
+				}
+			}
+			lock (this)
+			{
+				if (process == from)
+					process = null;
+			}
 		}
 
 		// Typing: finds the changed span by the text kept on both sides of it.
-		private void Typed(object sender, EventArgs e)
+		private void Typed(string after)
 		{
-			if (showing)
-				return;
 			string before = document.text;
-			string after = box.Text.Replace("\r\n", "\n");
 			int start = 0;
 			while (start < before.Length && start < after.Length && before[start] == after[start])
 				start++;
@@ -646,47 +625,175 @@ namespace WordStandIn
 			document.EditedRange(start, before.Length - kept, after.Length - kept - start);
 		}
 
-		private void Saving(object sender, EventArgs e)
-		{
-			try
-			{
-				document.Save();
-			}
-			catch (Exception ex)
-			{
-				MessageBox.Show(form, ex.Message, "Word stand-in");
-			}
-		}
-
-		private void Closing(object sender, FormClosingEventArgs e)
-		{
-			if (form == null)
-				return;
-			form = null;
-			DialogResult answer = document.Saved ? DialogResult.No : MessageBox.Show("Save changes to " + document.Name + "?", "Word stand-in", MessageBoxButtons.YesNo);
-			document.Close(answer == DialogResult.Yes);
-		}
-
 		internal void Activate()
 		{
-			if (form != null)
-				Application.OnUi(delegate { form.Activate(); });
+			Send("activate", "");
 		}
 
-		// The caret, also for a window shown later; the box counts a line break as two characters.
+		// The caret, also for a window shown later.
 		internal void Select(int position)
 		{
 			caret = position;
-			if (form != null)
-				Application.OnUi(delegate { box.Select(caret + document.text.Substring(0, caret).Split('\n').Length - 1, 0); });
+			Send("select", caret.ToString());
 		}
 
+		// The window's process ends with its input.
 		internal void Close()
 		{
-			Form closing = form;
-			form = null;
-			if (closing != null)
-				Application.OnUi(delegate { closing.Close(); });
+			lock (this)
+			{
+				if (process != null)
+					process.StandardInput.Close();
+				process = null;
+			}
+		}
+
+		// A window that has just ended takes no more lines.
+		private void Send(string command, string value)
+		{
+			lock (this)
+			{
+				try
+				{
+					if (process != null)
+						process.StandardInput.WriteLine(command + " " + Uri.EscapeDataString(value));
+				}
+				catch (IOException)
+				{
+				}
+			}
+		}
+	}
+
+	// The window of a document, in a process of its own: this assembly started as a program. It
+	// does what the lines on its input say and writes back, as lines, the text as it is typed, a
+	// save, and a close by the user, which the document's side answers (asking when it has changes)
+	// by closing the input.
+	public class DocumentWindow
+	{
+		private Form form;
+		private TextBox box;
+		private bool showing;
+		private bool closing;
+		private FormWindowState state;
+		private System.Windows.Forms.Timer stateTimer = new System.Windows.Forms.Timer();
+
+		public static void Main()
+		{
+			new DocumentWindow().Run();
+		}
+
+		private void Run()
+		{
+			form = new Form();
+			form.Text = "Word stand-in";
+			form.Size = new System.Drawing.Size(700, 500);
+			box = new TextBox();
+			box.Multiline = true;
+			box.AcceptsReturn = true;
+			box.AcceptsTab = true;
+			box.ScrollBars = ScrollBars.Vertical;
+			box.Dock = DockStyle.Fill;
+			box.TextChanged += new EventHandler(Typed);
+			MenuStrip menu = new MenuStrip();
+			ToolStripMenuItem file = new ToolStripMenuItem("&File");
+			ToolStripMenuItem save = new ToolStripMenuItem("&Save", null, new EventHandler(Saving));
+			save.ShortcutKeys = Keys.Control | Keys.S;
+			file.DropDownItems.Add(save);
+			menu.Items.Add(file);
+			form.Controls.Add(box);
+			form.Controls.Add(menu);
+			form.FormClosing += new FormClosingEventHandler(Closing);
+			stateTimer.Interval = 300;
+			stateTimer.Tick += new EventHandler(StateSettled);
+			IntPtr handle = form.Handle;
+			Thread reader = new Thread(Read);
+			reader.IsBackground = true;
+			reader.Start();
+			System.Windows.Forms.Application.Run(form);
+		}
+
+		// The program's lines; when they end (the document closed or the program ended), the
+		// window closes.
+		private void Read()
+		{
+			string line;
+			while ((line = Console.In.ReadLine()) != null)
+			{
+				string[] parts = line.Split(' ');
+				string value = Uri.UnescapeDataString(parts[1]);
+				form.BeginInvoke(new MethodInvoker(delegate { Do(parts[0], value); }));
+			}
+			form.BeginInvoke(new MethodInvoker(delegate { Do("close", ""); }));
+		}
+
+		// The box counts a line break as two characters.
+		private void Do(string command, string value)
+		{
+			if (command == "name")
+				form.Text = value + " - Word stand-in";
+			else if (command == "state")
+			{
+				state = value == "1" ? FormWindowState.Maximized : value == "2" ? FormWindowState.Minimized : FormWindowState.Normal;
+				stateTimer.Stop();
+				stateTimer.Start();
+			}
+			else if (command == "text")
+			{
+				showing = true;
+				box.Text = value.Replace("\r\n", "\n").Replace("\n", "\r\n");
+				showing = false;
+			}
+			else if (command == "select")
+			{
+				int caret = int.Parse(value);
+				box.Select(caret + box.Text.Replace("\r\n", "\n").Substring(0, caret).Split('\n').Length - 1, 0);
+			}
+			else if (command == "activate")
+				form.Activate();
+			else if (command == "ask")
+				Send("close", MessageBox.Show(form, "Save changes to " + value + "?", "Word stand-in", MessageBoxButtons.YesNo) == DialogResult.Yes ? "1" : "0");
+			else if (command == "error")
+				MessageBox.Show(form, value, "Word stand-in");
+			else if (command == "close")
+			{
+				closing = true;
+				form.Close();
+			}
+		}
+
+		// The last state asked for, once the program has stopped changing it: Mono's window loses
+		// a restore that comes before the window manager has done the minimize before it.
+		private void StateSettled(object sender, EventArgs e)
+		{
+			stateTimer.Stop();
+			form.WindowState = state;
+		}
+
+		private void Typed(object sender, EventArgs e)
+		{
+			if (!showing)
+				Send("typed", box.Text.Replace("\r\n", "\n"));
+		}
+
+		private void Saving(object sender, EventArgs e)
+		{
+			Send("save", "");
+		}
+
+		// Closed by the user: the form stays until the document's side closes it.
+		private void Closing(object sender, FormClosingEventArgs e)
+		{
+			if (closing)
+				return;
+			e.Cancel = true;
+			Send("closing", "");
+		}
+
+		private static void Send(string command, string value)
+		{
+			Console.Out.WriteLine(command + " " + Uri.EscapeDataString(value));
+			Console.Out.Flush();
 		}
 	}
 }
