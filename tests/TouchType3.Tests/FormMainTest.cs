@@ -23,47 +23,6 @@ namespace IxneLia.TouchType3.UI.Forms.Tests
 	[TestFixture]
 	public class FormMainTest : IxneLiaTest
 	{
-		private class Client : TouchType3Client
-		{
-			public Size Size;
-			public string PoolText;
-			public int PoolAccounts;
-			public Size RestoredSize;
-
-			public override Form getMainForm()
-			{
-				Managers.Authenticate("mt", "mt123");
-				FormMain main = new FormMain();
-				Timer poll = new Timer();
-				poll.Interval = 200;
-				DateTime end = DateTime.Now.AddSeconds(60);
-				poll.Tick += delegate
-				{
-					// The welcome screen opens once the first download is in; it is closed as
-					// the user would.
-					foreach (Form form in Application.OpenForms)
-					{
-						if (form != main && form.Modal)
-						{
-							form.Close();
-							return;
-						}
-					}
-					Node pool = (Node)Field(main, "nodePoolRoot");
-					if (!pool.Text.StartsWith("Pool (") && DateTime.Now < end)
-						return;
-					poll.Stop();
-					PoolText = pool.Text;
-					PoolAccounts = ((Node)Field(main, "nodePoolByAccount")).Items.Count;
-					RestoredSize = main.ClientSize;
-					main.ClientSize = Size;
-					main.Close();
-				};
-				main.Shown += delegate { poll.Start(); };
-				return main;
-			}
-		}
-
 		/// <summary>
 		/// TouchType3 signed in as the transcriptionist; once the first download has filled the
 		/// tree, Step runs on each tick of the user's timer until it says done (or time is up),
@@ -177,19 +136,33 @@ namespace IxneLia.TouchType3.UI.Forms.Tests
 		[Test]
 		public void DownloadFillsTreeAndWindowSizeComesBack()
 		{
-			Client first = new Client();
-			first.Size = new Size(820, 610);
+			string poolText = null;
+			int poolAccounts = 0;
+			Session first = new Session();
+			first.Step = delegate(FormMain main)
+			{
+				poolText = ((Node)Field(main, "nodePoolRoot")).Text;
+				poolAccounts = ((Node)Field(main, "nodePoolByAccount")).Items.Count;
+				main.ClientSize = new Size(820, 610);
+				return true;
+			};
 			IxneLiaApplication.InitializeApplication(first);
 
-			Assert.AreEqual("Pool (" + Managers.VoiceManager.PoolView.Count + ")", first.PoolText);
+			Assert.AreEqual("Pool (" + Managers.VoiceManager.PoolView.Count + ")", poolText);
 			Assert.Greater(Managers.VoiceManager.PoolView.Count, 0);
-			Assert.Greater(first.PoolAccounts, 0);
+			Assert.Greater(poolAccounts, 0);
 
-			Client second = new Client();
-			second.Size = new Size(800, 600);
+			Size restored = Size.Empty;
+			Session second = new Session();
+			second.Step = delegate(FormMain main)
+			{
+				restored = main.ClientSize;
+				main.ClientSize = new Size(800, 600);
+				return true;
+			};
 			IxneLiaApplication.InitializeApplication(second);
 
-			Assert.AreEqual(first.Size, second.RestoredSize);
+			Assert.AreEqual(new Size(820, 610), restored);
 		}
 	}
 }
