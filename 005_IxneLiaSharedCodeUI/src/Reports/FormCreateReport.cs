@@ -211,24 +211,26 @@ namespace IxneLia.SharedCodeUI.Reports
 
 		private void LoadTemplates()
 		{
-			FormDownloadingTemplates formDownloadingTemplates = new FormDownloadingTemplates();
-			formDownloadingTemplates.SuperTransAcc = _superTransAcc;
-			if (DialogResult.OK != formDownloadingTemplates.ShowDialog(this))
-				return;
-			// The default template first, then the one used last.
-			string preferred = _superTransAcc.Templates.DefaultTemplateFilename;
-			if (preferred == null || preferred == "")
-				preferred = _superTransAcc.Templates.lastUsedTemplateFilename;
-			foreach (Template template in formDownloadingTemplates.TemplatesList)
+			using (FormDownloadingTemplates formDownloadingTemplates = new FormDownloadingTemplates())
 			{
-				string fullpath = Path.Combine(_superTransAcc.Templates.TemplateDirectory, template.filename);
-				TemplateDropDownItem item = new TemplateDropDownItem(fullpath, false);
-				cmbTemplate.Items.Add(item);
-				if (fullpath == preferred)
-					cmbTemplate.SelectedItem = item;
+				formDownloadingTemplates.SuperTransAcc = _superTransAcc;
+				if (DialogResult.OK != formDownloadingTemplates.ShowDialog(this))
+					return;
+				// The default template first, then the one used last.
+				string preferred = _superTransAcc.Templates.DefaultTemplateFilename;
+				if (preferred == null || preferred == "")
+					preferred = _superTransAcc.Templates.lastUsedTemplateFilename;
+				foreach (Template template in formDownloadingTemplates.TemplatesList)
+				{
+					string fullpath = Path.Combine(_superTransAcc.Templates.TemplateDirectory, template.filename);
+					TemplateDropDownItem item = new TemplateDropDownItem(fullpath, false);
+					cmbTemplate.Items.Add(item);
+					if (fullpath == preferred)
+						cmbTemplate.SelectedItem = item;
+				}
+				if (cmbTemplate.SelectedIndex < 0 && cmbTemplate.Items.Count > 0)
+					cmbTemplate.SelectedIndex = 0;
 			}
-			if (cmbTemplate.SelectedIndex < 0 && cmbTemplate.Items.Count > 0)
-				cmbTemplate.SelectedIndex = 0;
 		}
 
 		private void SetPhysician(Physician physician)
@@ -245,18 +247,22 @@ namespace IxneLia.SharedCodeUI.Reports
 
 		private void bttnPhysician_Click(object sender, System.EventArgs e)
 		{
-			FormSelectDictating dialog = new FormSelectDictating();
-			dialog.TransAccounts = new ArrayList(new string[] { _superTransAcc.TransAccount.name });
-			if (DialogResult.OK == dialog.ShowDialog(this))
-				SetPhysician(dialog.SelectedPhysician.Physician);
+			using (FormSelectDictating dialog = new FormSelectDictating())
+			{
+				dialog.TransAccounts = new ArrayList(new string[] { _superTransAcc.TransAccount.name });
+				if (DialogResult.OK == dialog.ShowDialog(this))
+					SetPhysician(dialog.SelectedPhysician.Physician);
+			}
 		}
 
 		private void bttnWorktype_Click(object sender, System.EventArgs e)
 		{
-			FormSelectWorktype dialog = new FormSelectWorktype();
-			dialog.TransAccount = _superTransAcc.TransAccount.name;
-			if (DialogResult.OK == dialog.ShowDialog(this))
-				SetWorktype(dialog.SelectedReportWorktype.ReportWorktype);
+			using (FormSelectWorktype dialog = new FormSelectWorktype())
+			{
+				dialog.TransAccount = _superTransAcc.TransAccount.name;
+				if (DialogResult.OK == dialog.ShowDialog(this))
+					SetWorktype(dialog.SelectedReportWorktype.ReportWorktype);
+			}
 		}
 
 		/// <summary>
@@ -268,23 +274,25 @@ namespace IxneLia.SharedCodeUI.Reports
 			_superVoice = null;
 			if (VoiceId == "")
 				return true;
-			FormValidateVoice formValidateVoice = new FormValidateVoice();
-			formValidateVoice.VoiceId = VoiceId;
-			if (formValidateVoice.ShowDialog(this) != DialogResult.OK || formValidateVoice.Voice == null)
+			using (FormValidateVoice formValidateVoice = new FormValidateVoice())
 			{
-				MessageBox.Show(this, "The voice " + VoiceId + " could not be validated.", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-				return false;
+				formValidateVoice.VoiceId = VoiceId;
+				if (formValidateVoice.ShowDialog(this) != DialogResult.OK || formValidateVoice.Voice == null)
+				{
+					MessageBox.Show(this, "The voice " + VoiceId + " could not be validated.", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+					return false;
+				}
+				Voice voice = formValidateVoice.Voice;
+				// The voice manager's own instance, so the report joins the voice's local reports.
+				_superVoice = Managers.VoiceManager.AllView[voice.voiceId] as SuperVoice;
+				if (_superVoice == null)
+					_superVoice = new SuperVoice(voice);
+				if (_physician == null && formValidateVoice.SuperPhysician != null)
+					SetPhysician(formValidateVoice.SuperPhysician.Physician);
+				if (txtMrn.Text == "")
+					txtMrn.Text = voice.mrn;
+				return true;
 			}
-			Voice voice = formValidateVoice.Voice;
-			// The voice manager's own instance, so the report joins the voice's local reports.
-			_superVoice = Managers.VoiceManager.AllView[voice.voiceId] as SuperVoice;
-			if (_superVoice == null)
-				_superVoice = new SuperVoice(voice);
-			if (_physician == null && formValidateVoice.SuperPhysician != null)
-				SetPhysician(formValidateVoice.SuperPhysician.Physician);
-			if (txtMrn.Text == "")
-				txtMrn.Text = voice.mrn;
-			return true;
 		}
 
 		private void bttnOK_Click(object sender, System.EventArgs e)

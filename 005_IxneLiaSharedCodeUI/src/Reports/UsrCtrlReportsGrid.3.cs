@@ -334,9 +334,11 @@ namespace IxneLia.SharedCodeUI.Reports
 		{
 			if (sr == null || !IsLocal(sr))
 				return false;
-			FormCreateReport form = new FormCreateReport();
-			form.SuperReport = sr;
-			return form.ShowDialog(owner) == DialogResult.OK;
+			using (FormCreateReport form = new FormCreateReport())
+			{
+				form.SuperReport = sr;
+				return form.ShowDialog(owner) == DialogResult.OK;
+			}
 		}
 
 		public void EditProperties()

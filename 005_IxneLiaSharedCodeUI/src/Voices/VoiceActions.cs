@@ -154,6 +154,7 @@ namespace IxneLia.SharedCodeUI.Voices
 			// The voice has a report now: the menus that follow report actions offer its submits.
 			if (fcr.ShowDialog(_owner.FindForm()) == DialogResult.OK)
 				Managers.ReportManager.OnActionCompleted(EventArgs.Empty);
+			fcr.Dispose();
 		}
 
 		public void Suspend(ArrayList svs)

@@ -208,6 +208,7 @@ namespace IxneLia.TouchType3.UI.Forms
                     }
                 }
             }
+            fcr.Dispose();
         }
         /// <summary>
         /// Voice actions may finish off the UI thread. The tree and menu state are refreshed once

@@ -563,6 +563,7 @@ namespace IxneLia.TouchType5.UI.Forms
                     }
                 }
             }
+            form.Dispose();
         }
         #endregion
 
