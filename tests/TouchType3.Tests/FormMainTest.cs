@@ -39,17 +39,20 @@ namespace IxneLia.TouchType3.UI.Forms.Tests
 				Timer poll = new Timer();
 				poll.Interval = 200;
 				DateTime end = DateTime.Now.AddSeconds(90);
+				bool started = false;
 				poll.Tick += delegate
 				{
 					foreach (Form form in Application.OpenForms)
 					{
 						if (form != main && form.Modal)
 						{
+							// The welcome screen ends the program's start (local reports, workspace).
+							started |= form is IxneLia.SharedCodeUI.Util.FormWelcomeScreen;
 							form.Close();
 							return;
 						}
 					}
-					if (((Node)Field(main, "nodePoolRoot")).Text.StartsWith("Pool (") && (Step(main) || DateTime.Now > end))
+					if (started && ((Node)Field(main, "nodePoolRoot")).Text.StartsWith("Pool (") && (Step(main) || DateTime.Now > end))
 					{
 						poll.Stop();
 						main.Close();

@@ -44,17 +44,20 @@ namespace IxneLia.TouchType3.Workspace.Tests
 				Timer poll = new Timer();
 				poll.Interval = 200;
 				DateTime end = DateTime.Now.AddSeconds(60);
+				bool started = false;
 				poll.Tick += delegate
 				{
 					foreach (Form form in Application.OpenForms)
 					{
 						if (form != main && form.Modal)
 						{
+							// The welcome screen ends the program's start, which loads the last workspace.
+							started |= form is IxneLia.SharedCodeUI.Util.FormWelcomeScreen;
 							form.Close();
 							return;
 						}
 					}
-					if (!((Node)Field(main, "nodePoolRoot")).Text.StartsWith("Pool (") && DateTime.Now < end)
+					if (!(started && ((Node)Field(main, "nodePoolRoot")).Text.StartsWith("Pool (")) && DateTime.Now < end)
 						return;
 					poll.Stop();
 					try

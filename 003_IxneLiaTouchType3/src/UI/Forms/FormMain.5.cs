@@ -679,6 +679,9 @@ namespace IxneLia.TouchType3.UI.Forms
                 //Now that the initial download has completed, show the users workspace
                 //and welcome form
                 LoadWorkspace(NameOfLastWorkspace);
+                // The workspace's documents pump messages as they take the focus.
+                if (this.IsDisposed)
+                    return;
                 // The welcome screen is shown at most once per run: the backing flag is cleared
                 // right after it is displayed.
                 if (ShowWelcomeScreen)
