@@ -385,6 +385,10 @@ namespace Xceed.Grid
 		{
 			if (initCount > 0)
 				return;
+			// The view faults when its rows go while a cell is in edit (Mono); the open edit, such
+			// as a text that is no value of its column, is dropped as the rows are shown anew.
+			if (view.IsCurrentCellInEditMode)
+				view.CancelEdit();
 			syncing = true;
 			try
 			{

@@ -15,6 +15,7 @@ namespace Xceed.SmartUI.Controls.StatusBar
 		{
 			if (container != null)
 				container.Add(this);
+			ShowItemToolTips = true;
 			items = new SmartItemCollection(null, new MethodInvoker(SyncItems));
 		}
 

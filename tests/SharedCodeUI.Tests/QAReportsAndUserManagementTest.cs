@@ -202,7 +202,8 @@ namespace IxneLia.SharedCodeUI.Tests
 		}
 
 		/// <summary>
-		/// The manager changes a transcriptionist's pay rate and saves it; a new list reads it back.
+		/// The manager changes a transcriptionist's pay rate, empties another's (left in edit, as a
+		/// text that is no number is) and saves: a new list reads the change back, the other as it was.
 		/// </summary>
 		[Test]
 		public void PayRateChangedAndReadBack()
@@ -212,11 +213,18 @@ namespace IxneLia.SharedCodeUI.Tests
 			GridControl grid = SummariesAndSearchesTest.GridOf(rates);
 			Assert.AreEqual(0.08, RowOf(grid, "101").Cells["Rate"].Value);
 			RowOf(grid, "101").Cells["Rate"].Value = 0.09;
+			DataGridView view = (DataGridView)grid.Controls[0];
+			foreach (DataGridViewRow viewRow in view.Rows)
+				if (viewRow.Tag == RowOf(grid, "104"))
+					view.CurrentCell = viewRow.Cells["Rate"];
+			view.BeginEdit(true);
+			view.EditingControl.Text = "";
 			((Button)rates.Controls[1].Controls["bttnSave"]).PerformClick();
 			try
 			{
 				rates = Show(new UsrCtrlMTPayRates());
 				Assert.AreEqual(0.09, RowOf(SummariesAndSearchesTest.GridOf(rates), "101").Cells["Rate"].Value);
+				Assert.AreEqual(0.07, RowOf(SummariesAndSearchesTest.GridOf(rates), "104").Cells["Rate"].Value);
 			}
 			finally
 			{

@@ -31,10 +31,11 @@ namespace IxneLia.TouchType3.UI.Forms.Tests
 		private class Session : TouchType3Client
 		{
 			public Func<FormMain, bool> Step;
+			public string UserName = "mt", Password = "mt123";
 
 			public override Form getMainForm()
 			{
-				Managers.Authenticate("mt", "mt123");
+				Managers.Authenticate(UserName, Password);
 				FormMain main = new FormMain();
 				Timer poll = new Timer();
 				poll.Interval = 200;
@@ -129,6 +130,30 @@ namespace IxneLia.TouchType3.UI.Forms.Tests
 
 			Assert.AreEqual(SuperReport.SubmissionStates.ReadyForSubmit, state);
 			Assert.IsFalse(File.Exists(sr.WordDocumentFilename), "the report was not sent");
+		}
+
+		/// <summary>
+		/// A transcriptionist who is also a QA reviewer sees My QA Submissions and My Reviewed
+		/// Reports, each with his report: the one waiting for QA and the reviewed one.
+		/// </summary>
+		[Test]
+		public void MyQASubmissionsAndReviewedReportsOfATranscriptionistWhoReviews()
+		{
+			Node submissions = null, reviewed = null;
+			Session session = new Session();
+			session.UserName = "qamt";
+			session.Password = "qamt123";
+			session.Step = delegate(FormMain main)
+			{
+				submissions = (Node)Field(main, "nodeQAMyQASubmissionsRoot");
+				reviewed = (Node)Field(main, "nodeQAMyReviewedReportsroot");
+				return true;
+			};
+			IxneLiaApplication.InitializeApplication(session);
+
+			Assert.IsTrue(submissions.Visible && reviewed.Visible);
+			Assert.AreEqual("My QA Submissions (1)", submissions.Text);
+			Assert.AreEqual("My Reviewed Reports (1)", reviewed.Text);
 		}
 
 		private static object Field(object target, string name)
