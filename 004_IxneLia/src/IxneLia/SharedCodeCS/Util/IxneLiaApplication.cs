@@ -167,6 +167,15 @@ namespace IxneLia.SharedCodeCS.Util
 					closed = mainForm.IsDisposed;
 				};
 				ender.Start();
+				// A dialog shown and closed but never disposed keeps the main form as its owner, and
+				// Mono's finalizer of a form lays its owner out; at the program's end that faults once
+				// the owner's fonts are finalized first (GDI+). Such dialogs are finalized while the
+				// main form still stands.
+				mainForm.FormClosed += delegate
+				{
+					GC.Collect();
+					GC.WaitForPendingFinalizers();
+				};
 				Application.Run(context);
 				ender.Stop();
 				conflictingApplicationChecker.Stop();
