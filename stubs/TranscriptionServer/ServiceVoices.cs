@@ -406,7 +406,7 @@ namespace TranscriptionServer
 					return false;
 				if (!String.IsNullOrEmpty(newVoiceWorktype)) d.voice.worktype = Store.Worktype(newVoiceWorktype);
 				if (!String.IsNullOrEmpty(newPhysicianId)) d.voice.dictatingPhysician = Store.Physician(newPhysicianId);
-				if (!String.IsNullOrEmpty(newPriority)) d.priority = Convert.ToInt32(newPriority);
+				if (!String.IsNullOrEmpty(newPriority)) d.voice.priority = d.priority = Convert.ToInt32(newPriority);
 				if (!String.IsNullOrEmpty(newMRN)) d.voice.mrn = newMRN;
 				Store.Act(d, d.voice.status, "Updated", me);
 				return true;

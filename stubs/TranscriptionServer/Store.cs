@@ -39,7 +39,10 @@ namespace TranscriptionServer
 			Reports = new ArrayList(Data.reports);
 			Orders = new ArrayList(Data.orders);
 			foreach (Dictation d in Voices)
+			{
 				Link(d.voice);
+				d.voice.priority = d.priority;
+			}
 			foreach (Document r in Reports)
 			{
 				r.bytes = File.ReadAllBytes(Path.Combine(dir, "reports/" + r.file));
@@ -70,6 +73,7 @@ namespace TranscriptionServer
 			if (r.voice != null && r.voice.voiceId != null) { Dictation d = FindVoice(r.voice.voiceId); if (d != null) r.voice = d.voice; }
 			if (r.dictating != null) r.dictating = Physician(r.dictating.id) ?? r.dictating;
 			if (r.transcriptionist != null && r.transcriptionist.id != null) r.transcriptionist = Transcriptionist(FindUser(r.transcriptionist.id)) ?? r.transcriptionist;
+			if (r.currentQAReviewer != null && r.currentQAReviewer.id != null) r.currentQAReviewer = Reviewer(FindUser(r.currentQAReviewer.id)) ?? r.currentQAReviewer;
 			if (r.patient != null) r.patient = FindPatient(r.patient.mrn, r.transAccount) ?? r.patient;
 			if (r.routingSlips != null)
 				foreach (RoutingSlip s in r.routingSlips)

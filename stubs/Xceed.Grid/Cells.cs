@@ -19,6 +19,8 @@ namespace Xceed.Grid
 
 		public event EnteringEditEventHandler EnteringEdit;
 		public event LeavingEditEventHandler LeavingEdit;
+		/// <summary>Raised when the pointer enters the cell in the view.</summary>
+		public event System.EventHandler MouseEnter;
 
 		public void Initialize(string fieldName)
 		{
@@ -100,6 +102,12 @@ namespace Xceed.Grid
 				LeavingEdit(this, e);
 			if (template != null && template.LeavingEdit != null)
 				template.LeavingEdit(this, e);
+		}
+
+		internal void OnMouseEnter()
+		{
+			if (MouseEnter != null)
+				MouseEnter(this, System.EventArgs.Empty);
 		}
 
 		private void Changed()

@@ -73,6 +73,13 @@ namespace Xceed.Grid
 			view.EditingControlShowing += new DataGridViewEditingControlShowingEventHandler(view_EditingControlShowing);
 			view.ColumnDisplayIndexChanged += new DataGridViewColumnEventHandler(view_ColumnDisplayIndexChanged);
 			view.ColumnWidthChanged += new DataGridViewColumnEventHandler(view_ColumnWidthChanged);
+			view.CellMouseEnter += new DataGridViewCellEventHandler(view_CellMouseEnter);
+			// The view covers the grid: the pointer over the view is over the grid, so that a tooltip set on the
+			// grid shows over its rows, as over the one-piece grid.
+			view.MouseEnter += delegate(object sender, EventArgs e) { OnMouseEnter(e); };
+			view.MouseMove += delegate(object sender, MouseEventArgs e) { OnMouseMove(e); };
+			view.MouseLeave += delegate(object sender, EventArgs e) { OnMouseLeave(e); };
+			view.MouseDown += delegate(object sender, MouseEventArgs e) { OnMouseDown(e); };
 
 			groupByStrip.Dock = DockStyle.Top;
 			groupByStrip.Height = 22;
@@ -652,6 +659,13 @@ namespace Xceed.Grid
 				e.Cancel = true;
 			else
 				cell.OnEnteringEdit();
+		}
+
+		private void view_CellMouseEnter(object sender, DataGridViewCellEventArgs e)
+		{
+			Cell cell = ViewCell(e.RowIndex, e.ColumnIndex);
+			if (cell != null)
+				cell.OnMouseEnter();
 		}
 
 		private void view_CellParsing(object sender, DataGridViewCellParsingEventArgs e)

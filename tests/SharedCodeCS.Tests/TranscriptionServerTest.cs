@@ -5,6 +5,7 @@ using System.Security.Cryptography;
 using System.Text;
 using IxneLia.SharedCode2;
 using IxneLia.SharedCodeCS.Entity.Reports;
+using IxneLia.SharedCodeCS.Entity.Voices;
 using IxneLia.SharedCodeCS.Util;
 using NUnit.Framework;
 
@@ -68,6 +69,19 @@ namespace IxneLia.SharedCodeCS.WebService.Tests
 				Assert.IsTrue(v.status == 1 || v.transcriptionist.id == "101", "the pool or mt's own voices");
 			Assert.IsFalse(voices.Contains("8"), "worktype OP is not granted to mt");
 			Assert.IsTrue(signIn("manager", "tm123").GetVoices(null).Contains("8"));
+		}
+
+		/// <summary>
+		/// Voices come with their priority: the high-priority ones that a search finds (the seed
+		/// has one) read high as the client's voices.
+		/// </summary>
+		[Test]
+		public void VoicesComeWithTheirPriority()
+		{
+			Voice[] high = signIn("mt", "mt123").SearchVoices(new VoiceSearchCriteria { searchHighPriority = true }, true);
+			Assert.Greater(high.Length, 0);
+			foreach (Voice v in high)
+				Assert.AreEqual(SuperVoice.Priorities.Priority1, new SuperVoice(v).Priority);
 		}
 
 		[Test]

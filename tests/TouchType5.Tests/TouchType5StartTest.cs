@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
 using NUnit.Framework;
 using IxneLia.SharedCode2;
@@ -9,6 +10,8 @@ using IxneLia.SharedCodeCS.Entity.TransAccounts;
 using IxneLia.SharedCodeCS.Entity.Voices;
 using IxneLia.SharedCodeCS.Util;
 using IxneLia.SharedCodeCS.WebService;
+using IxneLia.SharedCodeUI.QAReviewedReports;
+using IxneLia.SharedCodeUI.Reports;
 using IxneLia.SharedCodeUI.Util;
 using IxneLia.TouchType5.UI.Forms;
 using Xceed.SmartUI;
@@ -34,6 +37,8 @@ namespace IxneLia.TouchType5.Tests
 		private DateTime deadline;
 		private bool waitForUpdatePanel;
 		private Bitmap updatePanelImage;
+		/// <summary>What a test does in the filled main window, until it answers true.</summary>
+		private Func<FormMain, bool> step;
 
 		private static Node Find(IEnumerable nodes, string key)
 		{
@@ -75,7 +80,7 @@ namespace IxneLia.TouchType5.Tests
 				{
 					form.Close();
 				}
-				else if (form is FormMain && form.Visible && mainForm == null && Application.OpenForms.Count == 1)
+				else if (form is FormMain && form.Visible && mainForm == null && Application.OpenForms.Count == 1 + form.MdiChildren.Length)
 				{
 					SmartTreeView tree = (SmartTreeView)form.Controls.Find("smartTreeViewMain", true)[0];
 					Node byAccount = Find(tree.Items, "pool.account");
@@ -84,7 +89,7 @@ namespace IxneLia.TouchType5.Tests
 						if (panel.Name == "statusBarPanelUpdateAvailable")
 							updatePanel = panel;
 					// PopulateTree writes the counts last.
-					if (Find(tree.Items, "pool.root").Text.StartsWith("Pool (") && (!waitForUpdatePanel || updatePanel.Visible))
+					if (Find(tree.Items, "pool.root").Text.StartsWith("Pool (") && (!waitForUpdatePanel || updatePanel.Visible) && (step == null || step((FormMain)form)))
 					{
 						mainForm = (FormMain)form;
 						updatePanelImage = (Bitmap)updatePanel.Image;
@@ -155,6 +160,41 @@ namespace IxneLia.TouchType5.Tests
 
 			Assert.IsNotNull(mainForm, "the update panel was not shown");
 			Assert.AreEqual(255, updatePanelImage.GetPixel(8, 8).A);
+		}
+
+		/// <summary>
+		/// A transcriptionist who also reviews for QA opens My Reports in QA: its page counts his
+		/// reviewed reports and his QA submissions, and its first link opens My Reviewed Reports.
+		/// </summary>
+		[Test]
+		public void MyReportsInQAPageOpensTheTranscriptionistsQALists()
+		{
+			ArrayList links = new ArrayList();
+			Control opened = null;
+			user = "qamt";
+			password = "qamt123";
+			step = delegate(FormMain main)
+			{
+				SmartTreeView tree = (SmartTreeView)main.Controls.Find("smartTreeViewMain", true)[0];
+				FormMDIDocument document = (FormMDIDocument)main.ActiveMdiChild;
+				opened = document == null ? null : document.MainControl;
+				if (links.Count == 0 && opened is UsrCtrlMyQAReportsSectionSummary)
+				{
+					foreach (Control c in opened.Controls)
+						if (c is LinkLabel)
+							links.Add(c.Text);
+					LinkLabel reviewed = (LinkLabel)opened.Controls[1];
+					typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(reviewed, new object[] { new LinkLabelLinkClickedEventArgs(reviewed.Links[0]) });
+				}
+				else if (links.Count == 0 && tree.SelectedItem != Find(tree.Items, "qaMyReportinQA.root"))
+					tree.SelectedItem = Find(tree.Items, "qaMyReportinQA.root");
+				return links.Count > 0 && !(opened is UsrCtrlMyQAReportsSectionSummary);
+			};
+			Start();
+			step = null;
+
+			Assert.AreEqual(new string[] { "My Reviewed Reports (1)", "My QA Submissions (1)" }, links.ToArray());
+			Assert.IsInstanceOf(typeof(UsrCtrlQAReportsReviewedReports), opened);
 		}
 
 		/// <summary>

@@ -33,6 +33,9 @@ namespace IxneLia.SharedCodeUI.Voices
 			grid.ContextMenu = cmVoiceReport;
 			grid.SelectedRowsChanged += new EventHandler(grid_SelectedRowsChanged);
 			grid.DoubleClick += new EventHandler(grid_DoubleClick);
+			// Mono shows a tooltip only while the control's own form is active, which a list in an
+			// MDI child never is.
+			toolTipPriority.ShowAlways = true;
 			SubscribeToCurrentRowChanged();
 			this.Controls.Add(grid);
 			grid.BringToFront();
@@ -86,6 +89,8 @@ namespace IxneLia.SharedCodeUI.Voices
 			VoiceGridColumns.Fill(row, superVoice);
 			row.EndEdit();
 			rowIndex[superVoice.Voice.voiceId] = row;
+			foreach (DataCell cell in row.Cells)
+				cell.MouseEnter += new EventHandler(ShowPriorityToolTip);
 			foreach (SuperReport sr in superVoice.LocalSuperReports)
 			{
 				DataRow reportRow = grid.DataRows.AddNew();

@@ -415,6 +415,13 @@ namespace IxneLia.TouchType5.UI.Forms
                     mdiForm.AddControl(qaReportsCtrl);
                     break;
 
+                case "qaMyReportinQA.root":
+                    IxneLia.SharedCodeUI.Reports.UsrCtrlMyQAReportsSectionSummary myQAReportsCtrl = new IxneLia.SharedCodeUI.Reports.UsrCtrlMyQAReportsSectionSummary();
+                    myQAReportsCtrl.LinkClicked += myQAReportsSectionSummary_LinkClicked;
+                    mdiForm.ShowTopBar = false;
+                    mdiForm.AddControl(myQAReportsCtrl);
+                    break;
+
                 case "qaPool.root":
 
                     IxneLia.SharedCodeUI.QAPool.UsrCtrlQAPoolRoot qaPoolCtrl = new IxneLia.SharedCodeUI.QAPool.UsrCtrlQAPoolRoot();

@@ -44,7 +44,6 @@ namespace IxneLia.SharedCodeCS.Entity.Voices
 
 		internal Voice voice;
 		internal ArrayList localSuperReports = new ArrayList();
-		private Priorities priority = Priorities.Priority2;
 
 		public SuperVoice()
 		{
@@ -72,10 +71,13 @@ namespace IxneLia.SharedCodeCS.Entity.Voices
 			get { return (Statuses)voice.status; }
 		}
 
+		/// <summary>
+		/// The voice's priority as the server sends it; a voice without one is normal.
+		/// </summary>
 		public Priorities Priority
 		{
-			get { return priority; }
-			set { priority = value; }
+			get { return voice.priority == (int)Priorities.Priority1 ? Priorities.Priority1 : Priorities.Priority2; }
+			set { voice.priority = (int)value; }
 		}
 
 		/// <summary>

@@ -1,7 +1,8 @@
 namespace IxneLia{
 
 	/// <summary>
-	/// SOAP voice (dictation) record; dates are Oracle-format strings, status and voiceFileStatus are service codes.
+	/// SOAP voice (dictation) record; dates are Oracle-format strings, status and voiceFileStatus are service codes,
+	/// priority is 1 (high) or 2 (normal).
 	/// </summary>
 	[System.Xml.Serialization.SoapType("Voice", "http://com.test/types/TranscriptionEndpoint")]
 	public class Voice{
@@ -17,6 +18,7 @@ namespace IxneLia{
 		public bool incompleted;
 		public string mrn;
 		public int noteCount;
+		public int priority;
 		public string startDate;
 		public int status;
 		public string transAccount;
