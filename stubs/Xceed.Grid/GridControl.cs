@@ -75,11 +75,12 @@ namespace Xceed.Grid
 			view.ColumnWidthChanged += new DataGridViewColumnEventHandler(view_ColumnWidthChanged);
 			view.CellMouseEnter += new DataGridViewCellEventHandler(view_CellMouseEnter);
 			// The view covers the grid: the pointer over the view is over the grid, so that a tooltip set on the
-			// grid shows over its rows, as over the one-piece grid.
+			// grid shows over its rows, as over the one-piece grid, and a double-click on a row is the grid's.
 			view.MouseEnter += delegate(object sender, EventArgs e) { OnMouseEnter(e); };
 			view.MouseMove += delegate(object sender, MouseEventArgs e) { OnMouseMove(e); };
 			view.MouseLeave += delegate(object sender, EventArgs e) { OnMouseLeave(e); };
 			view.MouseDown += delegate(object sender, MouseEventArgs e) { OnMouseDown(e); };
+			view.CellDoubleClick += delegate(object sender, DataGridViewCellEventArgs e) { if (e.RowIndex >= 0) OnDoubleClick(e); };
 
 			groupByStrip.Dock = DockStyle.Top;
 			groupByStrip.Height = 22;

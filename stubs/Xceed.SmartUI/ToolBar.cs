@@ -37,9 +37,11 @@ namespace Xceed.SmartUI.Controls.ToolBar
 		}
 	}
 
-	/// <summary>A tool bar button. Its Shortcut is kept for the caller; the strip does not take keys.</summary>
-	public class Tool : SmartItem
+	/// <summary>A tool bar button. Its Shortcut clicks it while its form is active, as a menu item's does.</summary>
+	public class Tool : SmartItem, IMessageFilter
 	{
+		private Shortcut shortcut;
+
 		public Tool() : this(null)
 		{
 		}
@@ -49,9 +51,32 @@ namespace Xceed.SmartUI.Controls.ToolBar
 			Bind(new ToolStripButton());
 		}
 
-		public Shortcut Shortcut { get; set; }
+		public Shortcut Shortcut
+		{
+			get { return shortcut; }
+			set
+			{
+				// Mono's forms take up the shortcuts of menu items only: the tool looks at the keys itself.
+				if (shortcut == Shortcut.None && value != Shortcut.None)
+					Application.AddMessageFilter(this);
+				shortcut = value;
+			}
+		}
 
 		public bool ShowShortcut { get; set; }
+
+		/// <summary>A key down in the tool's form (or one of its MDI children) that is the Shortcut clicks the tool.</summary>
+		public bool PreFilterMessage(ref Message m)
+		{
+			const int WM_KEYDOWN = 0x100;
+			if (m.Msg != WM_KEYDOWN || shortcut == Shortcut.None || ((Keys)(int)m.WParam | Control.ModifierKeys) != (Keys)shortcut)
+				return false;
+			Control focused = Control.FromHandle(m.HWnd);
+			if (focused == null || toolItem.Owner == null || focused.TopLevelControl != toolItem.Owner.TopLevelControl || !toolItem.Enabled)
+				return false;
+			OnClick();
+			return true;
+		}
 	}
 
 	/// <summary>A button that stays pressed; a click turns Checked over before Click is raised.</summary>
@@ -185,8 +210,13 @@ namespace Xceed.SmartUI.Controls.ToolBar
 		}
 	}
 
+	/// <summary>A tool bar button that drops down its Items, menu items.</summary>
 	public class MixedTool : SmartItem
 	{
+		public MixedTool()
+		{
+			Bind(new ToolStripDropDownButton());
+		}
 	}
 
 	public class SeparatorTool : SmartItem

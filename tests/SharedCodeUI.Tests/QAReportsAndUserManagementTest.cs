@@ -1,5 +1,7 @@
 using System;
+using System.Collections;
 using System.Drawing;
+using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using NUnit.Framework;
@@ -18,6 +20,7 @@ using IxneLia.SharedCodeUI.QAReportsInbox;
 using IxneLia.SharedCodeUI.QAReportsManagement;
 using IxneLia.SharedCodeUI.QAReportsSubmissions;
 using IxneLia.SharedCodeUI.Reports;
+using IxneLia.SharedCodeUI.Util;
 
 namespace IxneLia.SharedCodeUI.Tests
 {
@@ -178,6 +181,51 @@ namespace IxneLia.SharedCodeUI.Tests
 			UsrCtrlQAReportsManagement list = Show(new UsrCtrlQAReportsManagement());
 			list.ReportView = Managers.ReportManager.QAManagementbyStatusReviewView;
 			Assert.IsTrue(list.HighlightRow(sr));
+		}
+
+		private static ToolStripItem Item(ToolStripItemCollection items, string text)
+		{
+			foreach (ToolStripItem item in items)
+				if (item.Text == text)
+					return item;
+			return null;
+		}
+
+		/// <summary>
+		/// Clicks the item of the View window's tool bar, or of its drop-down, as the user does.
+		/// </summary>
+		private static void Click(FormViewReport view, string dropDown, string text)
+		{
+			ToolStrip bar = (ToolStrip)typeof(FormViewReport).GetField("smartToolBar1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view);
+			Item(dropDown == null ? bar.Items : ((ToolStripDropDownItem)Item(bar.Items, dropDown)).DropDownItems, text).PerformClick();
+		}
+
+		/// <summary>
+		/// View shows the reports one at a time; after Next, the Report drop-down's Send to QA User
+		/// sends the report shown to the QA user picked.
+		/// </summary>
+		[Test]
+		public void ViewSendsTheReportShownToTheQAUserPicked()
+		{
+			SuperReport sr = InInbox();
+			FormViewReport view = new FormViewReport();
+			view.SuperReports = new ArrayList(new object[] { Managers.ReportManager.QAPoolReportView[0], sr });
+			view.Show();
+			QAReviewer picked = null;
+			UserAnswers.OnShown(delegate(FormSelectFromList f)
+			{
+				ListBox list = (ListBox)f.Controls.Find("listBoxItems", true)[0];
+				list.SelectedIndex = list.Items.Count - 1;
+				picked = ((SuperQAReviewer)f.SelectedItem).QAReviewer;
+				f.DialogResult = DialogResult.OK;
+			});
+			Click(view, null, "Next");
+			Click(view, "Report", "Send to QA User");
+			view.Close();
+			Assert.IsNotNull(picked, "Send to QA User asked for no QA user");
+			AsynchRequestHandlerGetReportInformation arh = Managers.ReportManager.GetReportInformation(sr);
+			arh.DoCall();
+			Assert.AreEqual(picked.id, arh.Result.ReportEx.currentQAReviewer.id);
 		}
 
 		/// <summary>

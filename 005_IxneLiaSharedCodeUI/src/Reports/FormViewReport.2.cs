@@ -96,6 +96,9 @@ namespace IxneLia.SharedCodeUI.Reports
 				this.menuItemEditProperties, this.menuItemEditText, this.separatorMenubarEdit,
 				this.menuItemMarkComplete, this.menuItemMarkIncomplete, this.menuItemSendToMT, this.menuItemSendToQAUser,
 				this.popupMenuItemAssignToQAUser, this.separatorMenubarDetails, this.menuItemDetails});
+			// As in the report and voice lists, the pop-ups that no code fills stay hidden.
+			this.popupMenuItemAssignToQAUser.Visible = false;
+			this.popupMenuItemReserveTo.Visible = false;
 			this.mixedToolVoice.Text = "Voice";
 			this.mixedToolVoice.Items.AddRange(new object[] {
 				this.menuItemPlay, this.separatorMenubarPlay, this.menuItemComplete, this.menuItemEdit,
@@ -115,6 +118,7 @@ namespace IxneLia.SharedCodeUI.Reports
 			this.menuItemMarkComplete.Click += new SmartItemClickEventHandler(this.menuItemMarkComplete_Click);
 			this.menuItemMarkIncomplete.Click += new SmartItemClickEventHandler(this.menuItemMarkIncomplete_Click);
 			this.menuItemSendToMT.Click += new SmartItemClickEventHandler(this.menuItemSendToMT_Click);
+			this.menuItemSendToQAUser.Click += new SmartItemClickEventHandler(this.menuItemSendToQAUser_Click);
 			this.menuItemDetails.Click += new SmartItemClickEventHandler(this.menuItemDetails_Click);
 			this.menuItemPlay.Click += new SmartItemClickEventHandler(this.menuItemPlay_Click);
 			this.menuItemComplete.Click += new SmartItemClickEventHandler(this.menuItemComplete_Click);
@@ -384,6 +388,16 @@ namespace IxneLia.SharedCodeUI.Reports
 				Transcriptionist mt = CurrentReport.ReportEx.transcriptionist;
 				if (mt != null && mt.id != null)
 					ServerRequest.Run(Managers.ReportManager.SendToMT(CurrentReports, Convert.ToInt32(mt.id), mt.firstName, mt.lastName), "Sending report to MT...");
+			});
+		}
+
+		private void menuItemSendToQAUser_Click(object sender, SmartItemClickEventArgs e)
+		{
+			Run(delegate
+			{
+				QAReviewer reviewer = UsrCtrlReportsGrid.SelectQAReviewer(CurrentReport, this);
+				if (reviewer != null)
+					ServerRequest.Run(Managers.ReportManager.SendToQAUser(CurrentReports, Convert.ToInt32(reviewer.id)), "Sending report to QA user...");
 			});
 		}
 

@@ -490,7 +490,7 @@ namespace IxneLia.SharedCodeUI.Reports
 			else if (allRemote)
 			{
 				mnItemReportPreview.Visible = true;
-				mnItemReportView.Visible = single;
+				mnItemReportView.Visible = true;
 				mnItemDetails.Visible = single;
 				mnItemReportGetVoice.Visible = single && hasVoice;
 				mnuPatientPreviousReport.Visible = single && sr.ReportEx.patient != null;

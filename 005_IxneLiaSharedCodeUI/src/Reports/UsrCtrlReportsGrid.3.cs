@@ -169,7 +169,7 @@ namespace IxneLia.SharedCodeUI.Reports
 		private void BeginSubmitQAUser(bool withScore)
 		{
 			ArrayList srs = GetSelectedSuperReports();
-			QAReviewer reviewer = SelectQAReviewer(GetSelected());
+			QAReviewer reviewer = SelectQAReviewer(GetSelected(), this);
 			if (reviewer == null)
 				return;
 			int id = Convert.ToInt32(reviewer.id);
@@ -238,7 +238,7 @@ namespace IxneLia.SharedCodeUI.Reports
 		public void SendQAUser()
 		{
 			ArrayList srs = GetSelectedSuperReports();
-			QAReviewer reviewer = SelectQAReviewer(GetSelected());
+			QAReviewer reviewer = SelectQAReviewer(GetSelected(), this);
 			if (reviewer != null)
 				BeginQAAction(Managers.ReportManager.SendToQAUser(srs, Convert.ToInt32(reviewer.id)), "Sending reports to QA user...", ReportServerActionCompletedArgs.Action.None, srs);
 		}
@@ -254,7 +254,7 @@ namespace IxneLia.SharedCodeUI.Reports
 		/// <summary>
 		/// The QA reviewers available for the report's account; null when none is picked.
 		/// </summary>
-		private QAReviewer SelectQAReviewer(SuperReport sr)
+		internal static QAReviewer SelectQAReviewer(SuperReport sr, IWin32Window owner)
 		{
 			if (sr == null)
 				return null;
@@ -268,7 +268,7 @@ namespace IxneLia.SharedCodeUI.Reports
 			FormSelectFromList form = new FormSelectFromList();
 			form.Text = "Select QA User";
 			form.ItemsToSelect = reviewers;
-			if (form.ShowDialog(this) != DialogResult.OK)
+			if (form.ShowDialog(owner) != DialogResult.OK)
 				return null;
 			return ((SuperQAReviewer)form.SelectedItem).QAReviewer;
 		}
