@@ -371,6 +371,16 @@ namespace Xceed.Grid
 			{
 				grid.Quietly(delegate { base.OnBindingContextChanged(e); });
 			}
+
+			/// <summary>A right-click on a selected row keeps the selection, for the context menu to act on all of it.</summary>
+			protected override void OnMouseDown(MouseEventArgs e)
+			{
+				int row = HitTest(e.X, e.Y).RowIndex;
+				if (e.Button == MouseButtons.Right && row >= 0 && Rows[row].Selected)
+					grid.OnMouseDown(e);
+				else
+					base.OnMouseDown(e);
+			}
 		}
 
 		private void Quietly(Action change)

@@ -229,6 +229,28 @@ namespace IxneLia.SharedCodeUI.Tests
 		}
 
 		/// <summary>
+		/// The View window that the inbox list opens marks the report complete; once it closes, the
+		/// list raises ReportServerActionCompleted for it, on which the main forms count the tree anew.
+		/// </summary>
+		[Test]
+		public void ViewsActionsReachTheTreeOnceItCloses()
+		{
+			SuperReport sr = InInbox();
+			UsrCtrlQAReportsInboxRoot inbox = Inbox(sr);
+			ArrayList raised = new ArrayList();
+			inbox.ReportServerActionCompleted += delegate(object sender, UsrCtrlReportsGrid.ReportServerActionCompletedArgs e) { raised.AddRange(e.SuperReportTransIds); };
+			((MenuItem)typeof(UsrCtrlReportsGrid).GetField("mnItemReportView", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(inbox)).PerformClick();
+			FormViewReport view = null;
+			foreach (Form f in Application.OpenForms)
+				if (f is FormViewReport)
+					view = (FormViewReport)f;
+			Click(view, "Report", "Mark Complete");
+			view.Close();
+			Assert.AreEqual("Complete", ServerStatus(sr));
+			Assert.AreEqual(new object[] { sr.ReportEx.globalTelsarixTransId }, raised.ToArray());
+		}
+
+		/// <summary>
 		/// Completing a QA step leaves the voice's minutes (its start to its end) as they were.
 		/// </summary>
 		[Test]

@@ -156,12 +156,16 @@ namespace IxneLia.SharedCodeUI.Tests
 			Assert.IsTrue(VoiceManager.QAView.Contains(sv.VoiceId));
 		}
 
+		/// <summary>
+		/// The voice goes back to the pool; the list keeps the keys that the progress window took.
+		/// </summary>
 		[Test]
 		public void ReturnToPool()
 		{
 			SuperVoice sv = SelectedRow();
+			GridOf(selected).Focus();
 			selected.ReturnToPool();
-			WaitFor(() => !Shows(GridOf(selected), sv.VoiceId));
+			WaitFor(() => !Shows(GridOf(selected), sv.VoiceId) && selected.ContainsFocus);
 			Assert.IsTrue(VoiceManager.PoolView.Contains(sv.VoiceId));
 		}
 

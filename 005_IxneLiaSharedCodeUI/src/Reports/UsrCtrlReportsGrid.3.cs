@@ -436,6 +436,8 @@ namespace IxneLia.SharedCodeUI.Reports
 				return;
 			FormViewReport form = new FormViewReport();
 			form.SuperReports = srs;
+			// The View window's report actions reach the tree as the list's own do.
+			form.Closed += delegate { OnReportServerActionCompleted(ReportServerActionCompletedArgs.Action.None, srs); };
 			form.Show();
 		}
 

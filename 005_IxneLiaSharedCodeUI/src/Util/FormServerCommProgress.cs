@@ -128,7 +128,14 @@ namespace IxneLia.SharedCodeUI.Util
 				if (this.Modal)
 					this.DialogResult = DialogResult.Cancel;
 				else
+				{
+					// Mono leaves the focus on no window when the window that holds it goes: it goes
+					// back to the owner's active control.
+					Form owner = this.ContainsFocus ? this.Owner : null;
 					this.Dispose();
+					if (owner != null && owner.ActiveControl != null)
+						owner.ActiveControl.Focus();
+				}
 				return;
 			}
 			base.WndProc(ref m);
