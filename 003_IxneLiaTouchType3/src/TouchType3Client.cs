@@ -67,6 +67,7 @@ namespace IxneLia.TouchType3
 				// When login fails or is cancelled the main form stays null and null is returned.
 				if(loginForm.AuthenticationSuccessfull)
 					mainForm = new FormMain();
+				loginForm.Dispose();
 			}
 			return mainForm;
 		}

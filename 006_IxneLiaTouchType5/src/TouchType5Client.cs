@@ -74,6 +74,7 @@ namespace IxneLia.TouchType5
                     {
                         FormChangePassword frm = new FormChangePassword();
                         DialogResult result = frm.ShowDialog();
+                        frm.Dispose();
                         if(result == DialogResult.Cancel)
                         {
                             Application.Exit();
@@ -82,6 +83,7 @@ namespace IxneLia.TouchType5
                     }
                     mainForm = new FormMain();
                 }
+                login.Dispose();
 
 			}
 			return mainForm;

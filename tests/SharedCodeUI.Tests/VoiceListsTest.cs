@@ -255,6 +255,28 @@ namespace IxneLia.SharedCodeUI.Tests
 			Assert.AreEqual("999002", ((SuperVoice)VoiceManager.Voices[sv.VoiceId]).Voice.mrn);
 		}
 
+		/// <summary>
+		/// An edit that the server refuses shows its error box over the dialog; the dialog, owner
+		/// of that box, is disposed once the user cancels it.
+		/// </summary>
+		[Test]
+		public void EditRefusedThenCancelled()
+		{
+			SuperVoice sv = SelectedRow();
+			FormEditVoice edit = null;
+			UserAnswers.OnShown<FormEditVoice>(delegate(FormEditVoice f)
+			{
+				edit = f;
+				((TextBox)Field(f, "txtWorktype")).Text = "XX";
+				UserAnswers.MessageBox(DialogResult.OK);
+				f.AcceptButton.PerformClick();
+				f.Close();
+			});
+			selected.Edit();
+			Assert.AreNotEqual("XX", ((SuperVoice)VoiceManager.Voices[sv.VoiceId]).Voice.worktype.id);
+			Assert.IsTrue(edit.IsDisposed);
+		}
+
 		[Test]
 		public void DetailsAndNotes()
 		{

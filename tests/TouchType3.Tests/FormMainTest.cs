@@ -156,6 +156,38 @@ namespace IxneLia.TouchType3.UI.Forms.Tests
 			Assert.AreEqual("My Reviewed Reports (1)", reviewed.Text);
 		}
 
+		/// <summary>
+		/// The search dialog, which owns its progress window and message boxes while it is open, is
+		/// disposed once it closes, so that no finalizer lays the main window out at the end.
+		/// </summary>
+		[Test]
+		public void SearchDialogIsDisposedOnceClosed()
+		{
+			Form search = null;
+			Session session = new Session();
+			session.Step = delegate(FormMain main)
+			{
+				Timer cancel = new Timer();
+				cancel.Tick += delegate
+				{
+					foreach (Form form in Application.OpenForms)
+						if (form is IxneLia.SharedCodeUI.Voices.FormSearchVoices && form.Visible)
+						{
+							cancel.Stop();
+							search = form;
+							form.Close();
+							return;
+						}
+				};
+				cancel.Start();
+				main.ShowSearchVoicesDialog();
+				return true;
+			};
+			IxneLiaApplication.InitializeApplication(session);
+
+			Assert.IsTrue(search.IsDisposed);
+		}
+
 		private static object Field(object target, string name)
 		{
 			return target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);

@@ -198,6 +198,40 @@ namespace IxneLia.TouchType5.Tests
 		}
 
 		/// <summary>
+		/// The search dialog, which owns its progress window and message boxes while it is open, is
+		/// disposed once it closes, so that no finalizer lays the main window out at the end.
+		/// </summary>
+		[Test]
+		public void SearchDialogIsDisposedOnceClosed()
+		{
+			Form search = null;
+			user = UserNameIxnelia;
+			password = PasswordIxnelia;
+			step = delegate(FormMain main)
+			{
+				Timer cancel = new Timer();
+				cancel.Tick += delegate
+				{
+					foreach (Form form in Application.OpenForms)
+						if (form is FormSearchReports && form.Visible)
+						{
+							cancel.Stop();
+							search = form;
+							form.Close();
+							return;
+						}
+				};
+				cancel.Start();
+				main.ShowSearchReportsDialog();
+				return true;
+			};
+			Start();
+			step = null;
+
+			Assert.IsTrue(search.IsDisposed);
+		}
+
+		/// <summary>
 		/// A user who must change the password first goes from the sign-in through the password
 		/// change to the main window, signed in under the new password.
 		/// </summary>

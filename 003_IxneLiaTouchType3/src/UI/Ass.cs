@@ -137,6 +137,7 @@ namespace IxneLia.TouchType3.UI
 		{
 			UI.Forms.FormTestGrid f = new IxneLia.TouchType3.UI.Forms.FormTestGrid();
 			f.ShowDialog();
+			f.Dispose();
 		}
 
 		/// <summary>

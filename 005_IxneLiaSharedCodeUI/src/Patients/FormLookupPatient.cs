@@ -233,12 +233,14 @@ namespace IxneLia.SharedCodeUI.Patients
 				criteriaPatient.mrn = arh.patientSearchCriteria.mrn;
 				criteriaPatient.lastName = arh.patientSearchCriteria.lastName;
 				criteriaPatient.firstName = arh.patientSearchCriteria.firstName;
-				FormMultiplePatientsFound formMultiple = new FormMultiplePatientsFound();
-				formMultiple.SelectedPatient = criteriaPatient;
-				formMultiple.SelectedTransAccounts = arh.patientSearchCriteria.transAccounts;
-				if (formMultiple.ShowDialog(this) != DialogResult.OK || formMultiple.PatientsFound == null || formMultiple.PatientsFound.Length == 0)
-					return;
-				_selectedSuperPatient = new SuperPatient(formMultiple.PatientsFound[0]);
+				using (FormMultiplePatientsFound formMultiple = new FormMultiplePatientsFound())
+				{
+					formMultiple.SelectedPatient = criteriaPatient;
+					formMultiple.SelectedTransAccounts = arh.patientSearchCriteria.transAccounts;
+					if (formMultiple.ShowDialog(this) != DialogResult.OK || formMultiple.PatientsFound == null || formMultiple.PatientsFound.Length == 0)
+						return;
+					_selectedSuperPatient = new SuperPatient(formMultiple.PatientsFound[0]);
+				}
 			}
 			this.DialogResult = DialogResult.OK;
 			this.Close();

@@ -185,6 +185,7 @@ namespace IxneLia.SharedCodeUI.Patients
 			form.StartupTransAccount = patients[0].transAccount;
 			form.StartUpMRN = patients[0].mrn;
 			form.ShowDialog(this.FindForm());
+			form.Dispose();
 		}
 
 		private void arhFindReports_Completed(object sender, EventArgs e)

@@ -94,12 +94,14 @@ namespace IxneLia.SharedCodeUI.Patients
 				args.PatientSearchCriteria = formPatientSearch.PatientSearchCriteria;
 				PatientsFound(this, args);
 			}
+			formPatientSearch.Dispose();
 		}
 
 		private void linkMergePatient_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
 		{
 			FormMergePatient formMergePatient = new FormMergePatient();
 			formMergePatient.ShowDialog(this.FindForm());
+			formMergePatient.Dispose();
 		}
 	}
 }

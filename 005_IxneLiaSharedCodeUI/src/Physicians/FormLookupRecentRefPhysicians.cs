@@ -442,6 +442,7 @@ namespace IxneLia.SharedCodeUI.Physicians
 				txtMRN.Select();
 				txtMRN.Focus();
 			}
+			formLookupPatient.Dispose();
 		}
 		#endregion
 		

@@ -224,6 +224,7 @@ namespace IxneLia.SharedCodeUI.Reports
                         case DialogResult.Abort:
                             break;
                     }
+                    frmReportSync.Dispose();
 
                 }
             }
@@ -386,6 +387,7 @@ namespace IxneLia.SharedCodeUI.Reports
                     case DialogResult.Abort:
                         break;
                 }
+                frmReportSync.Dispose();
             }
             finally
             {

@@ -408,6 +408,7 @@ namespace IxneLia.SharedCodeUI.Reports
 				FormReportDetails form = new FormReportDetails();
 				form.SuperReport = CurrentReport;
 				form.ShowDialog(this);
+				form.Dispose();
 			});
 		}
 

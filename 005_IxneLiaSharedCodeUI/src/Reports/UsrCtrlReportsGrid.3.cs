@@ -54,6 +54,7 @@ namespace IxneLia.SharedCodeUI.Reports
 			fsr.AsyncRequestHdlr = arh;
 			fsr.ProgressText = progressText;
 			DialogResult result = fsr.ShowDialog();
+			fsr.Dispose();
 			OnReportServerActionCompleted(ReportServerActionCompletedArgs.Action.None, srs);
 			return result == DialogResult.OK;
 		}
@@ -265,12 +266,14 @@ namespace IxneLia.SharedCodeUI.Reports
 			ArrayList reviewers = new ArrayList();
 			foreach (QAReviewer reviewer in arh.Result)
 				reviewers.Add(new SuperQAReviewer(reviewer));
-			FormSelectFromList form = new FormSelectFromList();
-			form.Text = "Select QA User";
-			form.ItemsToSelect = reviewers;
-			if (form.ShowDialog(owner) != DialogResult.OK)
-				return null;
-			return ((SuperQAReviewer)form.SelectedItem).QAReviewer;
+			using (FormSelectFromList form = new FormSelectFromList())
+			{
+				form.Text = "Select QA User";
+				form.ItemsToSelect = reviewers;
+				if (form.ShowDialog(owner) != DialogResult.OK)
+					return null;
+				return ((SuperQAReviewer)form.SelectedItem).QAReviewer;
+			}
 		}
 
 		#endregion "QA"
@@ -449,6 +452,7 @@ namespace IxneLia.SharedCodeUI.Reports
 			FormReportDetails form = new FormReportDetails();
 			form.SuperReport = sr;
 			form.ShowDialog(this);
+			form.Dispose();
 		}
 
 		public void GetVoice()

@@ -266,7 +266,9 @@ namespace IxneLia.SharedCodeUI.InterceptThreshold
 			form.ActionPerformed = action;
 			form.AsyncRequestHdlr = WithTransWrapper(arh);
 			form.ProgressText = text;
-			return form.ShowDialog(this.FindForm()) == DialogResult.OK;
+			bool ok = form.ShowDialog(this.FindForm()) == DialogResult.OK;
+			form.Dispose();
+			return ok;
 		}
 
 		public override void RefreshList()

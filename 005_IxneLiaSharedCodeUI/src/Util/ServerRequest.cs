@@ -24,6 +24,7 @@ namespace IxneLia.SharedCodeUI.Util
 			progress.SubscribeToArhEvents();
 			progress.Load += delegate { arh.Begin(); };
 			progress.ShowDialog();
+			progress.Dispose();
 			if (arh.IsCancelled)
 				return false;
 			if (arh.Exception != null)

@@ -88,6 +88,7 @@ namespace IxneLia.SharedCodeUI.Voices
 			progress.SubscribeToArhEvents();
 			progress.Shown += delegate { arh.Begin(); };
 			progress.ShowDialog(this);
+			progress.Dispose();
 			arh.WaitForRequestToComplete();
 			if (arh.Exception != null)
 			{

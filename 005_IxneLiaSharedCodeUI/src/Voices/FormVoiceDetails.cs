@@ -897,6 +897,7 @@ namespace IxneLia.SharedCodeUI.Voices {
 			FormEditVoice form = new FormEditVoice();
             form.SuperVoices = voices;
 			form.ShowDialog();
+			form.Dispose();
 
 			this.TopMost = checkAlwaysOnTop.Checked;
 		}

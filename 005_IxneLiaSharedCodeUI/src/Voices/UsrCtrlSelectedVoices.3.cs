@@ -303,6 +303,7 @@ namespace IxneLia.SharedCodeUI.Voices
                                 reportHasBeenSubmittedOrCancelled = false;
                                 break;
                         }
+                        fsr.Dispose();
 
                     }
 

@@ -437,7 +437,9 @@ namespace IxneLia.SharedCodeUI.Voices
 			IxneLia.SharedCodeUI.Reports.FormSubmitReportsSync fsr = new IxneLia.SharedCodeUI.Reports.FormSubmitReportsSync();
 			fsr.AsyncRequestHdlr = arh;
 			fsr.ProgressText = text;
-			return fsr.ShowDialog(this.ParentForm) == DialogResult.OK;
+			bool ok = fsr.ShowDialog(this.ParentForm) == DialogResult.OK;
+			fsr.Dispose();
+			return ok;
 		}
 
 		private ArrayList ReportsToSubmit()

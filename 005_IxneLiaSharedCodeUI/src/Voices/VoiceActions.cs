@@ -230,6 +230,7 @@ namespace IxneLia.SharedCodeUI.Voices
 			FormEditVoice form = new FormEditVoice();
 			form.SuperVoices = svs;
 			form.ShowDialog(_owner);
+			form.Dispose();
 		}
 
 		public void ShowDetails(SuperVoice sv, bool focusNotes)

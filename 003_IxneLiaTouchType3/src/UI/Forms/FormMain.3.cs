@@ -461,6 +461,7 @@ namespace IxneLia.TouchType3.UI.Forms
 			IxneLia.SharedCodeUI.Util.FormWelcomeScreen fws = new IxneLia.SharedCodeUI.Util.FormWelcomeScreen();
 			fws.Owner = this;
 			fws.ShowDialog();
+			fws.Dispose();
 		}
 
 		private void ShowNavPanel()

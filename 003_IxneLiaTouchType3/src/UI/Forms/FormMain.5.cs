@@ -494,6 +494,7 @@ namespace IxneLia.TouchType3.UI.Forms
             f.ShowDialog();
             if (f.DialogResult == DialogResult.OK)
                 OpenVoiceSearch(f.ResultsList, f.SearchCriteria, f.TypeOfSearch);
+            f.Dispose();
         }
 
         public void ShowSearchVoicesDialog()
@@ -564,6 +565,7 @@ namespace IxneLia.TouchType3.UI.Forms
             f.ShowDialog();
             if (f.DialogResult == DialogResult.OK)
                 OpenReportSearch(f.ResultsList, f.SearchCriteria, f.TypeOfSearch);
+            f.Dispose();
         }
 
         public void ShowSearchReportsDialog()
@@ -613,6 +615,7 @@ namespace IxneLia.TouchType3.UI.Forms
         {
             SharedCodeUI.Reports.FormCorruptDocuments f = new SharedCodeUI.Reports.FormCorruptDocuments();
             f.ShowDialog();
+            f.Dispose();
         }
 
         private delegate void arhLocalReportsLoad_CorruptReportsDel(object sender, IxneLia.SharedCodeCS.Entity.Reports.CorruptReportsEventArgs e);
@@ -630,6 +633,7 @@ namespace IxneLia.TouchType3.UI.Forms
             IxneLia.SharedCodeUI.Reports.FormCorruptDocuments f = new IxneLia.SharedCodeUI.Reports.FormCorruptDocuments();
             f.Filenames = e.Filenames;
             f.ShowDialog();
+            f.Dispose();
         }
 
         private delegate void arhLocalReportsLoad_CompletedDel(object sender, System.EventArgs e);

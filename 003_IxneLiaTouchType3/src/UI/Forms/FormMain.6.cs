@@ -161,6 +161,7 @@ namespace IxneLia.TouchType3.UI.Forms
                 DialogResult result = fsta.ShowDialog();
                 if (result == DialogResult.OK)
                     sta = fsta.SelectedSuperTransAcc;
+                fsta.Dispose();
             }
             else
             {
@@ -181,6 +182,7 @@ namespace IxneLia.TouchType3.UI.Forms
                     DialogResult result = fsta.ShowDialog();
                     if (result == DialogResult.OK)
                         sta = fsta.SelectedSuperTransAcc;
+                    fsta.Dispose();
                 }
             }
             if (sta != null)
@@ -597,6 +599,7 @@ namespace IxneLia.TouchType3.UI.Forms
         {
             FormTransAccPreferences ftap = new FormTransAccPreferences();
             ftap.ShowDialog();
+            ftap.Dispose();
         }
 
         private void ShowWorkspaceSaveAs()
@@ -606,6 +609,7 @@ namespace IxneLia.TouchType3.UI.Forms
             DialogResult result = fwsa.ShowDialog();
             if (result == DialogResult.OK)
                 SaveWorkspaceAs(fwsa.WorkspaceName);
+            fwsa.Dispose();
         }
         private void SaveWorkspaceAs(String workspaceName)
         {
@@ -622,6 +626,7 @@ namespace IxneLia.TouchType3.UI.Forms
             FormWorkspaceManager fwm = new FormWorkspaceManager();
             fwm.WorkspaceManager = TouchType3Client.WorkspaceManager;
             fwm.ShowDialog();
+            fwm.Dispose();
         }
 
         private void menuItemWorkspaceManager_Click(object sender, Xceed.SmartUI.SmartItemClickEventArgs e)
@@ -745,6 +750,7 @@ namespace IxneLia.TouchType3.UI.Forms
             // Modal, so the report details must be closed before the main window can be used
             // again.
             frd.ShowDialog();
+            frd.Dispose();
         }
 
         private void mnItemDownloadLatestData_Click(object sender, Xceed.SmartUI.SmartItemClickEventArgs e)
@@ -760,6 +766,7 @@ namespace IxneLia.TouchType3.UI.Forms
             {
                 this.DisplayPatientSearchResults(fps.SuperPatients, fps.PatientSearchCriteria);
             }
+            fps.Dispose();
         }
     }
 }

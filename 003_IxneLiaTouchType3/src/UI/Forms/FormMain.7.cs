@@ -535,6 +535,7 @@ namespace IxneLia.TouchType3.UI.Forms
         {
             FormOptions formOptions = new FormOptions();
             formOptions.ShowDialog();
+            formOptions.Dispose();
         }
         private void patientGrid_ReportsFound(object sender, UsrCtrlPatientGrid.ReportsFoundArgs e)
         {
@@ -566,6 +567,7 @@ namespace IxneLia.TouchType3.UI.Forms
             {
                 FormCheckUpdates formCheckUpdates = new FormCheckUpdates();
                 DialogResult res = formCheckUpdates.ShowDialog(Application.ProductName, Application.ProductVersion, IxneLiaApplication.JezebelClusterURL);
+                formCheckUpdates.Dispose();
                 // Only a Yes answer from the check dialog closes the application for update. Any
                 // other result leaves it running.
                 if (res == DialogResult.Yes)
@@ -589,6 +591,7 @@ namespace IxneLia.TouchType3.UI.Forms
         {
             FormAbout about = new FormAbout();
             about.ShowDialog();
+            about.Dispose();
         }
 
         private void voiceGrid_AutoSelectFailed(object sender,
@@ -695,6 +698,7 @@ namespace IxneLia.TouchType3.UI.Forms
             FormAnnouncements formAnnouncements = new FormAnnouncements();
             formAnnouncements.AnnouceManager = Managers.AnnouncementManager;
             formAnnouncements.ShowDialog();
+            formAnnouncements.Dispose();
             // The notifier panel is hidden once the dialog closes, because the user has now seen
             // the announcements.
             this.panelAnnouncementsContainer.Visible = false;
@@ -714,6 +718,7 @@ namespace IxneLia.TouchType3.UI.Forms
         {
             FormMergePatient formMergePatient = new FormMergePatient();
             formMergePatient.ShowDialog();
+            formMergePatient.Dispose();
         }
 
         #region NotifyIcon Delegates
@@ -730,6 +735,7 @@ namespace IxneLia.TouchType3.UI.Forms
         {
             FormWizardFramework form = new FormWizardFramework();
             form.ShowDialog();
+            form.Dispose();
         }
         #endregion
 
@@ -737,6 +743,7 @@ namespace IxneLia.TouchType3.UI.Forms
         {
             FormChangePassword formChangePassword = new FormChangePassword();
             DialogResult result = formChangePassword.ShowDialog();
+            formChangePassword.Dispose();
         }
 
         private void reportGrid_ReportServerActionCompleted(object sender,

@@ -511,6 +511,7 @@ namespace IxneLia.TouchType3.UI.Forms
 			FormManagePersonalDictatings dialog = new FormManagePersonalDictatings();
 			dialog.superTransAccount = Managers.TransAccountManager.GetTransAccount(GetSelectedAccountName());
             dialog.ShowDialog();
+			dialog.Dispose();
 		}
 
 		private void bttnManageReportWorktypesList_Click(object sender, System.EventArgs e)
@@ -518,6 +519,7 @@ namespace IxneLia.TouchType3.UI.Forms
 		    IxneLia.SharedCodeUI.Reports.FormManagePersonalWorktypes dialog = new IxneLia.SharedCodeUI.Reports.FormManagePersonalWorktypes();
 		    dialog.superTransAccount = Managers.TransAccountManager.GetTransAccount(GetSelectedAccountName());
 			dialog.ShowDialog();
+			dialog.Dispose();
 		}
 
 		private void FormTransAccPreferences_Load(object sender, System.EventArgs e)
@@ -698,6 +700,7 @@ namespace IxneLia.TouchType3.UI.Forms
 
 				this.findWidthForDropDown(this.cmbTemplate);
 			}
+			formDownloadingTemplates.Dispose();
 		}
 
 		/// <summary>
@@ -858,6 +861,7 @@ namespace IxneLia.TouchType3.UI.Forms
 				this.txtDefaultPhysician.Text = dialog.SelectedPhysician.ToString();
 				((TransAccountPreferences)_transAccountPreferencesCache[GetSelectedAccountName()]).DefaultDictatingPhysician = dialog.SelectedPhysician.Physician;
 			}
+			dialog.Dispose();
 		}
 
 		private void bttnChangeDefaultWorktype_Click(object sender, System.EventArgs e)
@@ -875,6 +879,7 @@ namespace IxneLia.TouchType3.UI.Forms
 				this.txtDefaultWorktype.Text = dialog.SelectedReportWorktype.ToString();
 				((TransAccountPreferences)_transAccountPreferencesCache[GetSelectedAccountName()]).DefaultReportWorktype = dialog.SelectedReportWorktype.ReportWorktype;
 			}
+			dialog.Dispose();
 		}
 
 		private void bttnBrowseTemplate_Click(object sender, System.EventArgs e)

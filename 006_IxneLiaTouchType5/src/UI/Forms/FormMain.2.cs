@@ -536,6 +536,7 @@ namespace IxneLia.TouchType5.UI.Forms
             FormWelcomeScreen form = new FormWelcomeScreen();
             form.Owner = this;
             form.ShowDialog();
+            form.Dispose();
 		}
 
         private void ShowNavPanel()

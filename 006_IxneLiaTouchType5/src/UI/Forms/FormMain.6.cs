@@ -717,6 +717,7 @@ namespace IxneLia.TouchType5.UI.Forms
             {
                 OpenVoiceSearch(f.ResultsList, f.SearchCriteria, f.TypeOfSearch);
             }
+            f.Dispose();
         }
 
         /// <summary>

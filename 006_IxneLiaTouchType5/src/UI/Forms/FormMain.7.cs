@@ -84,6 +84,7 @@ namespace IxneLia.TouchType5.UI.Forms
 			{
 				OpenReportSearch(frm.ResultsList, frm.SearchCriteria, frm.TypeOfSearch);
 			}
+			frm.Dispose();
 		}
 
 		public void ShowSearchReportsDialog()
@@ -143,6 +144,7 @@ namespace IxneLia.TouchType5.UI.Forms
 		{
 			FormCorruptDocuments frmDocs = new FormCorruptDocuments();
 			frmDocs.ShowDialog();
+			frmDocs.Dispose();
 		}
 
 		private void arhLocalReportsLoad_CorruptReports(object sender, CorruptReportsEventArgs e)
@@ -158,6 +160,7 @@ namespace IxneLia.TouchType5.UI.Forms
 				FormCorruptDocuments frmDocs = new FormCorruptDocuments();
 				frmDocs.Filenames = e.Filenames;
 				frmDocs.ShowDialog();
+				frmDocs.Dispose();
 			}
 		}
 
@@ -509,6 +512,7 @@ namespace IxneLia.TouchType5.UI.Forms
                     {
                         sta = frmSelectTransAccount.SelectedSuperTransAcc;
                     }
+                    frmSelectTransAccount.Dispose();
                 }
             }
             else
@@ -536,6 +540,7 @@ namespace IxneLia.TouchType5.UI.Forms
                         {
                             sta = frmSelectTransAccount.SelectedSuperTransAcc;
                         }
+                        frmSelectTransAccount.Dispose();
                     }
                 }
             }

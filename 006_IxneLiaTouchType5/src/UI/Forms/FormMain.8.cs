@@ -326,6 +326,7 @@ namespace IxneLia.TouchType5.UI.Forms
 		{
 			FormTransAccPreferences f = new FormTransAccPreferences();
 			f.ShowDialog();
+			f.Dispose();
 		}
 
 		private void ShowWorkspaceSaveAs()
@@ -341,6 +342,7 @@ namespace IxneLia.TouchType5.UI.Forms
                 System.Diagnostics.Debug.WriteLine("FormMain-ShowWorkspaceSaveAs--2");
                 SaveWorkspaceAs(f.WorkspaceName);
 			}
+			f.Dispose();
 		}
 
 		private void SaveWorkspaceAs(string workspaceName)
@@ -360,6 +362,7 @@ namespace IxneLia.TouchType5.UI.Forms
 			FormWorkspaceManager f = new FormWorkspaceManager();
 			f.WorkspaceManager = TouchType5Client.WorkspaceManager;
 			f.ShowDialog();
+			f.Dispose();
 
 		}
 
@@ -509,6 +512,7 @@ namespace IxneLia.TouchType5.UI.Forms
 			IxneLia.SharedCodeUI.Reports.FormReportDetails f = new IxneLia.SharedCodeUI.Reports.FormReportDetails();
 			f.SuperReport = sr;
 			f.ShowDialog();
+			f.Dispose();
 		}
 
 		private void mnItemDownloadLatestData_Click(object sender, SmartItemClickEventArgs e)
@@ -531,6 +535,7 @@ namespace IxneLia.TouchType5.UI.Forms
                 System.Diagnostics.Debug.WriteLine("FormMain-DisplayPatientSearch: DisplayPatientSearchResults");
                 DisplayPatientSearchResults(f.SuperPatients, f.PatientSearchCriteria);
 			}
+			f.Dispose();
 		}
 
 		private void DisplayPatientSearchResults(ArrayList superPatients, PatientSearchCriteria psc)

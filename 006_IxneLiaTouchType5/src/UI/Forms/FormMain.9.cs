@@ -150,6 +150,7 @@ namespace IxneLia.TouchType5.UI.Forms
         {
             FormOptions frm = new FormOptions();
             frm.ShowDialog();
+            frm.Dispose();
         }
 
         private void patientGrid_ReportsFound(object sender, UsrCtrlPatientGrid.ReportsFoundArgs e)
@@ -182,6 +183,7 @@ namespace IxneLia.TouchType5.UI.Forms
             {
                 FormCheckUpdates frm = new FormCheckUpdates();
                 DialogResult dr = frm.ShowDialog(Application.ProductName, Application.ProductVersion, IxneLiaApplication.JezebelClusterURL);
+                frm.Dispose();
                 if (dr == DialogResult.Yes)
                 {
                     UpdateApp();
@@ -209,6 +211,7 @@ namespace IxneLia.TouchType5.UI.Forms
         {
             FormAbout frm = new FormAbout();
             frm.ShowDialog();
+            frm.Dispose();
         }
 
         /// <summary>
@@ -325,6 +328,7 @@ namespace IxneLia.TouchType5.UI.Forms
             frm.AnnouceManager = Managers.AnnouncementManager;
 
             frm.ShowDialog();
+            frm.Dispose();
             // Hides the notifier after the modal dialog closes, on the basis that the user has now
             // seen the announcements.
             panelAnnouncementsContainer.Visible = false;
@@ -345,6 +349,7 @@ namespace IxneLia.TouchType5.UI.Forms
         {
             FormMergePatient frm = new FormMergePatient();
             frm.ShowDialog();
+            frm.Dispose();
         }
 
 
@@ -362,6 +367,7 @@ namespace IxneLia.TouchType5.UI.Forms
         {
             FormWizardFramework frm = new FormWizardFramework();
             frm.ShowDialog();
+            frm.Dispose();
 
         }
 
@@ -369,6 +375,7 @@ namespace IxneLia.TouchType5.UI.Forms
         {
             FormChangePassword f = new FormChangePassword();
             DialogResult result = f.ShowDialog();
+            f.Dispose();
         }
 
         private void reportGrid_ReportServerActionCompleted(object sender, UsrCtrlReportsGrid.ReportServerActionCompletedArgs e)
@@ -771,6 +778,7 @@ namespace IxneLia.TouchType5.UI.Forms
         {
             FormFolderLocation frm = new FormFolderLocation();
             frm.ShowDialog();
+            frm.Dispose();
         }
         
         private void localReportsGrid_PreviousReportsAction(object sender, UsrCtrlReportsGrid.PreviousReportsActionArgs e)
