@@ -246,11 +246,13 @@ using Microsoft.VisualBasic.CompilerServices;
         #endregion
         void EnableCancel ()
 		{
+			updateInProgress = false;
 			this.cmdCancel.Enabled = true;
 		}
 
 		void DisableCancel ()
 		{
+			updateInProgress = true;
 			this.cmdCancel.Enabled = false;
 		}
 
@@ -304,6 +306,8 @@ using Microsoft.VisualBasic.CompilerServices;
 				this.lblStatus.Text = appToUpdate + " was not updated.";
 			}
 
+            this.Invoke((MethodInvoker)delegate
+            {
             if (IxneLia.UpdateAgent.ModuleMain.appUpdatedSuccessfully)
             {
                 if (IxneLia.UpdateAgent.ModuleMain.patchesApplied)
@@ -334,6 +338,7 @@ using Microsoft.VisualBasic.CompilerServices;
             this.AcceptButton = this.cmdCancel;
             timerCloseForm.Enabled = true;
             timerCloseForm.Start();
+            });
         }
 
         void FormSingleApp_Load (object sender, System.EventArgs e)
@@ -386,6 +391,11 @@ using Microsoft.VisualBasic.CompilerServices;
         void FormSingleApp_Closing(object sender, System.ComponentModel.CancelEventArgs e)
         {
             System.Diagnostics.Debug.WriteLine("closing");
+            if (updateInProgress)
+            {
+                e.Cancel = true;
+                return;
+            }
             // The box is hidden at Load and checked only on the two success branches of updateApp,
             // so after a failed update nothing is launched.
             if (checkLaunchApp.Checked)
