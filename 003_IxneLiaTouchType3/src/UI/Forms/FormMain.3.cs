@@ -693,8 +693,7 @@ namespace IxneLia.TouchType3.UI.Forms
 				mdiDoc.CurrentNode = node;
 				bool displayFailed = false;
 				// A document whose window was closed and disposed cannot be shown again. This
-				// returns null instead of throwing, though ignoreSICEvent is left true on that
-				// path.
+				// returns null instead of throwing, and clears ignoreSICEvent on that path.
 				try
 				{
 					mdiDoc.Show();
@@ -707,6 +706,7 @@ namespace IxneLia.TouchType3.UI.Forms
 
 				if (displayFailed)
 				{
+					this.ignoreSICEvent = false;
 					return null;
 				}
 				else

@@ -208,16 +208,19 @@ namespace IxneLia.TouchType5.UI.Forms
                 // selected.
                 if (item1 != item2)
                 {
-                    forwardNavigation.Pop();
+                    if (forwardNavigation.Count > 0)
+                    {
+                        forwardNavigation.Pop();
+                    }
                 }
                 else
                 {
                     // When the selection matches, the entry beneath is the node that was left by
                     // Back, and it becomes the selection again.
-                    Node item = (Node)forwardNavigation.Pop();
+                    Node item = forwardNavigation.Count > 0 ? (Node)forwardNavigation.Pop() : null;
                     // A hidden node is still popped, so the forward history loses it even though
                     // the selection does not change.
-                    if (item.Visible)
+                    if (item != null && item.Visible)
                     {
                         item.EnsureVisible();
                         smartTreeViewMain.SelectedItem = item;
