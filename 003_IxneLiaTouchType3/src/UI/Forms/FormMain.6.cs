@@ -59,11 +59,12 @@ namespace IxneLia.TouchType3.UI.Forms
         {
             // Unsubscribe first so another DownloadStart cannot begin a second download while this
             // one runs. Both the cancelled and the successful paths in arhAutoDownload_Completed
-            // subscribe again, so only one auto download is active at a time.
+            // subscribe again, as does arhAutoDownload_Failed, so only one auto download is active
+            // at a time.
             UnsubscribeFromAutoDownload();
             AsynchRequestHandlerDownload arhAutoDownload = null;
             // The icon is shown before the request starts. arhAutoDownload_Completed hides it on
-            // both the cancelled and the successful path.
+            // both the cancelled and the successful path, arhAutoDownload_Failed on a failure.
             ShowHideAutoDownloadIcon(true);
             // The Revoked and Modified last-modified values are passed so the server can return
             // only changes since then. The worktypes limit the download to the voice worktypes of
@@ -74,7 +75,31 @@ namespace IxneLia.TouchType3.UI.Forms
             // is not missed.
             arhAutoDownload.StatusChanged += new AsynchRequestHandlerDownload.StatusChangedEventHandler(arhAutoDownload_StatusChanged);
             arhAutoDownload.Completed += new AsynchRequestHandler.CompletedEventHandler(arhAutoDownload_Completed);
+            arhAutoDownload.Failed += new AsynchRequestHandler.FailedEventHandler(arhAutoDownload_Failed);
             arhAutoDownload.Begin();
+        }
+
+        private void arhAutoDownload_Failed(object sender, System.EventArgs e)
+        {
+            if (InvokeRequired)
+            {
+                Invoke(new EventHandler(arhAutoDownload_Failed), new object[] { sender, e });
+            }
+            else
+            {
+                try
+                {
+                    this.statusBarPanelDownloadIcon.ToolTipText = "Auto Download failed.";
+                    StatusBarText = "Auto Download failed.";
+                    ResetStatusBar(false);
+                    ShowHideAutoDownloadIcon(false);
+                    SubscribeToAutoDownload();
+                }
+                catch (Exception ex)
+                {
+                    DisplayError.ShowError(System.Windows.Forms.Application.ProductName, System.Windows.Forms.Application.ProductVersion, "Unexpected Error", ex.Message, ex, this);
+                }
+            }
         }
         private void AutoDownloader_Started(object sender, EventArgs e)
         {

@@ -397,7 +397,8 @@ namespace IxneLia.TouchType5.UI.Forms
         /// <summary>
         /// Runs on the UI thread. Unsubscribing first keeps further DownloadStart events from
         /// queuing overlapping downloads; arhAutoDownload_Completed subscribes again in both its
-        /// cancelled and successful paths, so each tick produces at most one download in flight.
+        /// cancelled and successful paths, and arhAutoDownload_Failed after a failure, so each tick
+        /// produces at most one download in flight.
         /// </summary>
         private void BeginAutoDownload()
         {
@@ -410,7 +411,32 @@ namespace IxneLia.TouchType5.UI.Forms
             arh = Managers.DownloadManager.DownloadAsynch(false, Managers.VoiceManager.RevokedLastModified, Managers.VoiceManager.ModifiedLastModified, Managers.TransAccountManager.GetVoiceWorktypes());
 			arh.StatusChanged += new AsynchRequestHandlerDownload.StatusChangedEventHandler(arhAutoDownload_StatusChanged);
 			arh.Completed += new AsynchRequestHandlerDownload.CompletedEventHandler(arhAutoDownload_Completed);
+			arh.Failed += new AsynchRequestHandlerDownload.FailedEventHandler(arhAutoDownload_Failed);
 			arh.Begin();
+        }
+
+        private void arhAutoDownload_Failed(object sender, EventArgs e)
+        {
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new EventHandler(this.arhAutoDownload_Failed), new object[] { sender, e });
+            }
+            else
+            {
+                try
+                {
+                    this.statusBarPanelDownloadIcon.ToolTipText = "Auto Download failed.";
+                    this.StatusBarText = "Auto Download failed.";
+                    this.ResetStatusBar(false);
+                    this.ShowHideAutoDownloadIcon(false);
+                    SubscribeToAutoDownload();
+                }
+                catch (Exception ex)
+                {
+                    DisplayError.ShowError(Application.ProductName, Application.ProductVersion, "Unexpected Error",
+                        ex.Message, ex, this);
+                }
+            }
         }
 
         private void AutoDownloader_Started(object sender, EventArgs e)
