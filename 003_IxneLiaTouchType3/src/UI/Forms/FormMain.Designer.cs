@@ -533,7 +533,7 @@ namespace IxneLia.TouchType3.UI.Forms
 			// 
 			// mainMnItmReportSubmitMT
 			// 
-			this.mainMnItmReportSubmitMT.Shortcut = System.Windows.Forms.Shortcut.AltF4;
+			this.mainMnItmReportSubmitMT.Shortcut = System.Windows.Forms.Shortcut.None;
 			this.mainMnItmReportSubmitMT.Text = "Submit to &MT";
 			this.mainMnItmReportSubmitMT.Click += new Xceed.SmartUI.SmartItemClickEventHandler(this.mainMnItmReportSubmitMT_Click);
 			// 

@@ -610,7 +610,7 @@ namespace IxneLia.TouchType5.UI.Forms
             // mainMnItmReportSubmitMT
             // 
             this.mainMnItmReportSubmitMT.Name = "mainMnItmReportSubmitMT";
-            this.mainMnItmReportSubmitMT.Shortcut = System.Windows.Forms.Shortcut.AltF4;
+            this.mainMnItmReportSubmitMT.Shortcut = System.Windows.Forms.Shortcut.None;
             this.mainMnItmReportSubmitMT.Text = "Submit to &MT";
             this.mainMnItmReportSubmitMT.Click += new Xceed.SmartUI.SmartItemClickEventHandler(this.mainMnItmReportSubmitMT_Click);
             // 
