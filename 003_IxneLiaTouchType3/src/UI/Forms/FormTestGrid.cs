@@ -158,6 +158,7 @@ namespace IxneLia.TouchType3.UI.Forms
 			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
 			this.ClientSize = new System.Drawing.Size(536, 414);
 			this.Controls.Add(this.bttnPopulateMaskedBox);
+			this.Controls.Add(this.bttnEditRow);
 			this.Controls.Add(this.bttnRefreshGrid);
 			this.Controls.Add(this.bttnAddRow);
 			this.Controls.Add(this.bttnRemove);
