@@ -160,13 +160,14 @@ namespace IxneLia.SharedCodeCS.Entity.Reports
                                 SuperReport.SuperScoreCard = new SuperScoreCard(transWrapper.getReportInterceptScorecard(Convert.ToInt32(SuperReport.ReportEx.globalTelsarixTransId)));
                                 Log.logEvent(" Calling Intercept Scorecard Done!!!");
                             }
-
-                            Log.logEvent(" Calling Request Scorecard ...");
-                            // The request scorecard replaces the intercept scorecard fetched just
-                            // above, so the intercept result survives only when the reject call
-                            // below does not run either.
-                            SuperReport.SuperScoreCard = new SuperScoreCard(transWrapper.getReportRequestScorecard(Convert.ToInt32(SuperReport.ReportEx.globalTelsarixTransId)));
-                            Log.logEvent(" Calling Request Scorecard Done!!!");
+                            else
+                            {
+                                Log.logEvent(" Calling Request Scorecard ...");
+                                // The request scorecard is fetched only when the report is not an
+                                // intercept, and the reject call below may still replace it.
+                                SuperReport.SuperScoreCard = new SuperScoreCard(transWrapper.getReportRequestScorecard(Convert.ToInt32(SuperReport.ReportEx.globalTelsarixTransId)));
+                                Log.logEvent(" Calling Request Scorecard Done!!!");
+                            }
 
                             if (SuperReport.ReportEx.QATypeIndicator == (int)SuperReport.QATypeIndicatorCode.Reject)
                             {
@@ -233,6 +234,7 @@ namespace IxneLia.SharedCodeCS.Entity.Reports
                                     Log.logEvent(" Decompressing speech voicefile: " + dra);
                                     CompressionUtil.Decompress7Z(streamToread, dra);
                                     Log.logEvent(" Decompressed speech voicefile: " + dra);
+                                    streamToread.Dispose();
                                     File.Delete(oficialSRFileName);
                                 }
                                 finally
