@@ -1805,15 +1805,15 @@ namespace IxneLia.SharedCodeCS.Entity.Reports
         }
 
         /// <summary>
-        /// Unlike the other initials, there is no null check on the first or last name here. A slip
-        /// physician with a null name part makes Length throw, while an empty one gives "".
+        /// As with the other initials, the first and last names are checked for null or empty here.
+        /// A slip physician with a null or empty name part gives "".
         /// </summary>
         private String build_REF_PHYS_INITIALS(int index)
         {
             if (report.routingSlips.Length > index)
             {
-                if (report.routingSlips[index].physician.firstName.Length >= 1
-                    && report.routingSlips[index].physician.lastName.Length >= 1)
+                if (!(isEmpty(report.routingSlips[index].physician.firstName))
+                    && !(isEmpty(report.routingSlips[index].physician.lastName)))
                 {
                     String strTempMiddle = "";
                     if (!(isEmpty(report.routingSlips[index].physician.middleName)))
