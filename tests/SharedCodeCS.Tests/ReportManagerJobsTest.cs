@@ -292,6 +292,8 @@ namespace IxneLia.SharedCodeCS.Entity.Tests
 			ReportManager.RejectReport(new ArrayList { sr }, "Wrong patient").DoCall();
 			RecycleAsTranscriptionist(sv);
 			Assert.IsTrue(ReportManager.RejectedReportsView.Contains(sr.Report.globalTelsarixReportId));
+			// The next download's copy of the report replaces the one already listed.
+			Assert.AreSame(Download().RejectedReports[sr.Report.globalTelsarixReportId], ReportManager.RejectedReportsView[sr.Report.globalTelsarixReportId]);
 		}
 	}
 }

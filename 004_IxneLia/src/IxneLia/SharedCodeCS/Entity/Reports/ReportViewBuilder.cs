@@ -473,6 +473,14 @@ namespace IxneLia.SharedCodeCS.Entity.Reports
 						target.Add (src.Report.globalTelsarixReportId, src);
 						target.OnRowInserted (new ViewEventArgs (src));
 					}
+					else if (target[src.Report.globalTelsarixReportId] != src)
+					{
+						SuperReport old = (SuperReport) target[src.Report.globalTelsarixReportId];
+						target.Remove (src.Report.globalTelsarixReportId);
+						target.OnRowDeleted (new ViewEventArgs (old));
+						target.Add (src.Report.globalTelsarixReportId, src);
+						target.OnRowInserted (new ViewEventArgs (src));
+					}
 				}
 				catch (Exception e)
 				{
