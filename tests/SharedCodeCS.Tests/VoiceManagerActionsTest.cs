@@ -204,5 +204,24 @@ namespace IxneLia.SharedCodeCS.Entity.Tests
 				total += s.UnassignedCount;
 			Assert.IsTrue(total >= stats.UnassignedCount);
 		}
+
+		/// <summary>
+		/// The pool keeps the user's last sort over the next download.
+		/// </summary>
+		[Test]
+		public void PoolSortKeptOverDownload()
+		{
+			Download();
+			VoiceManager.SortPool(SortCriteria.SortFields.CreationDate, SortCriteria.SortDirections.Descending);
+			Download();
+			SuperVoiceComparer comparer = new SuperVoiceComparer(SortCriteria.SortFields.CreationDate, SortCriteria.SortDirections.Descending);
+			SuperVoice previous = null;
+			foreach (SuperVoice sv in VoiceManager.PoolView)
+			{
+				Assert.IsTrue(previous == null || comparer.Compare(previous, sv) <= 0);
+				previous = sv;
+			}
+			VoiceManager.SortPool(SortCriteria.SortFields.CreationDate, SortCriteria.SortDirections.Ascending);
+		}
 	}
 }

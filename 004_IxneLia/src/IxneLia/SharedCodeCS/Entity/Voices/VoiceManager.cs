@@ -625,8 +625,8 @@ namespace IxneLia.SharedCodeCS.Entity.Voices
 				builder.ReservedView = ReservedView;
 				builder.PreferredView = PreferredView;
 				builder.PoolView = PoolView;
-				// The pool is re-sorted with the stored sort field and direction. This method
-				// never changes those fields; SortPool takes its arguments as parameters.
+				// The pool is re-sorted with the stored sort field and direction, which SortPool
+				// keeps from the user's last sort.
 				builder.RefreshViews(poolSortField, poolSortDirection);
 			}
 			finally
@@ -666,8 +666,8 @@ namespace IxneLia.SharedCodeCS.Entity.Voices
 		}
 
 		/// <summary>
-		/// The parameters shadow the fields of the same name, so this sort does not change the
-		/// stored PoolSortField or PoolSortDirection used by Grind.
+		/// The parameters shadow the fields of the same name; they are stored after the sort so
+		/// PoolSortField and PoolSortDirection, used by Grind, follow the latest sort.
 		/// </summary>
 		public void SortPool(SortCriteria.SortFields poolSortField, SortCriteria.SortDirections poolSortDirection)
 		{
@@ -678,6 +678,8 @@ namespace IxneLia.SharedCodeCS.Entity.Voices
 				VoiceViewBuilder builder = new VoiceViewBuilder();
 				builder.PoolView = PoolView;
 				builder.SortPool(poolSortField, poolSortDirection);
+				this.poolSortField = poolSortField;
+				this.poolSortDirection = poolSortDirection;
 			}
 			finally
 			{
