@@ -320,6 +320,10 @@ namespace IxneLia.SharedCodeUI.Reports
 					{
 						MessageBox.Show("Error: Unable to delete this file since it is currently open or locked by another process.");
 					}
+					catch(UnauthorizedAccessException)
+					{
+						MessageBox.Show("Error: Unable to delete this file since it is read-only or access is denied.");
+					}
 				}
 			}
 			foreach (DataRow row in deletedItems)
