@@ -537,6 +537,7 @@ namespace IxneLia.SharedCodeUI.Reports
         }
         private void subscribFormActivated()
         {
+            this.Activated -= new System.EventHandler(this.FormPreviousReports_Activated);
             this.Activated += new System.EventHandler(this.FormPreviousReports_Activated);
         }
         private void unsubscribFormActivated()
