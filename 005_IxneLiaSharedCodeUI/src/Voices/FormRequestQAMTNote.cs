@@ -335,6 +335,7 @@ namespace IxneLia.SharedCodeUI.Voices
             this.ShowInTaskbar = false;
             this.Text = "Request QA MT Note";
             this.Load += new System.EventHandler(this.FormVoiceDetails_Load);
+            this.Closing += new System.ComponentModel.CancelEventHandler(this.FormVoiceDetails_Closing);
             this.panelBottom.ResumeLayout(false);
             this.panelBottom.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.trackBarTransparency)).EndInit();
