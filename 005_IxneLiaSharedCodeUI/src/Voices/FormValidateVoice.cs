@@ -428,6 +428,7 @@ namespace IxneLia.SharedCodeUI.Voices
 				catch (Exception ex)
 				{
 					DisplayError.ShowError(Application.ProductName, Application.ProductVersion, "Unexpected Error", ex.Message, ex, this);
+					this.DialogResult = DialogResult.No;
 				}
 			}
 		}
