@@ -53,6 +53,8 @@ namespace IxneLia.SharedCodeUI.Voices
 		{
 			if( disposing )
 			{
+				IxneLia.SharedCodeUI.Preferences.SharedPreferences.Preferences.ShowStatisticsForDictManagementChanged -=
+					new IxneLia.SharedCodeUI.Preferences.SharedPreferences.Preferences.ShowStatisticsForDictManagementChangedEventHandler(Preferences_ShowStatisticsForForDictManagementChanged);
 				if(components != null)
 				{
 					components.Dispose();
@@ -264,8 +266,10 @@ namespace IxneLia.SharedCodeUI.Voices
             } 
             
             panelBottom.Visible = IxneLia.SharedCodeUI.Preferences.SharedPreferences.Preferences.ShowStatisticsForDictManagement;
-            // This subscribes on every call, and Refresh calls this method each time. Repeated
-            // refreshes therefore add repeated handlers to the shared preference event.
+            // Refresh calls this method each time, so any earlier subscription is removed first and
+            // repeated refreshes keep a single handler on the shared preference event.
+            IxneLia.SharedCodeUI.Preferences.SharedPreferences.Preferences.ShowStatisticsForDictManagementChanged -=
+                new IxneLia.SharedCodeUI.Preferences.SharedPreferences.Preferences.ShowStatisticsForDictManagementChangedEventHandler(Preferences_ShowStatisticsForForDictManagementChanged);
             IxneLia.SharedCodeUI.Preferences.SharedPreferences.Preferences.ShowStatisticsForDictManagementChanged +=
                 new IxneLia.SharedCodeUI.Preferences.SharedPreferences.Preferences.ShowStatisticsForDictManagementChangedEventHandler(Preferences_ShowStatisticsForForDictManagementChanged);
         }
