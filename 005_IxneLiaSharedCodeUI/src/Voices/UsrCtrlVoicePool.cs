@@ -121,6 +121,7 @@ namespace IxneLia.SharedCodeUI.Voices
 			// not only when it changes.
 			panelBottom.Visible = Preferences.ShowStatisticsForTranscription;
 
+			Preferences.ShowStatisticsForTranscriptionChanged -= new Preferences.ShowStatisticsForTranscriptionChangedEventHandler( Preferences_ShowStatisticsForTranscriptionChanged );
 			Preferences.ShowStatisticsForTranscriptionChanged += new Preferences.ShowStatisticsForTranscriptionChangedEventHandler( Preferences_ShowStatisticsForTranscriptionChanged );
 		}
 
@@ -395,6 +396,7 @@ namespace IxneLia.SharedCodeUI.Voices
 		{
 			if( disposing )
 			{
+				Preferences.ShowStatisticsForTranscriptionChanged -= new Preferences.ShowStatisticsForTranscriptionChangedEventHandler( Preferences_ShowStatisticsForTranscriptionChanged );
 				if(components != null)
 				{
 					components.Dispose();
