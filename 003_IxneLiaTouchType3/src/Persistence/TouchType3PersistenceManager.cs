@@ -67,6 +67,8 @@ namespace IxneLia.TouchType3.Persistence
 				foreach (string appName in tabGroup.ApplicationArrayList)
 				{
 					Xceed.SmartUI.Controls.TreeView.Node node = formMain.FindNode(appName);
+					if (node == null)
+						continue;
 					if (!formMain.OpenInNewWindow(node))
 						node.DoClick();
 					if (tabGroupCount > 0 && documentCount == 0)

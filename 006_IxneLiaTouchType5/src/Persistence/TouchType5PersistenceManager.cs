@@ -105,6 +105,9 @@ namespace IxneLia.TouchType5.Persistence
 						int documentCount = 0;
 						foreach ( string appName in tabGroup.ApplicationArrayList ) {
 							Xceed.SmartUI.Controls.TreeView.Node node = formMain.FindNode( appName );
+							if ( node == null ) {
+								continue;
+							}
 							if ( !formMain.OpenInNewWindow(node) ) {
 								node.DoClick();
 							}
