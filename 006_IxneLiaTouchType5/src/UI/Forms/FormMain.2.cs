@@ -794,7 +794,7 @@ namespace IxneLia.TouchType5.UI.Forms
 				Log.logEvent(ex.ToString()); 
                 hadDocumentException = true;
             }
-            if (hadDocumentException) return null;
+            if (hadDocumentException) { ignoreSICEvent = false; return null; }
             // The report and voice menus are refreshed after the document is shown, so they
             // reflect its content.
             DisableEnableReportMenuItems();
