@@ -485,7 +485,7 @@ namespace IxneLia.TouchType3.UI.Forms
 					mdiForm.AddControl(reportGrid);
                 }
 				break;
-				// Both parent keys share this branch, and both put the node key into MTFilter.
+				// Both parent keys share this branch; the parent key decides which filter is narrowed.
 				case "qaManagement.transcriptionist":
 				case "qaManagement.status": {
 					UsrCtrlQAReportsManagement reportGrid = new UsrCtrlQAReportsManagement();
@@ -497,8 +497,13 @@ namespace IxneLia.TouchType3.UI.Forms
 					string accountCodeTx = GetNodeKey(node);
 
 					ReportView accountReport = new ReportView((ReportViewFilter)Managers.ReportManager.QAManagementReportView.Filter.Clone());
-					accountReport.Filter.MTFilter.Clear();
-					accountReport.Filter.MTFilter.Add(accountCodeTx, accountCodeTx);
+					if (parentNode.Key == "qaManagement.status") {
+						accountReport.Filter.StatusFilter.Clear();
+						accountReport.Filter.StatusFilter.Add(accountCodeTx, accountCodeTx);
+					} else {
+						accountReport.Filter.MTFilter.Clear();
+						accountReport.Filter.MTFilter.Add(accountCodeTx, accountCodeTx);
+					}
 					Managers.ReportManager.QADynamicViews.RegisterDynamicView(accountReport, Managers.ReportManager.QAManagementReportView);
 					SubscribeToReportGridEvents(reportGrid);
 

@@ -516,7 +516,7 @@ namespace IxneLia.TouchType5.UI.Forms
 					mdiForm.AddControl(usrCtrlQAManagementAccountReviewer);
 					break;
 
-				// Both parent keys share this branch and the same transcriptionist filter.
+				// Both parent keys share this branch; the parent key decides which filter is narrowed.
 				case "qaManagement.status":
 				case "qaManagement.transcriptionist":
 					UsrCtrlQAReportsManagement usrCtrlQAManagementAccountStatus = new UsrCtrlQAReportsManagement();
@@ -529,8 +529,16 @@ namespace IxneLia.TouchType5.UI.Forms
 						new ReportView(Managers.ReportManager.QAManagementReportView.Filter.Clone() as ReportViewFilter);
 
 					// setting filter
-					qaManagementViewAccountStatus.Filter.MTFilter.Clear();
-					qaManagementViewAccountStatus.Filter.MTFilter.Add(userKey, userKey);
+					if (parentNode.Key == "qaManagement.status")
+					{
+						qaManagementViewAccountStatus.Filter.StatusFilter.Clear();
+						qaManagementViewAccountStatus.Filter.StatusFilter.Add(userKey, userKey);
+					}
+					else
+					{
+						qaManagementViewAccountStatus.Filter.MTFilter.Clear();
+						qaManagementViewAccountStatus.Filter.MTFilter.Add(userKey, userKey);
+					}
 				
 					// opening dynamic node
 					Managers.ReportManager.QADynamicViews.RegisterDynamicView(
