@@ -209,7 +209,7 @@ namespace IxneLia.SharedCodeUI.InterceptThreshold
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.Name = "FormInterceptInfoSync";
             this.ShowInTaskbar = false;
-            this.Load += new System.EventHandler(this.FormBillingInfoSync_Load);
+            this.Load += new System.EventHandler(this.FormInterceptInfoSync_Load);
             this.ResumeLayout(false);
         }
 		#endregion
@@ -641,7 +641,7 @@ namespace IxneLia.SharedCodeUI.InterceptThreshold
 		/// Documented by Dev03, 2008-10-06
 		/// </remarks>
 		/// --------------------------------------------------------------------------------
-		private void FormBillingInfoSync_Load(object sender, System.EventArgs e)
+		private void FormInterceptInfoSync_Load(object sender, System.EventArgs e)
 		{
 			// Stays disabled until StartARH runs, so Cancel cannot be pressed before a request
 			// exists.

@@ -272,7 +272,7 @@ namespace IxneLia.SharedCodeUI.Reports
             this.Close();
         }
 
-        private void FormServerCommProgress_Closing(object sender, CancelEventArgs e)
+        private void FormSubmitReportsSync_Closing(object sender, CancelEventArgs e)
         {
             this.UnSubscribeFromArhEvents();
         }

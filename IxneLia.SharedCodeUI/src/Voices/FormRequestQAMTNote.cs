@@ -334,8 +334,8 @@ namespace IxneLia.SharedCodeUI.Voices
             this.Name = "FormRequestQAMTNote";
             this.ShowInTaskbar = false;
             this.Text = "Request QA MT Note";
-            this.Load += new System.EventHandler(this.FormVoiceDetails_Load);
-            this.Closing += new System.ComponentModel.CancelEventHandler(this.FormVoiceDetails_Closing);
+            this.Load += new System.EventHandler(this.FormRequestQAMTNote_Load);
+            this.Closing += new System.ComponentModel.CancelEventHandler(this.FormRequestQAMTNote_Closing);
             this.panelBottom.ResumeLayout(false);
             this.panelBottom.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.trackBarTransparency)).EndInit();
@@ -419,7 +419,7 @@ namespace IxneLia.SharedCodeUI.Voices
 		/// When HideOnClose is set, closing is cancelled and the form only hidden, so the same
 		/// instance can be shown again.
 		/// </summary>
-		private void FormVoiceDetails_Closing(object sender, System.ComponentModel.CancelEventArgs e)
+		private void FormRequestQAMTNote_Closing(object sender, System.ComponentModel.CancelEventArgs e)
 		{
 			if(this._hideOnClose)
 			{
@@ -437,7 +437,7 @@ namespace IxneLia.SharedCodeUI.Voices
 			this.Opacity = opac;
 		}
 
-		private void FormVoiceDetails_Load(object sender, System.EventArgs e)
+		private void FormRequestQAMTNote_Load(object sender, System.EventArgs e)
 		{
 			_progressPanel.Dock = DockStyle.Top;
 

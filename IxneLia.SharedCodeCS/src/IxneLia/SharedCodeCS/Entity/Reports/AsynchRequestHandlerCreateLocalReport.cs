@@ -176,7 +176,7 @@ namespace IxneLia.SharedCodeCS.Entity.Reports
 
                             // Scoring start time is stamped locally in a US month/day format with
                             // AM/PM.
-                            SuperReport.SuperScoreCard.ScoreCard.currentScoringStartDate = Convert.ToDateTime(DateTime.Now).ToString("MM/dd/yyyy h:mm:ss tt");
+                            SuperReport.SuperScoreCard.ScoreCard.currentScoringStartDate = DateTime.Now.ToString("MM/dd/yyyy h:mm:ss tt");
                             SuperReport.SuperScoreCard.ScoreCard.QAEditor = SuperReport.ReportEx.currentQAReviewer.id;
                             SuperReport.SuperScoreCard.ScoreCard.validRequest = (int)SuperScoreCard.ValidRequestCode.FALSE;
                             // The scorecard is saved before the report under the same base name,
