@@ -308,36 +308,36 @@ using Microsoft.VisualBasic.CompilerServices;
 
             this.Invoke((MethodInvoker)delegate
             {
-            if (IxneLia.UpdateAgent.ModuleMain.appUpdatedSuccessfully)
-            {
-                if (IxneLia.UpdateAgent.ModuleMain.patchesApplied)
+                if (IxneLia.UpdateAgent.ModuleMain.appUpdatedSuccessfully)
                 {
-                    this.lblStatus.Text = "Update Agent has successfully updated " + appToUpdate + ".";
-                    this.checkLaunchApp.Text = "Launch " + appToUpdate + " immediately after closing this dialog.";
-                    this.checkLaunchApp.Checked = true;
-                    this.checkLaunchApp.Visible = true;
+                    if (IxneLia.UpdateAgent.ModuleMain.patchesApplied)
+                    {
+                        this.lblStatus.Text = "Update Agent has successfully updated " + appToUpdate + ".";
+                        this.checkLaunchApp.Text = "Launch " + appToUpdate + " immediately after closing this dialog.";
+                        this.checkLaunchApp.Checked = true;
+                        this.checkLaunchApp.Visible = true;
+                    }
+                    else
+                    {
+                        this.lblStatus.Text = "The application is up-to-date.  No patches were applied.";
+                        this.checkLaunchApp.Text = "Launch " + appToUpdate + " immediately after closing this dialog.";
+                        this.checkLaunchApp.Checked = true;
+                        this.checkLaunchApp.Visible = true;
+                    }
                 }
                 else
                 {
-                    this.lblStatus.Text = "The application is up-to-date.  No patches were applied.";
-                    this.checkLaunchApp.Text = "Launch " + appToUpdate + " immediately after closing this dialog.";
-                    this.checkLaunchApp.Checked = true;
-                    this.checkLaunchApp.Visible = true;
+                    this.lblStatus.Text = appToUpdate + " was not updated.";
                 }
-            }
-            else
-            {
-                this.lblStatus.Text = appToUpdate + " was not updated.";
-            }
 
-            // From here the button closes the finished dialog. As AcceptButton it also answers
-            // Enter.
-            this.cmdCancel.Text = "Close";
-            Cursor = Cursors.Default;
-            this.cmdCancel.Enabled = true;
-            this.AcceptButton = this.cmdCancel;
-            timerCloseForm.Enabled = true;
-            timerCloseForm.Start();
+                // From here the button closes the finished dialog. As AcceptButton it also answers
+                // Enter.
+                this.cmdCancel.Text = "Close";
+                Cursor = Cursors.Default;
+                this.cmdCancel.Enabled = true;
+                this.AcceptButton = this.cmdCancel;
+                timerCloseForm.Enabled = true;
+                timerCloseForm.Start();
             });
         }
 
@@ -385,8 +385,9 @@ using Microsoft.VisualBasic.CompilerServices;
         }
 
         /// <summary>
-        /// Every close ends by aborting the worker, also after it has finished or failed. When the
-        /// launch succeeds, EndApp ends the process first and the abort is not reached.
+        /// A close is refused while a patch is being applied. Every other close ends by aborting the
+        /// worker, also after it has finished or failed. When the launch succeeds, EndApp ends the
+        /// process first and the abort is not reached.
         /// </summary>
         void FormSingleApp_Closing(object sender, System.ComponentModel.CancelEventArgs e)
         {
