@@ -1,4 +1,8 @@
+using System.IO;
 using System.Windows.Forms;
+using IxneLia.SharedCode2;
+using IxneLia.SharedCodeCS.Entity;
+using IxneLia.SharedCodeCS.Entity.TransAccounts;
 using NUnit.Framework;
 using IxneLia.SharedCodeCS.Entity.Tests;
 
@@ -27,6 +31,35 @@ namespace IxneLia.TouchType3.UI.Forms.Tests
 			form.Show();
 			Assert.AreEqual(chosen, ((CheckBox)form.Controls.Find("checkSubmitIncomplete", true)[0]).Checked);
 			form.Close();
+		}
+
+		/// <summary>
+		/// Another account whose template download fails lists none of the first account's templates.
+		/// </summary>
+		[Test]
+		public void FailedDownloadKeepsNoOtherAccountsTemplates()
+		{
+			FormTransAccPreferences form = new FormTransAccPreferences();
+			form.Show();
+			ComboBox templates = (ComboBox)form.Controls.Find("cmbTemplate", true)[0];
+			Assert.Greater(templates.Items.Count, 0);
+			ListBox accounts = (ListBox)form.Controls.Find("listBoxAccounts", true)[0];
+			Templates other = Managers.TransAccountManager.GetTransAccount((string)accounts.Items[1]).Templates;
+			string directory = other.TemplateDirectory;
+			// A file where the template folder should be: the download fails.
+			other.TemplateDirectory = Path.GetTempFileName();
+			try
+			{
+				using (new MessageBoxAnswer(DialogResult.OK))
+					accounts.SelectedIndex = 1;
+				Assert.AreEqual(0, templates.Items.Count);
+			}
+			finally
+			{
+				File.Delete(other.TemplateDirectory);
+				other.TemplateDirectory = directory;
+				form.Close();
+			}
 		}
 	}
 }

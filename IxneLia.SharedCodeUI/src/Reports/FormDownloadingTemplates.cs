@@ -73,7 +73,9 @@ namespace IxneLia.SharedCodeUI.Reports
 			_arh.Update += new AsynchRequestHandlerGetTemplates.UpdateEventHandler(_arh_Update);
 			_arh.Completed += new AsynchRequestHandler.CompletedEventHandler(_arh_Completed);
 			_arh.Failed += new AsynchRequestHandler.FailedEventHandler(_arh_Failed);
-			_arh.Begin();
+			// Begun from the dialog's message loop: during Load, Mono's InvokeRequired is still false
+			// on other threads, so a request that fails or ends at once would show its error box there.
+			this.BeginInvoke(new MethodInvoker(_arh.Begin));
 		}
 
 		private delegate void _arh_UpdateDel(object sender, TemplateEventArgs e);

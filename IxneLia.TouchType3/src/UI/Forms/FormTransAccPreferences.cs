@@ -608,6 +608,7 @@ namespace IxneLia.TouchType3.UI.Forms
 			this.radioBttnWorktypeUseLocal.Checked = false;
 			this.txtDefaultWorktype.Text = "";
 
+			ClearTemplatesList();
 			this.cmbTemplate.Text = "";
 		}
 
@@ -652,7 +653,7 @@ namespace IxneLia.TouchType3.UI.Forms
 			SharedUIManagers.FormDownloadingTemplates formDownloadingTemplates = new SharedUIManagers.FormDownloadingTemplates();
 			formDownloadingTemplates.SuperTransAcc = sta;
 			// The list is rebuilt only when the download dialog returns OK; otherwise the combo
-			// keeps its earlier items.
+			// keeps the items it holds: this account's on a reload, none after ClearFields.
 			if (DialogResult.OK == formDownloadingTemplates.ShowDialog())
 			{
 				ClearTemplatesList();
