@@ -347,31 +347,38 @@ namespace IxneLia.WordController2
             sSepChar = "";
             try
             {
-                sOfficeVersion = (string)objWordApp.Version;
-                sSepChar = SharedCode2.RegistryUtil.GetValue("Control Panel\\International\\", "sDecimal", null, SharedCode2.RegistryUtil.AccessType.HKEY_CURRENT_USER);
-                // Word reports its version with a dot, so the dot is swapped for the user's
-                // decimal separator before the culture-aware conversion. For example, "14.0" with
-                // separator "," becomes "14,0" and converts to 14.
-                if ((object)sSepChar != null && !sSepChar.Equals(""))
-                    sOfficeVersion = sOfficeVersion.Replace(".", sSepChar);
-                _officeVersionNumber = Microsoft.VisualBasic.CompilerServices.Conversions.ToInteger(sOfficeVersion);
-            }
-            catch (Exception ex)
-            {
-                SharedCode2.Log.logEvent("Unable to read decimal separator from Registry. " + ex.ToString());
-                _officeVersionNumber = Microsoft.VisualBasic.CompilerServices.Conversions.ToInteger(objWordApp.Version);
+                try
+                {
+                    sOfficeVersion = (string)objWordApp.Version;
+                    sSepChar = SharedCode2.RegistryUtil.GetValue("Control Panel\\International\\", "sDecimal", null, SharedCode2.RegistryUtil.AccessType.HKEY_CURRENT_USER);
+                    // Word reports its version with a dot, so the dot is swapped for the user's
+                    // decimal separator before the culture-aware conversion. For example, "14.0" with
+                    // separator "," becomes "14,0" and converts to 14.
+                    if ((object)sSepChar != null && !sSepChar.Equals(""))
+                        sOfficeVersion = sOfficeVersion.Replace(".", sSepChar);
+                    _officeVersionNumber = Microsoft.VisualBasic.CompilerServices.Conversions.ToInteger(sOfficeVersion);
+                }
+                catch (Exception ex)
+                {
+                    SharedCode2.Log.logEvent("Unable to read decimal separator from Registry. " + ex.ToString());
+                    _officeVersionNumber = Microsoft.VisualBasic.CompilerServices.Conversions.ToInteger(objWordApp.Version);
+                }
+                finally
+                {
+                    SharedCode2.Log.logEvent("Detected MS Word version: " + objWordApp.Version + ", separator=" + sSepChar + ", sOfficeVersion=" + sOfficeVersion + ", _officeVersionNumber=" + _officeVersionNumber);
+                }
+
+                sCompanyName = 8.ToString();
+                // This value is only stored. Nothing here checks or interprets it.
+                _wordStartUpFolder = objWordApp.Options.DefaultFilePath(sCompanyName);
             }
             finally
             {
-                SharedCode2.Log.logEvent("Detected MS Word version: " + objWordApp.Version + ", separator=" + sSepChar + ", sOfficeVersion=" + sOfficeVersion + ", _officeVersionNumber=" + _officeVersionNumber);
+                // Quit(false) closes the automation instance without saving any documents, also
+                // when the detection above throws.
+                if (objWordApp != null)
+                    objWordApp.Quit(false);
             }
-
-            sCompanyName = 8.ToString();
-            // This value is only stored. Nothing here checks or interprets it.
-            _wordStartUpFolder = objWordApp.Options.DefaultFilePath(sCompanyName);
-            // Quit(false) closes the automation instance without saving any documents.
-            if (objWordApp != null)
-                objWordApp.Quit(false);
             objWordApp = null;
         }
 
